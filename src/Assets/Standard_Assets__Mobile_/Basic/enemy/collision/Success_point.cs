@@ -1,0 +1,33 @@
+using UnityEngine;
+
+[System.Serializable]
+public class e : MonoBehaviour {
+
+	private bool is_allowed;
+
+	public virtual void  allowSuccessPointResponse (){
+		this.is_allowed = true;
+	}
+
+	public virtual void  OnTriggerEnter ( Collider collision  ){
+		
+		if ( this.is_allowed && (collision.gameObject.tag == "Player")) {
+		
+			ResponseController message               = (ResponseController) collision.gameObject.GetComponent(typeof(ResponseController));
+			message.changeAction(hurdleType._LIKE_UPFLOOR_END);
+			message.executeAdditionalAction(speedControlState._TYPE3_UPFLOOR_END_SPEED_CONTROL);
+
+		}
+
+
+	}
+	
+	public virtual void  OnTriggerExit ( Collider collision  ){
+		
+		if (collision.gameObject.tag == "Player") {
+			
+			this.is_allowed = false;
+		}
+
+	}
+}

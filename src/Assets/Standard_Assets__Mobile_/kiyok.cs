@@ -1,0 +1,96 @@
+using UnityEngine;
+
+[System.Serializable]
+public class kiyok : MonoBehaviour {
+		
+	private Vector3        first_position;
+	private bool success_denieun;
+	
+	private bool	first_x;
+	private bool	first_y;
+	
+	private GameObject nowGameObject;
+	
+	public virtual void receiveGameObjectName(string game_object_name)
+	{
+		
+		this.nowGameObject = GameObject.Find (game_object_name);
+	}
+	
+	
+	public virtual void  FixedUpdate (){
+		
+		if(1 == Input.touchCount){
+			Touch get_touch = Input.GetTouch(0);
+			
+			switch(get_touch.phase){
+			case TouchPhase.Began:
+			{
+				
+				success_denieun = true;
+				first_x = false;
+				first_y = false;
+				first_position = get_touch.position;
+				
+				break;
+			}
+			case TouchPhase.Moved:
+			{
+				if(!first_y && !first_x){
+					
+					if(first_position.y - 40 > get_touch.position.y || first_position.y + 60 < get_touch.position.y){
+						first_y = true;
+						success_denieun = false;
+						
+					}
+					
+					if(first_position.x - 20 > get_touch.position.x ){
+						first_x = true;
+						first_position = get_touch.position;
+					}else if(first_position.x + 30 < get_touch.position.x ){
+						first_x	  = true;
+						success_denieun = false;
+					}
+					
+				}else if(!first_y && success_denieun){
+					
+					if(first_position.y - 30 > get_touch.position.y ){
+						first_y = true;
+						first_position = get_touch.position;
+					}else if(first_position.y - 5 <= get_touch.position.y ){
+						if(first_position.y + 30 < get_touch.position.y){
+							success_denieun = false;
+						}
+					}
+					
+				}else if(first_x && success_denieun){
+					
+					if(first_position.y - 50 > get_touch.position.y ){
+						success_denieun = false; 
+					}else{
+						
+						if(first_position.x + 30 < get_touch.position.x ){
+							success_denieun = false; 
+						}
+					}
+					
+				}
+				
+				
+				break;
+			}
+			case TouchPhase.Ended:
+			{
+				if(success_denieun && first_y){
+					nowGameObject.SendMessage("nextGesture");
+				}
+				break;
+			}
+			default:
+			{
+				break;
+			}
+			}
+		}
+	}
+}

@@ -1,0 +1,57 @@
+using UnityEngine;
+using System;
+
+[Serializable]
+public class character_type1_hurdle_success_animation :MonoBehaviour {
+	private bool is_allowed;
+	private select_item inventory_script ;
+	private item_inventory_texture inventory_texture_script ;
+	
+	public character_type1_hurdle_success_animation(){
+	}
+	
+	public void Start () {
+		GameObject select_item = GameObject.Find("item_inventory_select");
+		inventory_script = (select_item)select_item.GetComponent(typeof(select_item));
+		
+		select_item = GameObject.Find("texture");
+		inventory_texture_script = (item_inventory_texture)select_item.GetComponent(typeof(item_inventory_texture));
+	}
+	
+	/// <summary>
+	/// ハードルの範囲を決めているが、タッチ挿入無しの場合、エラーが起こる
+	/// floor１のみ挿入されたし
+	/// 
+	/// </summary>
+	
+	public void allowSuccessPointResponse(){
+		is_allowed = true ;
+	}
+	
+	public void OnTriggerEnter(Collider collision) {
+		if(is_allowed){
+			if(collision.gameObject.tag == "Player"){
+				ResponseController collisionObjectScript = (ResponseController)collision.gameObject.GetComponent(typeof(ResponseController));
+				// アイテムが作動すると、事故状態に以降する
+				collisionObjectScript.changeAction(hurdleType._ITEM_SUCCESS_);
+				
+				// floor acctive
+				inventory_texture_script.settingItem(6);
+			}
+		}
+		
+	}
+	
+	/// <summary>
+	///タッチするとき別の状態に移って、タッチした状態を伝える
+	/// </summary>
+	
+	public void OnTriggerExit(Collider collision) {
+		
+		// この状態で拿したら、アイテムは床を費やす
+		if(collision.gameObject.tag == "Player" && is_allowed){
+			is_allowed = false;
+			gameObject.SendMessageUpwards("Delete");
+		}
+	}
+}

@@ -1,0 +1,23 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]
+public class Basic_like_obstacle_fail_animation_area : MonoBehaviour {
+private bool is_allowed;
+public virtual void allowFailPointResponse() {
+is_allowed = true;
+}
+public virtual void OnTriggerEnter(Collider collision) {
+if (is_allowed && (collision.gameObject.tag == "Player")) {
+ResponseController response_controller_script;
+response_controller_script = ((ResponseController)(collision.gameObject.GetComponent(typeof(ResponseController))));
+response_controller_script.changeAction(hurdleType._LIKE_OBSTACLE_FAIL);
+response_controller_script.executeAdditionalAction(speedControlState._TYPE1_FAIL_OBSTACLE_SPEED_CONTROL);
+}
+}
+public virtual void OnTriggerExit(Collider collision) {
+if (collision.gameObject.tag == "Player") {
+is_allowed = false;
+}
+}
+}

@@ -1,0 +1,37 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]
+public class Basic_like_type1_wall_success_stop_point : MonoBehaviour {
+private bool is_allowed;
+private bool enemy_collision;
+public Basic_like_type1_wall_success_stop_point() {
+enemy_collision = true;
+}
+public virtual void allowSuccessStopPointResponse() {
+is_allowed = true;
+}
+public virtual void OnTriggerEnter(Collider collision) {
+if (is_allowed && (collision.gameObject.tag == "Player")) {
+ResponseController response_controller_script;
+response_controller_script = ((ResponseController)(collision.gameObject.GetComponent(typeof(ResponseController))));
+response_controller_script.executeAdditionalAction(speedControlState._STOP_MOVE);
+} else {
+if (collision.gameObject.tag == "Enemy") {
+enemy_gesture enemy_gesture_script;
+enemy_gesture_script = ((enemy_gesture)(collision.gameObject.GetComponent(typeof(enemy_gesture))));
+if ((enemy_collision == true) && (enemy_gesture_script.getEnemySuccess() == true)) {
+ResponseControllerEnemy responsecontrollerenemy_script;
+responsecontrollerenemy_script = ((ResponseControllerEnemy)(collision.gameObject.GetComponent(typeof(ResponseControllerEnemy))));
+enemy_collision = false;
+responsecontrollerenemy_script.executeAdditionalAction(speedControlState._STOP_MOVE);
+}
+}
+}
+}
+public virtual void OnTriggerExit(Collider collision) {
+if (collision.gameObject.tag == "Player") {
+is_allowed = false;
+}
+}
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+[System.Serializable]
+public class enemy_hurdle_type3_fail : MonoBehaviour {
+    public void OnTriggerEnter(Collider collision){
+        if(collision.gameObject.tag == "Enemy"){
+ 		     enemy_gesture judgment = (enemy_gesture)collision.gameObject.GetComponent(typeof(enemy_gesture));
+ 		     if(!judgment.getEnemySuccess()){
+ 			     collision.gameObject.SendMessage("changeAction","likeType3WallFailBefore");
+                 collision.gameObject.SendMessage("executeAdditionalAction","type3FailWallBeforeSpeedControl");
+ 		     }
+        }
+	}
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+[System.Serializable]
+public class enemy_success_rend : MonoBehaviour {
+	public float only_success_distance;
+	public float update_time;
+    public bool mode_two_on;
+    GameObject character_position;
+	float update_save_time;
+	void Start () {
+		character_position = GameObject.Find("/CharacterManager/character");
+		update_save_time = Time.fixedTime;
+	}
+	//-----------------------------------
+	void FixedUpdate(){
+        if(update_time<Time.fixedTime-update_save_time){
+            update_save_time = Time.fixedTime;    
+            if(Mathf.Abs(character_position.transform.position.x-transform.position.x)<only_success_distance){
+                if(!mode_two_on)gameObject.SendMessage("setSuccessProbability",1);
+                else gameObject.SendMessage("setSuccessProbability",0);
+            }else{
+                gameObject.SendMessage("restoreProbability");
+            }
+        }
+    }
+}

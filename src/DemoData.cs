@@ -1,0 +1,5 @@
+[System.Serializable]
+public class DemoData
+{
+	public bool[] Open_;
+}

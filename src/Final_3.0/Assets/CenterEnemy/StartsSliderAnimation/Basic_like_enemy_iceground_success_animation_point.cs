@@ -1,0 +1,25 @@
+using System;
+
+using UnityEngine;
+
+[Serializable]
+public class Basic_like_enemy_iceground_success_animation_point : MonoBehaviour
+{
+    public virtual void OnTriggerEnter(Collider collision) 
+    {
+        if(collision.gameObject.tag == "Enemy")
+        {
+            enemy_gesture enemy = (enemy_gesture)collision.gameObject.GetComponent(typeof(enemy_gesture));
+            if(enemy.getEnemySuccess())
+            {
+                ResponseControllerEnemy response_controller = (ResponseControllerEnemy)collision.gameObject.GetComponent(typeof(ResponseControllerEnemy));
+                response_controller.changeAction(hurdleType._LIKE_ICE_SUCCESS);
+                response_controller.executeAdditionalAction(speedControlState._TYPE1_SUCCESS_ICE_SPEED_CONTROL);
+            }
+        }
+    }
+    
+    public virtual void Main() 
+    {
+    }
+}

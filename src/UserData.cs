@@ -1,0 +1,5 @@
+[System.Serializable]
+public class UserData
+{
+	public DemoData _iUser = new DemoData();
+}

@@ -2,4 +2,5 @@
 public class DemoData
 {
 	public bool[] Open_;
+	public int[] Total_point;
 }

@@ -22,6 +22,15 @@ public class xml_read : MonoBehaviour
 		return myData;
 	}
 
+	public void WriteFile(string file_name, UserData data)
+	{
+		_FileLocation = Application.dataPath + "/xml";
+		_FileName = file_name;
+		_data = SerializeObject(data);
+		Directory.CreateDirectory(_FileLocation);
+		CreateXML();
+	}
+
 	public string UTF8ByteArrayToString(byte[] characters)
 	{
 		UTF8Encoding encoding = new UTF8Encoding();

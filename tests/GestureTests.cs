@@ -1,0 +1,46 @@
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// a stand-in allocator for the recognisers: counts the nextGesture messages it is sent
+public class gesture_receiver : MonoBehaviour
+{
+	public int count;
+	void nextGesture() { count++; }
+}
+
+public class GestureTests
+{
+	static gesture_receiver Allocator()
+	{
+		EngineHost.Reset();
+		return new GameObject("allocator").AddComponent<gesture_receiver>();
+	}
+
+	static T Recogniser<T>() where T : MonoBehaviour
+	{
+		T script = new GameObject(typeof(T).Name).AddComponent<T>();
+		script.SendMessage("receiveGameObjectName", "allocator");
+		EngineHost.Play();
+		return script;
+	}
+
+	[Fact]
+	public void J9_up_and_down_left_strokes_reach_their_allocator_and_the_wrong_way_does_not()
+	{
+		gesture_receiver allocator = Allocator();
+		Recogniser<up>();
+		EngineHost.Stroke(new Vector2(100, 100), new Vector2(100, 130), new Vector2(102, 170), new Vector2(102, 200));
+		Assert.Equal(1, allocator.count);
+		EngineHost.Stroke(new Vector2(100, 200), new Vector2(100, 170), new Vector2(100, 130), new Vector2(100, 100));
+		Assert.Equal(1, allocator.count);
+
+		allocator = Allocator();
+		Recogniser<down_left>();
+		EngineHost.Stroke(new Vector2(200, 200), new Vector2(200, 170), new Vector2(160, 168), new Vector2(120, 166));
+		Assert.Equal(1, allocator.count);
+		EngineHost.Stroke(new Vector2(200, 200), new Vector2(200, 170), new Vector2(240, 168), new Vector2(280, 166));
+		Assert.Equal(1, allocator.count);
+	}
+}

@@ -1,0 +1,102 @@
+// The start: Unity's part for Stage_1. Builds the stage (StageBuilder), runs frames, and turns each word read
+// from standard input into touches: a gesture (up, down, left, right, up_left, up_right, down_left,
+// down_right, kiyok, dekiyok), "tap X Y", "hold", "release", "wait SECONDS". After each word it prints what
+// the game did: the character's state, the points, the time left and any level loaded.
+using System;
+using System.IO;
+using UnityEngine;
+
+public static class Program
+{
+	public static void Main(string[] args)
+	{
+		string level = args.Length > 0 ? args[0] : "Stage_1";
+		string data = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "runner-example");
+		StageBuilder.Build(level, data, true);
+		EngineHost.LevelLoaded = name => Console.WriteLine("level loaded: " + name);
+		Report("start");
+		string line;
+		while ((line = Console.ReadLine()) != null)
+		{
+			string[] word = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+			if (word.Length == 0) continue;
+			if (!Play(word)) { Console.WriteLine("words: up down left right up_left up_right down_left down_right kiyok dekiyok, tap X Y, hold, release, wait SECONDS"); continue; }
+			Report(line.Trim());
+		}
+	}
+
+	static bool Play(string[] word)
+	{
+		switch (word[0])
+		{
+			case "tap":
+				EngineHost.Touch(EngineHost.Finger(float.Parse(word[1]), float.Parse(word[2]), TouchPhase.Began));
+				EngineHost.Step();
+				EngineHost.Touch(EngineHost.Finger(float.Parse(word[1]), float.Parse(word[2]), TouchPhase.Ended));
+				EngineHost.Step();
+				return true;
+			case "hold":
+				held = true;
+				EngineHost.Touch(EngineHost.Finger(0, -150, TouchPhase.Began));
+				EngineHost.Step();
+				return true;
+			case "release":
+				held = false;
+				EngineHost.Touch(EngineHost.Finger(0, -150, TouchPhase.Ended));
+				EngineHost.Step();
+				return true;
+			case "wait":
+				for (int i = 0; i < (int)(float.Parse(word[1]) / 0.02f); i++)
+				{
+					if (held) EngineHost.Touch(EngineHost.Finger(0, -150, TouchPhase.Stationary));
+					EngineHost.Step();
+				}
+				return true;
+		}
+		Vector2[] stroke = Stroke(word[0]);
+		if (stroke == null) return false;
+		EngineHost.Stroke(stroke);
+		return true;
+	}
+
+	static bool held;
+
+	// a finger stroke drawn the way of the gesture's name: three 40-pixel steps, then two more the second way
+	public static Vector2[] Stroke(string gesture)
+	{
+		Vector2 o = new Vector2(400, 240);
+		switch (gesture)
+		{
+			case "up": return Path(o, 0, 1, 0, 1);
+			case "down": return Path(o, 0, -1, 0, -1);
+			case "left": return Path(o, -1, 0, -1, 0);
+			case "right": return Path(o, 1, 0, 1, 0);
+			case "up_left": return Path(o, 0, 1, -1, 0);
+			case "up_right": return Path(o, 0, 1, 1, 0);
+			case "down_left": return Path(o, 0, -1, -1, 0);
+			case "down_right": return Path(o, 0, -1, 1, 0);
+			case "kiyok": return Path(o, -1, 0, 0, -1);
+			case "dekiyok": return Path(o, 1, 0, 0, -1);
+		}
+		return null;
+	}
+
+	static Vector2[] Path(Vector2 o, int x1, int y1, int x2, int y2)
+	{
+		Vector2[] p = new Vector2[6];
+		p[0] = o;
+		for (int i = 1; i <= 3; i++) p[i] = new Vector2(o.x + x1 * 40 * i, o.y + y1 * 40 * i);
+		for (int i = 4; i <= 5; i++) p[i] = new Vector2(p[3].x + x2 * 40 * (i - 3), p[3].y + y2 * 40 * (i - 3));
+		return p;
+	}
+
+	static void Report(string what)
+	{
+		GameObject character = GameObject.Find("character");
+		string state = character == null ? "-" : ((CharacterActionManager)character.GetComponent(typeof(CharacterActionManager))).getState().ToString();
+		string points = character == null ? "-" : ((point)character.GetComponent(typeof(point))).getTotalPoint().ToString();
+		GameObject time = GameObject.Find("/UI/time_manager");
+		string left = time == null ? "-" : ((total_play_time_script)time.GetComponent(typeof(total_play_time_script))).returnTime().ToString("F1");
+		Console.WriteLine(what + ": state " + state + ", points " + points + ", time left " + left + ", x " + (character == null ? "-" : character.transform.position.x.ToString("F0")) + ", level " + Application.loadedLevelName);
+	}
+}

@@ -1,0 +1,266 @@
+// The host's part for one stage: builds the objects a Unity scene (Stage_N) would hold, from the game's own
+// classes, with the names the scripts look up and the values an inspector would set. Art is blank
+// placeholders; prefabs are objects kept out of the scene (EngineHost.Prefab).
+using System;
+using System.Reflection;
+using UnityEngine;
+
+public static class StageBuilder
+{
+	public static readonly string[] Animations = {
+		"run", "type1_jump", "type1_jump_cancel", "type2_jump_cancel", "type2_jump_success", "type3_jump_cancel",
+		"type3_jump_success", "type3_run", "type4_fail_jump", "type4_jump", "type5_jump_fail", "type5_jump_success",
+		"type6_after_cancel", "type6_after_success", "type6_before_cancel", "type6_before_success", "hold_line",
+		"last_action_fail", "last_action_mid", "last_action_success" };
+
+	public static readonly string[] Gestures = { "up", "down", "left", "right", "up_left", "up_right", "down_left", "down_right", "kiyok", "dekiyok" };
+
+	// the scene's objects: a new run of the engine, the stage built, every Awake and OnEnable done
+	public static void Build(string level, string dataPath, bool talk)
+	{
+		EngineHost.Reset();
+		EngineHost.SetDataPath(dataPath);
+		EngineHost.SetLevel(level);
+		Stage(level, talk);
+		EngineHost.Play();
+	}
+
+	public static GameObject Obj(string name, GameObject parent, float x, float y)
+	{
+		GameObject go = new GameObject(name);
+		if (parent != null) go.transform.parent = parent.transform;
+		go.transform.localPosition = new Vector3(x, y, 0f);
+		return go;
+	}
+
+	// a script or component with its inspector values; references left empty get blank placeholders
+	public static T Add<T>(GameObject go, Action<T> inspector = null) where T : Component
+	{
+		T c = go.AddComponent<T>();
+		if (inspector != null) inspector(c);
+		foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))
+		{
+			if (f.GetValue(c) != null) continue;
+			if (f.FieldType == typeof(GameObject)) f.SetValue(c, Prefab(f.Name));
+			else if (f.FieldType == typeof(Material)) f.SetValue(c, new Material());
+			else if (f.FieldType == typeof(AudioClip)) f.SetValue(c, new AudioClip(f.Name));
+		}
+		return c;
+	}
+
+	public static BoxCollider Box(GameObject go, float w, float h, bool trigger)
+	{
+		BoxCollider box = go.AddComponent<BoxCollider>();
+		box.size = new Vector3(w, h, 100f);
+		box.isTrigger = trigger;
+		return box;
+	}
+
+	// a blank prefab (an effect): a picture that removes nothing and does nothing
+	public static GameObject Prefab(string name)
+	{
+		GameObject go = new GameObject(name);
+		go.AddComponent<MeshRenderer>();
+		return EngineHost.Prefab(go);
+	}
+
+	public static T Find<T>(string path) where T : Component
+	{
+		return (T)GameObject.Find(path).GetComponent(typeof(T));
+	}
+
+	static GameObject Sprite(string name, GameObject parent, float x, float y)
+	{
+		GameObject go = Obj(name, parent, x, y);
+		go.AddComponent<MeshRenderer>();
+		return go;
+	}
+
+	static void Animation(GameObject owner, string name, bool loop)
+	{
+		GameObject go = Sprite(name, owner, 0, 0);
+		Add<uv_animation>(go, a =>
+		{
+			a.frameprocess_per_second = 20; a.MAX_FRAME_COUNT = loop ? 10 : 30; a.isLoop = loop;
+			a.xCount = 10; a.yCount = 5; a.tiling_x = 0.1f; a.tiling_y = 0.2f; a.ani_index_x = 1; a.ani_index_y = 1; a.fixed_size = true;
+		});
+	}
+
+	static NumberManager Number(string name, GameObject parent, float x, float y, int digits, bool enable)
+	{
+		GameObject go = Obj(name, parent, x, y);
+		for (int i = 0; i < digits; i++) Add<select_number>(Sprite("digit" + i, go, i * 20, 0));
+		return Add<NumberManager>(go, n => { n.enable_switch = enable; n.init_setting = true; });
+	}
+
+	static void Stage(string level, bool talk)
+	{
+		// kept across scenes: the save and the stage lists
+		GameObject share = Obj("share_data_object", null, 0, 0);
+		Add<xml_read>(share);
+		Add<share_data>(share, s => s.rank_point = new int[] { 1000, 1200, 1400, 1600, 1800, 2000, 2200, 2400, 2600, 2800, 3000, 3200, 3400, 3600, 3800, 4000, 4200, 4400, 4600, 4800 });
+		Add<hurdleInformationScript>(share);
+		Add<ending_check>(share);
+
+		GameObject sound = Obj("sound_manager", null, 0, 0);
+		sound.AddComponent<AudioSource>();
+		AudioSource music = Obj("background_sound", sound, 0, 0).AddComponent<AudioSource>();
+		Add<game_sound_effect>(sound, g => { g.background_audio = music; g.last_sound = new AudioClip[] { new AudioClip("last_sound") }; });
+
+		// the runner, its camera and its sprite sheets
+		GameObject manager = Obj("CharacterManager", null, 0, 0);
+		Add<char_move>(manager, m => { m.move_speed = 400; m.stage_max_character = 600; m.increase_max_speed = 300; m.decrease_speed_quantity = 20; m.decrease_speed_time = 0.1f; });
+		GameObject view = Obj("Main Camera", manager, 0, 0);
+		view.AddComponent<Camera>();
+		view_move_camera camera_view = Add<view_move_camera>(view, v => { v.fixed_max_position_y = 600; v.fixed_speed = 300; });
+		GameObject character = Obj("character", manager, 0, 0);
+		character.tag = "Player";
+		Box(character, 60, 120, false);
+		character.AddComponent<AudioSource>();
+		foreach (string a in Animations) Animation(character, a, a == "run");
+		Obj("line_effect", character, 0, 0);
+		Obj("increase_line", character, 0, 0);
+		Add<CharacterActionManager>(character, c => c.camera_view = camera_view);
+		Add<ResponseController>(character);
+		Add<point>(character, p => { p.stage_number = int.Parse(level.Replace("Stage_", "")) - 1; p.point_earned_print_time = 1; });
+		Add<item_hurdle_success>(character);
+		Add<move_action_script>(character, m => { m.action_activity = false; m.end_action_delete = false; m.fixed_end_position = false; m.first_move_distans_ = 600; m.first_move_time_ = 1; m.end_function = null; });
+
+		// the rival runs a little ahead
+		GameObject enemy = Obj("enemy_character", null, -1000, 0);
+		enemy.tag = "Enemy";
+		Box(enemy, 60, 120, false);
+		enemy.AddComponent<AudioSource>();
+		foreach (string a in Animations) Animation(enemy, a, a == "run");
+		GameObject catcher = Obj("end_enemy_collision", enemy, 0, 0);
+		Box(catcher, 100, 120, true);
+		Add<end_collisiion>(catcher);
+		Add<enemy_move>(enemy, m => m.enemy_speed = 400);
+		Add<enemyActionManager>(enemy);
+		Add<ResponseControllerEnemy>(enemy);
+		Add<enemy_gesture>(enemy, g => g.success_probability = 0.5f);
+		Add<enemy_success_rend>(enemy, r => { r.only_success_distance = 3000; r.update_time = 1; });
+
+		GameObject background = Obj("background_manager", null, 0, 0);
+		GameObject[] layers = { Sprite("background_layer1", null, 0, 0), Sprite("background_layer3", null, 0, 0), Sprite("Foreground_Objects", null, 0, 0), Sprite("sky", null, 0, 0) };
+		for (int i = 0; i < 3; i++) Add<x_scrolling>(layers[i]);
+		Add<uv_scrolling>(layers[3]);
+		Add<BackgroundManager>(background, b => { b.backgrounds = layers; b.last_controll_background_hide = new GameObject[0]; });
+
+		// the screen: a fixed UI camera that the touches go through
+		GameObject ui_camera = Obj("ui_camera", null, 0, 0);
+		ui_camera.transform.localPosition = new Vector3(0, 0, -10);
+		ui_camera.tag = "MainCamera";
+		ui_camera.AddComponent<Camera>();
+		GameObject ui = Obj("UI", null, 0, 0);
+		Add<ui_controller>(ui);
+		Sprite("hold_button", ui, 0, -150);
+		Obj("gesture_array", ui, 0, 0);
+		GameObject gestures = Obj("gesture_manager", ui, 0, 0);
+		GameObject[] recognisers = new GameObject[Gestures.Length];
+		for (int i = 0; i < Gestures.Length; i++)
+		{
+			recognisers[i] = Sprite(Gestures[i], null, 0, 0);
+			recognisers[i].AddComponent(Type.GetType(Gestures[i] + ", Assembly-CSharp"));
+			EngineHost.Prefab(recognisers[i]);
+		}
+		Add<gesture_random>(gestures, g => g.gestures = recognisers);
+		super_time_object bar = Add<super_time_object>(Sprite("time_bar", ui, 0, 0), t => { t.position_x = 0; t.position_y = 200; });
+		gesture_change_texture border = Add<gesture_change_texture>(Sprite("arrow_ui_border", ui, 0, 0), t => { t.hide = true; t.position_y = 100; });
+		gesture_next_effect next = Add<gesture_next_effect>(Sprite("next_effect", ui, 0, 0), t => t.look_time = 0.3f);
+		Add<gesture_manager>(gestures, g => { g.time_bar = bar; g.arrow_ui_border = border; g.next_gesture_effect = next; g.now_gui_position_y = 100; g.next_gui_position_x = 120; g.next_gui_position_y = 100; });
+		NumberManager clock = Number("time_number", ui, 300, 220, 4, true);
+		GameObject time = Obj("time_manager", ui, 0, 0);
+		total_play_time_script countdown = Add<total_play_time_script>(time, t => { t.total_play_time = 60; t.clear_point = 10; t.total_time = clock; });
+		Number("total_point", ui, -300, 220, 6, true);
+		Number("earned_point", ui, 0, 150, 6, false);
+		Number(" best_score", ui, -300, 190, 6, true);
+		NumberManager distance = Number("distance_number", ui, 0, 220, 3, false);
+		ui_distance gap = Add<ui_distance>(Obj("distance", ui, 0, 0), d => { d.max_distance = 1000; d.distance_text = distance; d.ui_on_distance = 200; });
+
+		// the item box slides in; when it has shown, the countdown starts
+		GameObject item_effect = Sprite("item_effect", ui, 0, 0);
+		item_running_time running = Add<item_running_time>(item_effect, r => r.time_script = countdown);
+		Add<item_effect>(item_effect, e => e.look_time = 1);
+		GameObject box = Sprite("item_box", ui, 350, -150);
+		move_action_script box_move = Add<move_action_script>(box, m => { m.first_move_distans_ = 100; m.first_move_time_ = 0.5f; m.wait_time_ = 1; m.end_move_distans_ = -100; m.end_move_time_ = 0.5f; m.end_function = time; m.end_action_delete = false; });
+		GameObject use = Obj("item_use_gesture", ui, 0, -100);
+		Add<use_item_gesture>(use);
+		GameObject select = Sprite("item_inventory_select", ui, 350, -200);
+		Box(select, 80, 80, true);
+		Add<select_item>(select, s => { s.item_box = box_move; s.gesture_script = gestures.GetComponent<gesture_manager>(); s.item_gesture_script = use.GetComponent<use_item_gesture>(); s.item_use_script = running; });
+
+		GameObject pause = Obj("pause", null, 0, 0);
+		GameObject pause_button = Sprite("pause_button", pause, 350, 220);
+		Box(pause_button, 60, 60, true);
+		Add<pause_button>(pause_button);
+		GameObject pause_select = Obj("pause_select_buttons", pause, 0, 0);
+		Add<pause_buttons_manager>(pause_select);
+
+		// the game over panel and the clear: flash, last talk, score board
+		GameObject effects = Obj("effect_manager", null, 0, 0);
+		GameObject end_panel = Sprite("end_panel", ui, 0, 0);
+		Add<active_end_button>(end_panel, a => { a.active_button = Obj("end_buttons", end_panel, 0, 0); a.button_on_time = 1; });
+		GameObject flash = Sprite("flash", ui, 0, 0);
+		last_effect_flash flash_script = Add<last_effect_flash>(flash, f => { f.flash_count = 1; f.fadeSpeed = 5; f.max_alpha = 1; });
+		story_total_manager story = Story(ui, talk);
+		Add<manager_effect>(effects, m => { m.game_over_panel = end_panel; m.last_flash = flash_script; m.story_manager = story; m.distance_ui = gap; });
+		Add<stage_clear_open_stage>(effects, s => { s.Naxt_Stage_mep_name = "Stage_" + (int.Parse(level.Replace("Stage_", "")) + 1); s.next_stage_number = int.Parse(level.Replace("Stage_", "")) + 1; });
+
+		// the course
+		GameObject hurdle = Obj("hurdle", null, 0, 0);
+		Gesture(hurdle, "ice", 1, typeof(Basic_like_iceground_success_animation_point), typeof(Basic_like_iceground_fail_animation_point), null, null);
+		Gesture(hurdle, "obstacle", 1, typeof(Basic_like_obstacle_success_animation_area), typeof(Basic_like_obstacle_fail_animation_area), null, typeof(Basic_like_obstacle_fail_stop_point));
+		Gesture(hurdle, "wall", 1, typeof(Basic_like_type1_wall_success_animation_point), typeof(Basic_like_type1_wall_fail_animation_point), typeof(Basic_like_type1_wall_success_stop_point), typeof(Basic_like_type1_wall_fail_stop_point));
+		Gesture(hurdle, "up_floor", 2, typeof(Basic_like_type2_up_floor_success_animation_point), typeof(Basic_like_type2_up_floor_fail_animation_point), typeof(Basic_like_type2_up_floor_success_stop_point), typeof(Basic_like_type2_up_floor_fail_stop_point));
+		Add<hurdle_stage_setting>(hurdle, h => h.read_information = level + ".xml");
+		GameObject goal = Obj("endpoint", null, -10000, 0);
+		Box(goal, 40, 400, true);
+		Add<endpoint>(goal);
+	}
+
+	// a gesture hurdle: the start detector with its allocator, and the points the runner reacts at
+	static void Gesture(GameObject hurdle, string name, int type, Type success, Type fail, Type success_stop, Type fail_stop)
+	{
+		GameObject root = Obj(name, hurdle, 0, 0);
+		GameObject start = Obj("gesture_start", root, 0, 0);
+		Box(start, 40, 400, true);
+		Add<GestureAllocator>(start, g =>
+		{
+			g.always_success = new bool[] { false }; g.controls = new float[] { 3 }; g.gestures = new GameObject[2];
+			g.gestureNumberInControl = new int[] { 0, 0 }; g.base_controls_point = new float[] { 0 };
+		});
+		Add<gesture_start_detector>(start, d => d.hurdle_type_number = type);
+		Box(Obj("success", root, -150, 0), 40, 400, true).gameObject.AddComponent(success);
+		Box(Obj("fail", root, -150, 0), 40, 400, true).gameObject.AddComponent(fail);
+		if (success_stop != null) Box(Obj("success_stop", root, -250, 0), 40, 400, true).gameObject.AddComponent(success_stop);
+		if (fail_stop != null) Box(Obj("fail_stop", root, -250, 0), 40, 400, true).gameObject.AddComponent(fail_stop);
+		Add<HurdleCenter>(root);
+		if (type != 2) return;
+		Box(Obj("end", root, -700, 0), 40, 400, true).gameObject.AddComponent<e>();
+		Box(Obj("fail_end", root, -700, 0), 40, 400, true).gameObject.AddComponent<d>();
+	}
+
+	// the talk: two speakers with their face, name and text boxes; a first talk and a last talk
+	static story_total_manager Story(GameObject ui, bool talk)
+	{
+		GameObject story = Obj("story", ui, 0, 0);
+		character_temp_messenger[] speakers = new character_temp_messenger[2];
+		for (int i = 0; i < 2; i++)
+		{
+			GameObject speaker = Obj(i == 0 ? "main_speaker" : "other_speaker", story, i == 0 ? -200 : 200, -100);
+			Sprite("talk_box", speaker, 0, 0);
+			speakers[i] = Add<character_temp_messenger>(speaker);
+		}
+		string[] lines = talk ? new string[] { "line1", "line2" } : new string[0];
+		return Add<story_total_manager>(story, s =>
+		{
+			s.first_Name = s.last_Name = new string[] { "hero", "rival" };
+			s.first_story_texture = s.last_story_texture = lines;
+			s.first_story_texture_ko = s.last_story_texture_ko = lines;
+			s.first_story_face = s.last_story_face = new Material[] { new Material(), new Material() };
+			s.first_talk_main_character = s.last_talk_main_character = new bool[] { true, false };
+			s.tark_manager = speakers;
+		});
+	}
+}

@@ -26,7 +26,7 @@ public class warning_button : MonoBehaviour {
 				if (Physics.Raycast(ray, out hit , 1200) && hit.collider.name == gameObject.name ) {
 					
 					GameObject sound_manager = GameObject.Find("/sound_manager") ; 
-					sound_manager.SendMessage("selectButton") ;
+					sound_manager.SendMessage("SelectSound") ;
 					
 					@object = (GameObject)Instantiate(click,new Vector3(0,0,0), Quaternion.identity);
 					@object.transform.parent = this.transform ; 

@@ -114,6 +114,28 @@ public class MenuTests : IDisposable
 		actions.second_oder_objects = new[] { fade.gameObject, logo.gameObject, runner.gameObject, Add<object_hide>("background").gameObject };
 	}
 
+	// stage select over the save: Stage_1 centred at (-130,-80), Stage_2 and Stage_3 left of it; play at (400,-300)
+	static void StageSelect()
+	{
+		Share();
+		GameObject sound = Screen();
+		Add<scroll_select_stage>("scroll_view");
+		GameObject[] stars = { new GameObject("star"), new GameObject("half_star"), new GameObject("star_slot") };
+		GameObject locked = new GameObject("lock");
+		for (int n = 3; n >= 1; n--)   // FindGameObjectsWithTag gives them last first, as scroll_select_stage expects
+		{
+			GameObject stage = Box("Stage_" + n, 0, 0, 200, 200);
+			stage.tag = "scene_item";
+			button_create button = stage.AddComponent<button_create>();
+			button.texture = new Material();
+			button.lock_texture = locked;
+			stage.AddComponent<rank_select>().rank_texture_object = stars;
+		}
+		Box("play", 400, -300, 100, 50);
+		Box("back", -500, 200, 100, 50).AddComponent<back_button>().sound_manager = sound;
+		new GameObject("select").AddComponent<select_check>().click = new GameObject("click");
+	}
+
 	[Fact]
 	public void J1_the_logo_fades_in_and_out_for_each_logo_then_loads_title_with_the_ad_hidden()
 	{
@@ -215,5 +237,26 @@ public class MenuTests : IDisposable
 		Assert.Contains(tip_shown.sharedMaterial, tip.ko_material);
 		Assert.Contains("onAdShow", EngineHost.AndroidCalls);
 		Assert.Equal("Stage_3", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void J5_touching_the_centred_open_stage_then_play_loads_it_through_loading_scene_and_back_loads_title()
+	{
+		Boot();
+		StageSelect();
+		EngineHost.Play();
+		EngineHost.Step();
+		Assert.Null(GameObject.Find("/play"));
+		Tap(-130, -80);
+		Assert.NotNull(GameObject.Find("/play"));
+		Tap(400, -300);
+		Assert.Equal("loading_scene", Application.loadedLevelName);
+		Assert.Equal("Stage_1", Held().getLoadingScene());
+		Boot();
+		StageSelect();
+		EngineHost.Play();
+		Tap(-500, 200);
+		Assert.Equal("title", Application.loadedLevelName);
+		Assert.Null(GameObject.Find("/share_data_object"));
 	}
 }

@@ -338,12 +338,14 @@ namespace UnityEngine
 			get { return _parent; }
 			set
 			{
-				// keeps the world position, as Unity does
-				Vector3 world = position;
+				// keeps the world position and scale, as Unity does
+				Vector3 world = position, scale = lossyScale;
 				if (_parent != null) _parent.children.Remove(this);
 				_parent = value;
 				if (value != null) value.children.Add(this);
 				position = world;
+				Vector3 p = value != null ? value.lossyScale : Vector3.one;
+				_localScale = new Vector3(Div(scale.x, p.x), Div(scale.y, p.y), Div(scale.z, p.z));
 			}
 		}
 

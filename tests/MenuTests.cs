@@ -136,6 +136,11 @@ public class MenuTests : IDisposable
 		new GameObject("select").AddComponent<select_check>().click = new GameObject("click");
 	}
 
+	static int Shown(string stage, string item)
+	{
+		return GameObject.Find(stage).GetComponentsInChildren(typeof(Transform)).Count(t => t.name == item + "(Clone)");
+	}
+
 	[Fact]
 	public void J1_the_logo_fades_in_and_out_for_each_logo_then_loads_title_with_the_ad_hidden()
 	{
@@ -258,5 +263,21 @@ public class MenuTests : IDisposable
 		Tap(-500, 200);
 		Assert.Equal("title", Application.loadedLevelName);
 		Assert.Null(GameObject.Find("/share_data_object"));
+	}
+
+	[Fact]
+	public void J6_a_new_best_survives_a_restart_stage_select_shows_its_stars_the_next_stage_open_and_a_closed_one_locked()
+	{
+		Boot();
+		share_data share = Share();
+		EngineHost.Play();
+		share.openStage("Stage_2", 1, 1500);
+		Boot();
+		StageSelect();
+		EngineHost.Play();
+		Assert.Equal(3, Shown("Stage_1", "star"));
+		Assert.Equal(0, Shown("Stage_2", "star"));
+		Assert.Equal(0, Shown("Stage_2", "lock"));
+		Assert.Equal(1, Shown("Stage_3", "lock"));
 	}
 }

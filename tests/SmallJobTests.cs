@@ -201,4 +201,58 @@ public class SmallJobTests
 		Assert.True(effect.score_bar.gameObject.active);
 		Assert.Empty(EngineHost.Errors);
 	}
+
+	static string[] Played(GameObject go) { return go.GetComponent<AudioSource>().played.ConvertAll(c => c.name).ToArray(); }
+
+	[Fact]
+	public void J24_sound_cues_play_their_clips_the_hold_warning_loops_pauses_and_ends()
+	{
+		EngineHost.Reset();
+		game_sound_effect sound = SoundManager();
+		GameObject game = sound.gameObject;
+		manager_effect effects = new GameObject("effect_manager").AddComponent<manager_effect>();
+		effects.last_flash = new GameObject("flash").AddComponent<last_effect_flash>();
+		effects.last_flash.gameObject.AddComponent<MeshRenderer>();
+		GameObject menu = new GameObject("menu_sound");
+		menu.AddComponent<AudioSource>();
+		menu_sound_manager buttons = menu.AddComponent<menu_sound_manager>();
+		buttons.select_sound = new AudioClip("select");
+		buttons.next_scene_sound = new AudioClip("next");
+		GameObject title = new GameObject("title_sound");
+		title.AddComponent<AudioSource>();
+		title.AddComponent<sound_action>().run_sound = new AudioClip("run");
+		GameObject runner = new GameObject("title_character");
+		runner.AddComponent<MeshRenderer>();
+		uv_animation frames = runner.AddComponent<uv_animation>();
+		frames.frameprocess_per_second = 8;
+		frames.MAX_FRAME_COUNT = frames.xCount = 12;
+		frames.yCount = frames.ani_index_x = frames.ani_index_y = 1;
+		frames.isLoop = true;
+		runner.AddComponent<titile_character>().sound_manager = title;
+		EngineHost.Play();
+		EngineHost.Step();
+
+		foreach (string cue in new string[] { "gestureSuccessSound", "itemSound", "clearBackgroundSound", "selectButton" }) game.SendMessage(cue);
+		effects.SendMessage("AcivityFlash");
+		Assert.Equal(new string[] { "gesture_success_sound", "item_sound", "clear_fly_sound", "select_button", "flash_sound" }, Played(game));
+		game.SendMessage("holdWarringSound");
+		AudioSource warning = GameObject.Find("warring_sound_object").GetComponent<AudioSource>();
+		Assert.True(warning.isPlaying && warning.loop && warning.clip == sound.Hold_warring);
+		game.SendMessage("PauseSound", true);
+		Assert.False(warning.isPlaying);
+		game.SendMessage("PauseSound", false);
+		Assert.True(warning.isPlaying);
+		game.SendMessage("holdWarringSoundEnd");
+		game.SendMessage("backGroundSoundStop");
+		Assert.False(sound.background_audio.isPlaying);
+		game.SendMessage("backGroundSoundPlay");
+		Assert.True(sound.background_audio.isPlaying);
+		menu.SendMessage("SelectSound");
+		menu.SendMessage("NextSceneSound");
+		Assert.Equal(new string[] { "select", "next" }, Played(menu));
+		EngineHost.Run(1.5f);
+		Assert.Null(GameObject.Find("warring_sound_object"));
+		Assert.Equal(new string[] { "run", "run" }, Played(title));
+		Assert.Empty(EngineHost.Errors);
+	}
 }

@@ -1,6 +1,14 @@
 using UnityEngine;
 using Xunit;
 
+// a stand-in for the background, character and rival that action_stop halts: records what it is told
+public class speed_receiver : MonoBehaviour
+{
+	public string heard = "";
+	void setSpeed(float speed) { heard += "speed " + speed + ";"; }
+	void setAnimationSpeed(int speed) { heard += "animation " + speed + ";"; }
+}
+
 public class SmallJobTests
 {
 	static GameObject Child(GameObject parent, string name)
@@ -253,6 +261,78 @@ public class SmallJobTests
 		EngineHost.Run(1.5f);
 		Assert.Null(GameObject.Find("warring_sound_object"));
 		Assert.Equal(new string[] { "run", "run" }, Played(title));
+		Assert.Empty(EngineHost.Errors);
+	}
+
+	// a 4x2 sprite sheet played once: 6 frames at 4 frames a second
+	static T Sheet<T>() where T : MonoBehaviour
+	{
+		GameObject go = new GameObject(typeof(T).Name);
+		go.AddComponent<MeshRenderer>().sharedMaterial = new Material { mainTexture = new Texture2D(256, 128) };
+		dynamic sheet = go.AddComponent<T>();
+		sheet.frameprocess_per_second = 4;
+		sheet.MAX_FRAME_COUNT = 6;
+		sheet.xCount = 4;
+		sheet.yCount = 2;
+		sheet.ani_index_x = sheet.ani_index_y = 1;
+		sheet.tiling_x = 0.25f;
+		sheet.tiling_y = 0.5f;
+		return (T)sheet;
+	}
+
+	[Fact]
+	public void J25_touch_and_restart_button_load_intro_sprites_animate_and_place_particles_hide_action_stop_halts()
+	{
+		EngineHost.Reset();
+		new GameObject("demo").AddComponent<changeScene>();
+		EngineHost.Play();
+		EngineHost.Step();
+		Assert.Equal("", Application.loadedLevelName);
+		Tap(300f, 300f, TouchPhase.Began);
+		Assert.Equal("intro", Application.loadedLevelName);
+
+		EngineHost.Reset();
+		GameObject debug = new GameObject("debug");
+		debug.AddComponent<restart>();
+		Tap(50f, 70f, TouchPhase.Ended);
+		Assert.Equal("", Application.loadedLevelName);
+		debug.SendMessage("buttonActivity");
+		Tap(50f, 70f, TouchPhase.Ended);
+		Assert.Equal("intro", Application.loadedLevelName);
+
+		EngineHost.Reset();
+		uv_animation run = Sheet<uv_animation>();
+		uv_animation_up effect = Sheet<uv_animation_up>();
+		GameObject icon = new GameObject("icon");
+		icon.AddComponent<MeshRenderer>().sharedMaterial = new Material { mainTexture = new Texture2D(200, 100) };
+		uv_object part = icon.AddComponent<uv_object>();
+		part.tiling_count = 1;
+		part.width = part.left = 2;
+		part.height = 3;
+		part.top = 1;
+		GameObject sparks = new GameObject("sparks");
+		sparks.AddComponent<ParticleEmitter>().particleCount = 5;
+		sparks.AddComponent<effect_particle_hide>();
+		action_stop stone = new GameObject("stone").AddComponent<action_stop>();
+		stone.background_manager_ = new GameObject("background_manager").AddComponent<speed_receiver>().gameObject;
+		stone.character_ = new GameObject("character").AddComponent<speed_receiver>().gameObject;
+		stone.enemy_character_ = new GameObject("enemy_character").AddComponent<speed_receiver>().gameObject;
+		EngineHost.Run(1.12f);
+		Assert.Equal(new object[] { 5, false, 0f, 0.5f }, new object[] { run.getCurrentFrame(), run.getAnimationEnd(), run.renderer.material.GetTextureOffset("_MainTex").x, run.renderer.material.GetTextureOffset("_MainTex").y });
+		Assert.Equal(new Vector2(64f, 64f), (Vector2)run.transform.localScale);
+		Assert.False(effect == null);
+		Assert.Equal(40.0, icon.transform.localScale.x, 3);
+		Assert.Equal(30.0, icon.transform.localScale.y, 3);
+		Assert.Equal(0.1, icon.renderer.sharedMaterial.GetTextureOffset("_MainTex").x, 3);
+		Assert.True(sparks.active);
+		sparks.particleEmitter.particleCount = 0;
+		stone.SendMessage("endAction");
+		EngineHost.Run(0.5f);
+		Assert.True(run.getAnimationEnd() && run.getCurrentFrame() == 6);
+		Assert.True(effect == null);
+		Assert.False(sparks.active);
+		Assert.Equal(new string[] { "speed 0;", "animation 0;", "animation 0;speed 0;" },
+			System.Array.ConvertAll(new GameObject[] { stone.background_manager_, stone.character_, stone.enemy_character_ }, o => o.GetComponent<speed_receiver>().heard));
 		Assert.Empty(EngineHost.Errors);
 	}
 }

@@ -10,10 +10,10 @@ public class action_stop : MonoBehaviour {
 	
 	//スローストーン終了
 	public void endAction () {
-		background_manager_.SendMessage("setSpeed",0);
-		character_.SendMessage("setAnimationSpeed",0);
-		enemy_character_.SendMessage("setAnimationSpeed",0);
-		enemy_character_.SendMessage("setSpeed",0);
+		background_manager_.SendMessage("setSpeed",(object)0);
+		character_.SendMessage("setAnimationSpeed",(object)0);
+		enemy_character_.SendMessage("setAnimationSpeed",(object)0);
+		enemy_character_.SendMessage("setSpeed",(object)0);
 
 	}
 	

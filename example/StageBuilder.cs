@@ -3,6 +3,7 @@
 // placeholders; prefabs are objects kept out of the scene (EngineHost.Prefab).
 using System;
 using System.Reflection;
+using System.Xml;
 using UnityEngine;
 
 public static class StageBuilder
@@ -209,14 +210,28 @@ public static class StageBuilder
 
 		// the course
 		GameObject hurdle = Obj("hurdle", null, 0, 0);
-		Gesture(hurdle, "ice", 1, typeof(Basic_like_iceground_success_animation_point), typeof(Basic_like_iceground_fail_animation_point), null, null);
-		Gesture(hurdle, "obstacle", 1, typeof(Basic_like_obstacle_success_animation_area), typeof(Basic_like_obstacle_fail_animation_area), null, typeof(Basic_like_obstacle_fail_stop_point));
-		Gesture(hurdle, "wall", 1, typeof(Basic_like_type1_wall_success_animation_point), typeof(Basic_like_type1_wall_fail_animation_point), typeof(Basic_like_type1_wall_success_stop_point), typeof(Basic_like_type1_wall_fail_stop_point));
-		Gesture(hurdle, "up_floor", 2, typeof(Basic_like_type2_up_floor_success_animation_point), typeof(Basic_like_type2_up_floor_fail_animation_point), typeof(Basic_like_type2_up_floor_success_stop_point), typeof(Basic_like_type2_up_floor_fail_stop_point));
+		XmlDocument list = new XmlDocument();
+		list.LoadXml(((TextAsset)Resources.Load("xml/" + level)).text);
+		foreach (XmlElement h in list.GetElementsByTagName("hurdle")) Hurdle(hurdle, h.GetAttribute("name"));
 		Add<hurdle_stage_setting>(hurdle, h => h.read_information = level + ".xml");
 		GameObject goal = Obj("endpoint", null, -10000, 0);
 		Box(goal, 40, 400, true);
 		Add<endpoint>(goal);
+	}
+
+	// the hurdles a stage's list names, by their kind: the name less a "_N" suffix
+	static void Hurdle(GameObject hurdle, string name)
+	{
+		int cut = name.LastIndexOf('_');
+		int number;
+		switch (cut > 0 && int.TryParse(name.Substring(cut + 1), out number) ? name.Substring(0, cut) : name)
+		{
+			case "ice": Gesture(hurdle, name, 1, typeof(Basic_like_iceground_success_animation_point), typeof(Basic_like_iceground_fail_animation_point), null, null); break;
+			case "obstacle": Gesture(hurdle, name, 1, typeof(Basic_like_obstacle_success_animation_area), typeof(Basic_like_obstacle_fail_animation_area), null, typeof(Basic_like_obstacle_fail_stop_point)); break;
+			case "wall": Gesture(hurdle, name, 1, typeof(Basic_like_type1_wall_success_animation_point), typeof(Basic_like_type1_wall_fail_animation_point), typeof(Basic_like_type1_wall_success_stop_point), typeof(Basic_like_type1_wall_fail_stop_point)); break;
+			case "up_floor": Gesture(hurdle, name, 2, typeof(Basic_like_type2_up_floor_success_animation_point), typeof(Basic_like_type2_up_floor_fail_animation_point), typeof(Basic_like_type2_up_floor_success_stop_point), typeof(Basic_like_type2_up_floor_fail_stop_point)); break;
+			default: throw new ArgumentException("no such hurdle: " + name);
+		}
 	}
 
 	// a gesture hurdle: the start detector with its allocator, and the points the runner reacts at

@@ -150,7 +150,7 @@ public static class StageBuilder
 
 		// the screen: a fixed UI camera that the touches go through
 		GameObject ui_camera = Obj("ui_camera", null, 0, 0);
-		ui_camera.transform.localPosition = new Vector3(0, 0, -10);
+		ui_camera.transform.localPosition = new Vector3(0, 0, -60);
 		ui_camera.tag = "MainCamera";
 		ui_camera.AddComponent<Camera>();
 		GameObject ui = Obj("UI", null, 0, 0);
@@ -200,12 +200,21 @@ public static class StageBuilder
 
 		// the game over panel and the clear: flash, last talk, score board
 		GameObject effects = Obj("effect_manager", null, 0, 0);
+		GameObject end_buttons = Obj("end_buttons", ui, 0, 0);
+		foreach (string b in new[] { "retry", "stage_select" })
+		{
+			GameObject button = Sprite(b, end_buttons, b == "retry" ? -100 : 100, -50);
+			Box(button, 80, 40, true);
+			Add<end_touch>(button, t => t.cansle_or_ok = b == "retry");
+		}
+		Add<end_next_scene>(end_buttons);
 		GameObject end_panel = Sprite("end_panel", ui, 0, 0);
-		Add<active_end_button>(end_panel, a => { a.active_button = Obj("end_buttons", end_panel, 0, 0); a.button_on_time = 1; });
+		Add<active_end_button>(end_panel, a => { a.active_button = end_buttons; a.button_on_time = 1; });
 		GameObject flash = Sprite("flash", ui, 0, 0);
 		last_effect_flash flash_script = Add<last_effect_flash>(flash, f => { f.flash_count = 1; f.fadeSpeed = 5; f.max_alpha = 1; });
 		story_total_manager story = Story(ui, talk);
-		Add<manager_effect>(effects, m => { m.game_over_panel = end_panel; m.last_flash = flash_script; m.story_manager = story; m.distance_ui = gap; });
+		score_bar_script board = Board(ui, countdown);
+		Add<manager_effect>(effects, m => { m.game_over_panel = end_panel; m.last_flash = flash_script; m.story_manager = story; m.score_bar = board; m.distance_ui = gap; });
 		Add<stage_clear_open_stage>(effects, s => { s.Naxt_Stage_mep_name = "Stage_" + (int.Parse(level.Replace("Stage_", "")) + 1); s.next_stage_number = int.Parse(level.Replace("Stage_", "")) + 1; });
 
 		// the course
@@ -254,6 +263,31 @@ public static class StageBuilder
 		if (type != 2) return;
 		Box(Obj("end", root, -700, 0), 40, 400, true).gameObject.AddComponent<e>();
 		Box(Obj("fail_end", root, -700, 0), 40, 400, true).gameObject.AddComponent<d>();
+	}
+
+	// the score board: it drops onto bot_collider, then score_text tallies; stars, "touch to next" and the buttons
+	static score_bar_script Board(GameObject ui, total_play_time_script countdown)
+	{
+		Box(Obj("bot_collider", ui, 0, -60), 800, 20, false);
+		GameObject board = Sprite("score_background", ui, 0, 0);
+		Box(board, 400, 80, false);
+		board.AddComponent<Rigidbody>();
+		GameObject text = Obj("score_text", board, 0, 0);
+		Number("time", text, 0, 20, 4, false);
+		Number("total", text, 0, -20, 6, false);
+		texture_script stars = Add<texture_script>(Obj("stars", text, 0, 40));
+		Add<rank_select>(stars.gameObject, r => r.rank_texture_object = new GameObject[] { Prefab("star"), Prefab("half_star"), Prefab("empty_star") });
+		texture_script next = Add<texture_script>(Sprite("touch_to_next", text, 0, -40));
+		Add<score_touch_next>(next.gameObject, t => t.time_flash = 0.5f);
+		foreach (string b in new[] { "next", "restart_score", "stage_select_score" })
+		{
+			GameObject button = Sprite(b, board, b == "next" ? 150 : (b == "restart_score" ? 0 : -150), -30);
+			button.transform.localPosition = new Vector3(button.transform.localPosition.x, -30, -5);
+			Box(button, 80, 30, true);
+		}
+		GameObject best = Sprite("best", board, 150, 30);
+		Add<score_text>(text.gameObject, t => { t.wait_second = 0.2f; t.point_script = Find<point>("character"); t.effect_manager = GameObject.Find("effect_manager"); t.time_script = countdown; t.texture_score_script = new texture_script[] { stars, next }; t.best = best; });
+		return Add<score_bar_script>(board, b => { b.action_text_manager = text.GetComponent<score_text>(); b.best = best; });
 	}
 
 	// the talk: two speakers with their face, name and text boxes; a first talk and a last talk

@@ -1,7 +1,7 @@
 // Stand-in for Unity 4 physics, plainly: every collider is an axis-aligned box (BoxCollider.size scaled by
 // the transform, centred on it). Overlaps that start, keep or stop send OnTriggerEnter/Stay/Exit (one of
 // the two marked as trigger) or OnCollisionEnter (two solid ones) to the scripts of both objects; a
-// rigidbody with gravity falls unless kinematic and stops where it meets a solid collider. Camera rays
+// rigidbody with gravity falls unless kinematic and rests where it meets a solid collider. Camera rays
 // run from the camera's x/y plus the screen point, along +z, and hit the nearest box.
 using System;
 using System.Collections.Generic;
@@ -102,10 +102,13 @@ namespace UnityEngine
 
 		internal static void Step()
 		{
-			foreach (Collider c in Live())
+			List<Collider> before = Live();
+			foreach (Collider c in before)
 			{
 				Rigidbody body = c.rigidbody;
 				if (body == null || body.isKinematic || !body.useGravity) continue;
+				// resting on a solid collider
+				if (before.Exists(o => !o.isTrigger && !c.isTrigger && o.gameObject != c.gameObject && Overlap(c, o))) { body.velocity = Vector3.zero; continue; }
 				body.velocity.y -= 9.81f * Time.fixedDeltaTime;
 				c.transform.position = c.transform.position + body.velocity * Time.fixedDeltaTime;
 			}

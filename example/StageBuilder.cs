@@ -190,6 +190,7 @@ public static class StageBuilder
 		GameObject select = Sprite("item_inventory_select", ui, 350, -200);
 		Box(select, 80, 80, true);
 		Add<select_item>(select, s => { s.item_box = box_move; s.gesture_script = gestures.GetComponent<gesture_manager>(); s.item_gesture_script = use.GetComponent<use_item_gesture>(); s.item_use_script = running; });
+		Inventory(ui, box, use, select, item_effect);
 
 		GameObject pause = Obj("pause", null, 0, 0);
 		GameObject pause_button = Sprite("pause_button", pause, 350, 220);
@@ -230,6 +231,7 @@ public static class StageBuilder
 			case "obstacle": Gesture(hurdle, name, 1, typeof(Basic_like_obstacle_success_animation_area), typeof(Basic_like_obstacle_fail_animation_area), null, typeof(Basic_like_obstacle_fail_stop_point)); break;
 			case "wall": Gesture(hurdle, name, 1, typeof(Basic_like_type1_wall_success_animation_point), typeof(Basic_like_type1_wall_fail_animation_point), typeof(Basic_like_type1_wall_success_stop_point), typeof(Basic_like_type1_wall_fail_stop_point)); break;
 			case "up_floor": Gesture(hurdle, name, 2, typeof(Basic_like_type2_up_floor_success_animation_point), typeof(Basic_like_type2_up_floor_fail_animation_point), typeof(Basic_like_type2_up_floor_success_stop_point), typeof(Basic_like_type2_up_floor_fail_stop_point)); break;
+			case "item": Item(hurdle, name); break;
 			default: throw new ArgumentException("no such hurdle: " + name);
 		}
 	}
@@ -254,6 +256,72 @@ public static class StageBuilder
 		if (type != 2) return;
 		Box(Obj("end", root, -700, 0), 40, 400, true).gameObject.AddComponent<e>();
 		Box(Obj("fail_end", root, -700, 0), 40, 400, true).gameObject.AddComponent<d>();
+	}
+
+	// an item hurdle: a gesture row (item_gesture_start_alloc) and a random item (item_random) past it; each item is a
+	// prefab, its picture with a trigger and its pick-up script (by id 0-6), removed (item_delete) once passed
+	static readonly Type[] Items = {
+		typeof(item_type1_enemy_fail_success_animation_point), typeof(item_type1_enemy_move_success), typeof(item_type1_enemy_move_decrease),
+		typeof(item_type2_time_crease), typeof(item_type2_point_crease), typeof(character_type1_success_speed_up_animation_point),
+		typeof(character_type1_hurdle_success_animation) };
+
+	static void Item(GameObject hurdle, string name)
+	{
+		GameObject root = Obj(name, hurdle, 0, 0);
+		GameObject start = Obj("gesture_start", root, 0, 0);
+		Box(start, 40, 400, true);
+		Add<GestureAllocator>(start, g =>
+		{
+			g.always_success = new bool[] { false }; g.controls = new float[] { 3 }; g.gestures = new GameObject[2];
+			g.gestureNumberInControl = new int[] { 0, 0 }; g.base_controls_point = new float[] { 0 };
+		});
+		Add<item_gesture_start_alloc>(start);
+		GameObject[] items = new GameObject[Items.Length];
+		for (int i = 0; i < Items.Length; i++)
+		{
+			items[i] = Sprite("item_" + i, null, 0, 0);
+			Box(items[i], 60, 400, true);
+			items[i].AddComponent(Items[i]);
+			Add<item_delete>(items[i]);
+			EngineHost.Prefab(items[i]);
+		}
+		Add<item_random>(Obj("item", root, -150, 0), r => r.items = items);
+		Add<HurdleCenter>(root);
+	}
+
+	// the item UI's inside: the inventory textures in the item box (a pick-up, settingItem, puts the item's picture and id
+	// on /UI/item_effect and sends lastActionChange up to the item box, whose show is over by then), their slots with the
+	// swipe that uses each (under item_use_gesture), the inventory that the select opens (it freezes the runners; when it
+	// closes it hands back to the select, which uses the item held), and the items' effect values
+	static void Inventory(GameObject ui, GameObject box, GameObject use, GameObject select, GameObject effect)
+	{
+		Material[] pictures = new Material[Items.Length];
+		for (int i = 0; i < pictures.Length; i++) { pictures[i] = new Material(); pictures[i].name = "item_" + i; pictures[i].mainTexture = new Texture2D(64, 32); }
+		GameObject texture = Obj("texture", box, 0, 0);
+		Add<item_inventory_texture>(texture, t => t.item_images_text = pictures);
+		string[] swipes = { "up", "down", "left", "right" };
+		for (int i = 0; i < swipes.Length; i++)
+		{
+			GameObject slot = Sprite("item_slot_" + i, texture, i * 40 - 60, 0);
+			Add<item_setting_text>(Sprite("item_text", slot, 0, -30));
+			item_setting_image image = Add<item_setting_image>(slot);
+			GameObject swipe = Obj("item_gesture_" + swipes[i], use, 0, 0);
+			swipe.AddComponent(Type.GetType(swipes[i] + ", Assembly-CSharp"));
+			Add<item_gesture_center>(swipe, c => { c.gesture_script_name = swipes[i]; c.item_use_script = image; });
+		}
+		GameObject inventory = Sprite("item_inventory", ui, 450, -100);
+		select.GetComponent<select_item>().item_box = Add<move_action_script>(inventory, m =>
+		{
+			m.action_activity = false; m.first_move_distans_ = 100; m.first_move_time_ = 0.5f; m.wait_time_ = 1;
+			m.end_move_distans_ = -100; m.end_move_time_ = 0.5f; m.end_function = select; m.end_action_delete = false;
+		});
+		GameObject sparkle = Prefab("item_sparkle");
+		sparkle.AddComponent<ParticleEmitter>().maxEmission = 50;
+		item_running_time r = effect.GetComponent<item_running_time>();
+		r.effect_item = sparkle; r.runing_time_enemy_fail_item = 2; r.runing_time_enemy_move_stop_item = 2;
+		r.runing_time_enemy_move_decrease_item = 2; r.enemy_decrease_ratio = 200; r.time_crease = 10; r.point_crease = 500;
+		r.runing_time_character_move_crease_item = 2; r.character_move_up_speed = 100; r.runing_time_hurdle_success_item = 2;
+		effect.GetComponent<item_effect>().position_y = 100;
 	}
 
 	// the talk: two speakers with their face, name and text boxes; a first talk and a last talk

@@ -60,6 +60,7 @@ public class item_setting_image :MonoBehaviour {
 			// すべてのTextureを戻し、上のObjectにItemが渡される
 			gameObject.SendMessageUpwards("rangeItemEarned",
 				                              (item_setting_image)gameObject.GetComponent(typeof(item_setting_image)));
+			upward_message.settingItem(item_id);
 			
 			blank_judgment = true;
 		}

@@ -49,4 +49,57 @@ public class ItemTests
 		Assert.Equal(-400f, X("enemy_character") - rival, 0);
 		Assert.Empty(EngineHost.Errors);
 	}
+
+	// each item as its pick-up sets it (item_inventory_texture.settingItem), used from the inventory, for its 2 s
+	[Fact]
+	public void J15_each_item_effect_runs_for_its_time_then_ends()
+	{
+		StageBuilder.Build("Stage_3", StageTests.Data(), false);
+		item_inventory_texture inventory = StageBuilder.Find<item_inventory_texture>("texture");
+		enemy_gesture rolls = StageBuilder.Find<enemy_gesture>("enemy_character");
+		// the help to a near rival (enemy_success_rend) resets its chance every second: off, to see the item's own
+		StageBuilder.Find<enemy_success_rend>("enemy_character").enabled = false;
+		// and a longer lead, so that the runner does not catch the stopped rival (the final chase)
+		GameObject.Find("enemy_character").transform.position = new Vector3(-4000, 0, 0);
+		total_play_time_script clock = StageBuilder.Find<total_play_time_script>("/UI/time_manager");
+		item_hurdle_success auto = StageBuilder.Find<item_hurdle_success>("character");
+		Func<string, float> moved = path => { float x = X(path); EngineHost.Run(1f); return X(path) - x; };
+
+		// 6: the ice row shows and passes with no stroke drawn
+		EngineHost.Step();
+		inventory.settingItem(6);
+		OpenInventory();
+		Assert.True(StageTests.RunUntil(() => !Inventory().getState(), 3));
+		Assert.True(auto.getItemState());
+		Assert.True(StageTests.RunUntil(() => StageTests.ShownGesture() != null, 3));
+		Assert.True(StageTests.RunUntil(() => StageTests.ShownGesture() == null, 2));
+		Assert.True(StageTests.RunUntil(() => !Effect().ItemUseJudgment(), 3));
+		Assert.False(auto.getItemState());
+		Assert.True(StageTests.RunUntil(() => StageTests.Runner().getCurrentAnimation().name == "type1_jump", 5));
+		Assert.Equal(100, StageTests.Points());
+
+		// 0-5: what each changes while it runs, and that it is undone after its time
+		foreach (int id in new[] { 0, 1, 2, 5, 3, 4 })
+		{
+			float time = clock.returnTime();
+			int points = StageTests.Points();
+			inventory.settingItem(id);
+			OpenInventory();
+			Assert.True(StageTests.RunUntil(() => !Inventory().getState(), 3));
+			switch (id)
+			{
+				case 0: Assert.Equal(0f, rolls.success_probability); break; // the rival's rolls can only fail
+				case 1: Assert.Equal(0f, moved("enemy_character"), 0); break;
+				case 2: Assert.Equal(-200f, moved("enemy_character"), 0); break;
+				case 5: Assert.Equal(-500f, moved("character"), 0); break;
+				case 3: Assert.InRange(clock.returnTime() - time, 7f, 10f); break;
+				case 4: Assert.Equal(points + 500, StageTests.Points()); break;
+			}
+			Assert.True(StageTests.RunUntil(() => !Effect().ItemUseJudgment(), 2), "item " + id);
+			if (id == 0) Assert.Equal(0.5f, rolls.success_probability);
+			if (id == 1 || id == 2) Assert.Equal(-400f, moved("enemy_character"), 0);
+			if (id == 5) Assert.Equal(-400f, moved("character"), 0);
+		}
+		Assert.Empty(EngineHost.Errors);
+	}
 }

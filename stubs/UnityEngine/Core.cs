@@ -13,12 +13,14 @@ namespace UnityEngine
 	public class Object
 	{
 		static int nextId = 1;
-		readonly int id = nextId++;
+		int id = nextId++;
 		internal bool destroyed;
 
 		public virtual string name { get; set; }
 
 		public int GetInstanceID() { return id; }
+		// an instantiated copy is a new object with its own id, as in Unity
+		internal void NewId() { id = nextId++; }
 
 		public override bool Equals(object other) { return ReferenceEquals(this, other); }
 		public override int GetHashCode() { return id; }
@@ -243,6 +245,7 @@ namespace UnityEngine
 		internal virtual Component CloneFor(GameObject target)
 		{
 			Component c = (Component)MemberwiseClone();
+			c.NewId();
 			c.owner = target;
 			return c;
 		}

@@ -230,6 +230,9 @@ public static class StageBuilder
 			case "obstacle": Gesture(hurdle, name, 1, typeof(Basic_like_obstacle_success_animation_area), typeof(Basic_like_obstacle_fail_animation_area), null, typeof(Basic_like_obstacle_fail_stop_point)); break;
 			case "wall": Gesture(hurdle, name, 1, typeof(Basic_like_type1_wall_success_animation_point), typeof(Basic_like_type1_wall_fail_animation_point), typeof(Basic_like_type1_wall_success_stop_point), typeof(Basic_like_type1_wall_fail_stop_point)); break;
 			case "up_floor": Gesture(hurdle, name, 2, typeof(Basic_like_type2_up_floor_success_animation_point), typeof(Basic_like_type2_up_floor_fail_animation_point), typeof(Basic_like_type2_up_floor_success_stop_point), typeof(Basic_like_type2_up_floor_fail_stop_point)); break;
+			case "hold": Hold(hurdle, name); break;
+			case "infiltration": Infiltration(hurdle, name); break;
+			case "increase": Increase(hurdle, name); break;
 			default: throw new ArgumentException("no such hurdle: " + name);
 		}
 	}
@@ -254,6 +257,68 @@ public static class StageBuilder
 		if (type != 2) return;
 		Box(Obj("end", root, -700, 0), 40, 400, true).gameObject.AddComponent<e>();
 		Box(Obj("fail_end", root, -700, 0), 40, 400, true).gameObject.AddComponent<d>();
+	}
+
+	// the hold hurdles' screen parts, once a stage: the hold button's touch reader, the finger, the warning
+	static void HoldUi()
+	{
+		if (GameObject.Find("/UI/hold_touch") != null) return;
+		GameObject ui = GameObject.Find("/UI");
+		Add<hold_button>(GameObject.Find("/UI/hold_button"));
+		Add<hold_finger_ui>(Sprite("hold_touch", ui, 0, -150));
+		Add<gesture_change_texture>(Sprite("hold_warning", GameObject.Find("/UI/gesture_array"), 0, 0), t => { t.hide = true; t.action_warning = true; t.position_y = 100; });
+	}
+
+	// a hold hurdle's start: the area that shows the hold button (and the warning), and the warning's end;
+	// the hurdle itself (its UI) answers uiTouch / DeleteUi
+	static GameObject HoldStart(GameObject hurdle, string name, bool warning)
+	{
+		HoldUi();
+		GameObject root = Obj(name, hurdle, 0, 0);
+		Add<increase_touch_ui>(root);
+		hold_warning_end end = Add<hold_warning_end>(Box(Obj("hold_warning_end", root, 0, 0), 40, 800, true).gameObject);
+		Add<icon_allocate_area>(Box(Obj("icon_allocate_area", root, 0, 0), 40, 800, true).gameObject, i => { i.warning = warning; i.hold_warning_time = 1; i.hold_button_time = 1; i.end_warning = end; });
+		return root;
+	}
+
+	// hold: the zone behind the start; let go and the pouches (prefab) drop onto the bottom collider
+	static void Hold(GameObject hurdle, string name)
+	{
+		GameObject root = HoldStart(hurdle, name, true);
+		GameObject pouch = Sprite("pouch", null, 0, 0);
+		pouch.tag = "hold_texture";
+		Box(pouch, 20, 20, false);
+		pouch.AddComponent<Rigidbody>();
+		Add<hold_fail_texture>(pouch);
+		Add<hold_fail_send_upward>(root, f => f.Box_object = EngineHost.Prefab(pouch));
+		Add<hold_check_script>(Box(Obj("hold_check", root, 0, 0), 40, 400, true).gameObject, h => h.allocate_time = 1);
+		// the bottom the pouches land on, just under where they are dropped (y 260 up, z 100)
+		GameObject bottom = Obj("bottom", root, 0, 0);
+		bottom.transform.localPosition = new Vector3(-600, 225, 100);
+		bottom.tag = "bot_collider";
+		Box(bottom, 1800, 30, false);
+		Add<coll_end_hold>(bottom);
+	}
+
+	// infiltration: be holding on entry and through the zone
+	static void Infiltration(GameObject hurdle, string name)
+	{
+		GameObject root = HoldStart(hurdle, name, false);
+		Add<infiltration_hold_check_script>(Box(Obj("infiltration_check", root, 0, 0), 40, 400, true).gameObject, h => h.allocate_time = 1);
+	}
+
+	// rapid tap: the start point switches on the tap button (increase_controller, once a stage), the end point off
+	static void Increase(GameObject hurdle, string name)
+	{
+		if (GameObject.Find("increase_controller") == null)
+		{
+			GameObject controller = Sprite("increase_controller", GameObject.Find("/UI"), 0, -150);
+			Add<increase_touch_ui>(controller);
+			Add<increase_touch_button>(controller, b => { b.increase_quantity = 100; b.gesture_manager_object = Find<gesture_manager>("/UI/gesture_manager"); });
+		}
+		GameObject root = Obj(name, hurdle, 0, 0);
+		Add<increase_start_point>(Box(Obj("increase_start", root, 0, 0), 40, 400, true).gameObject);
+		Add<increase_end_point>(Box(Obj("increase_end", root, -1200, 0), 40, 400, true).gameObject);
 	}
 
 	// the talk: two speakers with their face, name and text boxes; a first talk and a last talk

@@ -1,0 +1,140 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+// records the reason of the game over that reaches /effect_manager
+public class GameOverSpy : MonoBehaviour
+{
+	public int reason;
+	public void gameOver(int reason) { this.reason = reason; }
+}
+
+// Stage_2: tap (1200), infiltration (3300), hold (4800), played through touches
+public class HoldTests
+{
+	static float Distance() { return -GameObject.Find("character").transform.position.x; }
+	static float Y() { return GameObject.Find("character").transform.localPosition.y; }
+	static int Clones(string name) { return Array.FindAll(EngineHost.Objects(), o => o.name == name + "(Clone)").Length; }
+
+	static GameOverSpy Build()
+	{
+		StageBuilder.Build("Stage_2", StageTests.Data(), false);
+		GameOverSpy spy = GameObject.Find("/effect_manager").AddComponent<GameOverSpy>();
+		EngineHost.Step();
+		return spy;
+	}
+
+	// the gesture row now on screen (the hold warning beside it is not a gesture)
+	static string Shown()
+	{
+		GameObject row = GameObject.Find("/UI/gesture_array");
+		foreach (Component c in row.GetComponentsInChildren(typeof(MonoBehaviour)))
+			if (c.gameObject != row && ((MonoBehaviour)c).enabled && !(c is gesture_change_texture)) return c.GetType().Name;
+		return null;
+	}
+
+	// runs until the condition: the finger holds while the runner is inside one of the spans (from, to) of
+	// distance and lets go elsewhere; a gesture row that shows is drawn
+	static bool Run(Func<bool> until, float seconds, params float[] spans)
+	{
+		bool held = false;
+		for (int i = 0; i < seconds / 0.02f; i++)
+		{
+			if (until()) return true;
+			if (Shown() != null) { EngineHost.Stroke(Program.Stroke(Shown())); held = false; continue; }
+			bool hold = false;
+			for (int s = 0; s < spans.Length; s += 2) hold |= Distance() > spans[s] && Distance() < spans[s + 1];
+			if (hold) EngineHost.Touch(EngineHost.Finger(0, -150, held ? TouchPhase.Stationary : TouchPhase.Began));
+			else if (held) EngineHost.Touch(EngineHost.Finger(0, -150, TouchPhase.Ended));
+			held = hold;
+			EngineHost.Step();
+		}
+		return until();
+	}
+
+	static void Tap()
+	{
+		EngineHost.Touch(EngineHost.Finger(0, -150, TouchPhase.Began));
+		EngineHost.Step();
+		EngineHost.Touch(EngineHost.Finger(0, -150, TouchPhase.Ended));
+		EngineHost.Step();
+	}
+
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void J11_hold_warns_then_holding_through_scores_and_letting_go_drops_the_pouches_and_ends_the_game(bool hold_through)
+	{
+		GameOverSpy spy = Build();
+		float[] spans = { 2600, hold_through ? 5450 : 5000 };
+		gesture_change_texture warning = StageBuilder.Find<gesture_change_texture>("/UI/gesture_array/hold_warning");
+		Assert.True(Run(() => warning.activity, 20, spans));
+		AudioSource loop = (AudioSource)GameObject.Find("warring_sound_object").GetComponent(typeof(AudioSource));
+		Assert.True(loop.loop && loop.isPlaying);
+		Assert.Equal("Hold_warring", loop.clip.name);
+		Assert.True(Run(() => !warning.activity, 3, spans));
+		Assert.Null(GameObject.Find("warring_sound_object"));
+		Assert.NotNull(GameObject.Find("/UI/hold_button"));
+		if (hold_through)
+		{
+			Assert.True(Run(() => Distance() > 5450, 5, spans));
+			Assert.Equal(300, StageTests.Points());
+			Assert.Equal(1, Clones("gestue_success"));
+			Assert.Null(GameObject.Find("/UI/end_panel"));
+		}
+		else
+		{
+			Assert.True(Run(() => Clones("pouch") == 4, 5, spans));
+			Assert.Equal(200, StageTests.Points());
+			Assert.True(StageTests.RunUntil(() => GameObject.Find("/UI/end_panel") != null || Clones("texture_box_effect") > 0, 5));
+			Assert.Null(GameObject.Find("/UI/end_panel"));
+			float x = Distance(), rival = GameObject.Find("/enemy_character").transform.position.x;
+			EngineHost.Run(0.9f);
+			Assert.Null(GameObject.Find("/UI/end_panel"));
+			Assert.True(StageTests.RunUntil(() => GameObject.Find("/UI/end_panel") != null, 0.2f));
+			Assert.Equal(1, spy.reason);
+			Assert.Equal(x, Distance());
+			Assert.Equal(rival, GameObject.Find("/enemy_character").transform.position.x);
+			Assert.True(StageTests.RunUntil(() => Clones("texture_box_effect") == 4, 4));
+		}
+		Assert.Empty(EngineHost.Errors);
+	}
+
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void J13_infiltration_holding_on_entry_and_through_scores_letting_go_ends_the_game(bool hold_through)
+	{
+		GameOverSpy spy = Build();
+		float[] spans = { 2600, hold_through ? 3950 : 3600 };
+		Assert.True(Run(() => Distance() > 4000 || GameObject.Find("/UI/end_panel") != null, 15, spans));
+		Assert.Equal(hold_through ? 200 : 0, StageTests.Points());
+		Assert.Equal(hold_through, GameObject.Find("/UI/end_panel") == null);
+		Assert.Equal(hold_through ? 0 : 2, spy.reason);
+		Assert.Empty(EngineHost.Errors);
+	}
+
+	[Fact]
+	public void J14_each_tap_in_the_zone_speeds_the_runner_up_capped_and_decaying_and_scores_the_end_removes_the_button()
+	{
+		Build();
+		char_move run = StageBuilder.Find<char_move>("CharacterManager");
+		Assert.True(StageTests.RunUntil(() => GameObject.Find("increase_controller") != null, 5));
+		Assert.Equal(1, Clones("ui_object"));
+		Tap();
+		Assert.InRange(run.getDefaultSpeed(), 480f, 500f);
+		Assert.Equal(30, StageTests.Points());
+		for (int i = 0; i < 4; i++) Tap();
+		Assert.InRange(run.getDefaultSpeed(), 680f, 700f);
+		Assert.Equal(150, StageTests.Points());
+		Assert.Equal(-600 * 0.02f, run.getCurrentMoveDistance(), 3);
+		EngineHost.Run(0.5f);
+		Assert.InRange(run.getDefaultSpeed(), 500f, 699f);
+		Assert.True(StageTests.RunUntil(() => GameObject.Find("increase_controller") == null, 5));
+		Assert.Equal(0, Clones("ui_object"));
+		Assert.Null(GameObject.Find("/CharacterManager/character/increase_line"));
+		Tap();
+		Assert.Equal(150, StageTests.Points());
+		Assert.Empty(EngineHost.Errors);
+	}
+}

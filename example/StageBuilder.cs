@@ -232,6 +232,8 @@ public static class StageBuilder
 			case "up_floor": Gesture(hurdle, name, 2, typeof(Basic_like_type2_up_floor_success_animation_point), typeof(Basic_like_type2_up_floor_fail_animation_point), typeof(Basic_like_type2_up_floor_success_stop_point), typeof(Basic_like_type2_up_floor_fail_stop_point)); break;
 			case "hold": Hold(hurdle, name); break;
 			case "infiltration": Infiltration(hurdle, name); break;
+			case "climb": Gesture(hurdle, name, 1, typeof(Basic_like_type2_up_floor_success_animation_point), typeof(Basic_like_type2_up_floor_fail_animation_point), typeof(Basic_like_type2_up_floor_success_stop_point), typeof(Basic_like_type2_up_floor_fail_stop_point)); break;
+			case "line": Line(hurdle, name); break;
 			case "increase": Increase(hurdle, name); break;
 			default: throw new ArgumentException("no such hurdle: " + name);
 		}
@@ -305,6 +307,15 @@ public static class StageBuilder
 	{
 		GameObject root = HoldStart(hurdle, name, false);
 		Add<infiltration_hold_check_script>(Box(Obj("infiltration_check", root, 0, 0), 40, 400, true).gameObject, h => h.allocate_time = 1);
+	}
+
+	// line (pulley): from the upper floor (a climb before it), hold to slide down one floor
+	static void Line(GameObject hurdle, string name)
+	{
+		GameObject root = HoldStart(hurdle, name, false);
+		GameObject zone = Box(Obj("line_check", root, 0, 0), 40, 800, true).gameObject;
+		Transform pulley = Sprite("pulley_character", zone, 0, 0).transform, pulley_enemy = Sprite("pulley_enemy", zone, 0, 0).transform;
+		Add<hold_check_area>(zone, h => { h.allocate_time = 2; h.speed_line_hurdle = 400; h.distance_x = 800; h.floor = 1; h.pulley_character = pulley; h.pulley_enemy = pulley_enemy; });
 	}
 
 	// rapid tap: the start point switches on the tap button (increase_controller, once a stage), the end point off

@@ -9,7 +9,7 @@ public class GameOverSpy : MonoBehaviour
 	public void gameOver(int reason) { this.reason = reason; }
 }
 
-// Stage_2: tap (1200), infiltration (3300), hold (4800), played through touches
+// Stage_2: tap (1200), infiltration (3300), hold (4800), climb (7400), line (8600), played through touches
 public class HoldTests
 {
 	static float Distance() { return -GameObject.Find("character").transform.position.x; }
@@ -96,6 +96,34 @@ public class HoldTests
 			Assert.Equal(x, Distance());
 			Assert.Equal(rival, GameObject.Find("/enemy_character").transform.position.x);
 			Assert.True(StageTests.RunUntil(() => Clones("texture_box_effect") == 4, 4));
+		}
+		Assert.Empty(EngineHost.Errors);
+	}
+
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void J12_line_holding_slides_down_to_the_floor_below_and_scores_letting_go_ends_the_game(bool hold_through)
+	{
+		GameOverSpy spy = Build();
+		float[] spans = { 2600, 5450, 7850, hold_through ? 9500 : 9000 };
+		Assert.True(Run(() => StageTests.Runner().getCurrentAnimation().name == "hold_line", 40, spans));
+		int points = StageTests.Points();
+		Assert.Equal(254f, Y());
+		Assert.True(Run(() => Distance() > 8900, 2, spans));
+		Assert.InRange(Y(), 1f, 253f);
+		if (hold_through)
+		{
+			Assert.True(Run(() => StageTests.Points() > points, 3, spans));
+			Assert.Equal(points + 400, StageTests.Points());
+			Assert.Equal(0f, Y());
+			Assert.Null(GameObject.Find("/UI/end_panel"));
+		}
+		else
+		{
+			Assert.True(Run(() => GameObject.Find("/UI/end_panel") != null, 1, spans));
+			Assert.Equal(3, spy.reason);
+			Assert.Equal(points, StageTests.Points());
 		}
 		Assert.Empty(EngineHost.Errors);
 	}

@@ -97,6 +97,11 @@ public static class Program
 		string points = character == null ? "-" : ((point)character.GetComponent(typeof(point))).getTotalPoint().ToString();
 		GameObject time = GameObject.Find("/UI/time_manager");
 		string left = time == null ? "-" : ((total_play_time_script)time.GetComponent(typeof(total_play_time_script))).returnTime().ToString("F1");
-		Console.WriteLine(what + ": state " + state + ", points " + points + ", time left " + left + ", x " + (character == null ? "-" : character.transform.position.x.ToString("F0")) + ", level " + Application.loadedLevelName);
+		string row = "";
+		GameObject gestures = GameObject.Find("/UI/gesture_array");
+		if (gestures != null)
+			foreach (Component c in gestures.GetComponentsInChildren(typeof(MonoBehaviour)))
+				if (Array.IndexOf(StageBuilder.Gestures, c.GetType().Name) >= 0) row += " " + c.GetType().Name;
+		Console.WriteLine(what + ": state " + state + ", points " + points + ", time left " + left + ", x " + (character == null ? "-" : character.transform.position.x.ToString("F0")) + ", level " + Application.loadedLevelName + (row == "" ? "" : ", gestures shown:" + row));
 	}
 }

@@ -37,7 +37,6 @@ namespace UnityEngine
 		public Color color { get; set; }
 		public Texture mainTexture { get; set; }
 		public Vector2 mainTextureScale { get { return GetTextureScale("_MainTex"); } }
-		public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } }
 
 		public Texture GetTexture(string propertyName) { return mainTexture; }
 		public void SetTextureOffset(string propertyName, Vector2 offset) { offsets[propertyName] = offset; }

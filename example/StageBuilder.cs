@@ -217,6 +217,7 @@ public static class StageBuilder
 		GameObject goal = Obj("endpoint", null, -10000, 0);
 		Box(goal, 40, 400, true);
 		Add<endpoint>(goal);
+		Goal(goal, list);
 	}
 
 	// the hurdles a stage's list names, by their kind: the name less a "_N" suffix
@@ -229,6 +230,7 @@ public static class StageBuilder
 			case "ice": Gesture(hurdle, name, 1, typeof(Basic_like_iceground_success_animation_point), typeof(Basic_like_iceground_fail_animation_point), null, null); break;
 			case "obstacle": Gesture(hurdle, name, 1, typeof(Basic_like_obstacle_success_animation_area), typeof(Basic_like_obstacle_fail_animation_area), null, typeof(Basic_like_obstacle_fail_stop_point)); break;
 			case "wall": Gesture(hurdle, name, 1, typeof(Basic_like_type1_wall_success_animation_point), typeof(Basic_like_type1_wall_fail_animation_point), typeof(Basic_like_type1_wall_success_stop_point), typeof(Basic_like_type1_wall_fail_stop_point)); break;
+			case "table": Table(hurdle, name); break;
 			case "up_floor": Gesture(hurdle, name, 2, typeof(Basic_like_type2_up_floor_success_animation_point), typeof(Basic_like_type2_up_floor_fail_animation_point), typeof(Basic_like_type2_up_floor_success_stop_point), typeof(Basic_like_type2_up_floor_fail_stop_point)); break;
 			default: throw new ArgumentException("no such hurdle: " + name);
 		}
@@ -254,6 +256,62 @@ public static class StageBuilder
 		if (type != 2) return;
 		Box(Obj("end", root, -700, 0), 40, 400, true).gameObject.AddComponent<e>();
 		Box(Obj("fail_end", root, -700, 0), 40, 400, true).gameObject.AddComponent<d>();
+	}
+
+	// a trigger point of the table hurdle with its per-frame speeds (SpeedControlPlay)
+	static GameObject Point(GameObject root, string name, float x, Type script, bool rival, int speed)
+	{
+		GameObject point = Obj(name, root, x, 0);
+		Box(point, 40, 400, true);
+		if (script != null) point.AddComponent(script);
+		int[] frames = new int[10];
+		for (int i = 0; i < frames.Length; i++) frames[i] = speed;
+		if (rival) Add<enemy_speed_control>(point, s => s.frame_per_speed = frames);
+		else Add<character_speed_control>(point, s => s.frame_per_speed = frames);
+		return point;
+	}
+
+	// the table hurdle: a gesture row whose points start the flip (type6_before_*); then a second row in slowed
+	// time (BulletTimeAllocator) opens the after points of its result (type3_player), and of the rival's roll (type3_enemy).
+	// One to a stage: every table's allocator answers the runner's flip.
+	static void Table(GameObject hurdle, string name)
+	{
+		GameObject root = Obj(name, hurdle, 0, 0);
+		GameObject start = Obj("gesture_start", root, 0, 0);
+		Box(start, 40, 400, true);
+		Add<GestureAllocator>(start, g =>
+		{
+			g.always_success = new bool[] { false }; g.controls = new float[] { 3 }; g.gestures = new GameObject[2];
+			g.gestureNumberInControl = new int[] { 0, 0 }; g.base_controls_point = new float[] { 0 };
+		});
+		Add<gesture_start_detector>(start, d => d.hurdle_type_number = 1);
+		Point(root, "success", -150, typeof(main_player_success), false, 300);
+		Point(root, "fail", -150, typeof(main_player_failed), false, 300);
+		Point(root, "enemy_success", -150, typeof(main_enemy_success), true, 300);
+		Point(root, "enemy_fail", -150, typeof(main_enemy_failed), true, 300);
+		Add<HurdleCenter>(root);
+		Add<parent_utility>(root);
+		GameObject[] recognisers = GameObject.Find("/UI/gesture_manager").GetComponent<gesture_random>().gestures;
+		Add<BulletTimeAllocator>(Obj("bullet_time", root, 0, 0), t =>
+		{
+			t.gestures = new GameObject[] { recognisers[2], recognisers[1] }; t.success_point = 500; t.gesture_time = 2; t.always_success_time = 0.5f;
+			t.target_player_animation = new uv_animation[2]; t.target_enemy_animation = new uv_animation[2];
+		});
+		for (int i = 0; i < 2; i++)
+		{
+			bool success = i == 1;
+			Add<type3_player>(Point(root, success ? "after_success" : "after_fail", -700, null, false, 400), p =>
+			{ p.isSuccess = success; p.character_speed = -1; p.hurdle_type = success ? hurdleType._LIKE_TYPE3_TABLE_SUCCESS_AFTER : hurdleType._LIKE_TYPE3_TABLE_FAIL_AFTER; });
+			Add<type3_enemy>(Point(root, success ? "enemy_after_success" : "enemy_after_fail", -700, null, true, 400), p =>
+			{ p.isSuccess = success; p.character_speed = -1; p.hurdle_type = success ? hurdleType._LIKE_TYPE3_TABLE_SUCCESS_AFTER : hurdleType._LIKE_TYPE3_TABLE_FAIL_AFTER; });
+		}
+	}
+
+	// the goal line stands 2000 past the farthest hurdle when the course runs past 8000
+	static void Goal(GameObject goal, XmlDocument list)
+	{
+		foreach (XmlElement h in list.GetElementsByTagName("hurdle"))
+			goal.transform.localPosition = new Vector3(Math.Min(goal.transform.localPosition.x, -float.Parse(h.GetAttribute("position_x")) - 2000), 0, 0);
 	}
 
 	// the talk: two speakers with their face, name and text boxes; a first talk and a last talk

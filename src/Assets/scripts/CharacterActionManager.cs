@@ -702,28 +702,28 @@ public class CharacterActionManager : MonoBehaviour{
 	}
 		
 	public virtual void bullettimeFrameCheck(){
-		if(22 == current_state && current_animation_count == type3_bullet_before_success_effect_one){
+		if(23 == current_state && current_animation_count == type3_bullet_before_success_effect_one){
 			EffectSet(20);	
-		}else if(22 == current_state && current_animation_count == type3_bullet_before_success_effect_two){
+		}else if(23 == current_state && current_animation_count == type3_bullet_before_success_effect_two){
 			EffectSet(21);	
-		}else if(22 == current_state && current_animation_count == type3_bullet_before_success_effect_three){
+		}else if(23 == current_state && current_animation_count == type3_bullet_before_success_effect_three){
 			EffectSet(22);	
-		}else if(22 == current_state && current_animation_count == type3_bullet_before_success_effect_four){
+		}else if(23 == current_state && current_animation_count == type3_bullet_before_success_effect_four){
 			EffectSet(23);	
-		}else if(25 == current_state && current_animation_count == type3_bullet_before_fail_effect_one){
+		}else if(26 == current_state && current_animation_count == type3_bullet_before_fail_effect_one){
 			EffectSet(24);	
-		}else if(25 == current_state && current_animation_count == type3_bullet_before_fail_effect_two){
+		}else if(26 == current_state && current_animation_count == type3_bullet_before_fail_effect_two){
 			EffectSet(25);	
-		}else if(25 == current_state && current_animation_count == type3_bullet_before_fail_effect_three){
+		}else if(26 == current_state && current_animation_count == type3_bullet_before_fail_effect_three){
 			EffectSet(26);	
 		}else if(29 == current_state && current_animation_count == type3_bullet_after_fail_effect_one){
-			EffectSet(27);	
-		}else if(29 == current_state && current_animation_count == type3_bullet_after_fail_effect_two){
-			EffectSet(28);	
-		}else if(28 == current_state && current_animation_count == type3_bullet_after_success_effect_one){
 			EffectSet(29);	
-		}else if(28 == current_state && current_animation_count == type3_bullet_after_success_effect_two){
+		}else if(29 == current_state && current_animation_count == type3_bullet_after_fail_effect_two){
 			EffectSet(30);	
+		}else if(28 == current_state && current_animation_count == type3_bullet_after_success_effect_one){
+			EffectSet(27);	
+		}else if(28 == current_state && current_animation_count == type3_bullet_after_success_effect_two){
+			EffectSet(28);	
 		}
 	}
 	

@@ -162,7 +162,7 @@ timeScaleSwitch = false;
 UnityEngine.Time.timeScale = UnityEngine.Mathf.Lerp(UnityEngine.Time.timeScale, timeScale, (UnityEngine.Time.time * 3));
 }
 } else {
-if ((((System.Object)(enemy_character.getCurrentAnimation().name)).Equals(target_enemy_animation[0].name)) || (((System.Object)(enemy_character.getCurrentAnimation().name)).Equals(target_enemy_animation[1].name))) {
+if (((((System.Object)(enemy_character.getCurrentAnimation().name)).Equals(target_enemy_animation[0].name)) || (((System.Object)(enemy_character.getCurrentAnimation().name)).Equals(target_enemy_animation[1].name))) && !ani_enemy[0].gameObject.active && !ani_enemy[1].gameObject.active) {
 enemyGesture.gestureSuccessJudgment();
 if (enemyGesture.getEnemySuccess()) {
 ani_enemy[1].gameObject.active = true;

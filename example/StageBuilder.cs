@@ -178,6 +178,7 @@ public static class StageBuilder
 		Number(" best_score", ui, -300, 190, 6, true);
 		NumberManager distance = Number("distance_number", ui, 0, 220, 3, false);
 		ui_distance gap = Add<ui_distance>(Obj("distance", ui, 0, 0), d => { d.max_distance = 1000; d.distance_text = distance; d.ui_on_distance = 200; });
+		DistanceArrow(ui, gap);
 
 		// the item box slides in; when it has shown, the countdown starts
 		GameObject item_effect = Sprite("item_effect", ui, 0, 0);
@@ -231,6 +232,7 @@ public static class StageBuilder
 			case "obstacle": Gesture(hurdle, name, 1, typeof(Basic_like_obstacle_success_animation_area), typeof(Basic_like_obstacle_fail_animation_area), null, typeof(Basic_like_obstacle_fail_stop_point)); break;
 			case "wall": Gesture(hurdle, name, 1, typeof(Basic_like_type1_wall_success_animation_point), typeof(Basic_like_type1_wall_fail_animation_point), typeof(Basic_like_type1_wall_success_stop_point), typeof(Basic_like_type1_wall_fail_stop_point)); break;
 			case "table": Table(hurdle, name); break;
+			case "run": Box(Obj(name, hurdle, 0, 0), 40, 400, true); break;
 			case "up_floor": Gesture(hurdle, name, 2, typeof(Basic_like_type2_up_floor_success_animation_point), typeof(Basic_like_type2_up_floor_fail_animation_point), typeof(Basic_like_type2_up_floor_success_stop_point), typeof(Basic_like_type2_up_floor_fail_stop_point)); break;
 			default: throw new ArgumentException("no such hurdle: " + name);
 		}
@@ -253,9 +255,27 @@ public static class StageBuilder
 		if (success_stop != null) Box(Obj("success_stop", root, -250, 0), 40, 400, true).gameObject.AddComponent(success_stop);
 		if (fail_stop != null) Box(Obj("fail_stop", root, -250, 0), 40, 400, true).gameObject.AddComponent(fail_stop);
 		Add<HurdleCenter>(root);
+		Rival(root, success);
 		if (type != 2) return;
 		Box(Obj("end", root, -700, 0), 40, 400, true).gameObject.AddComponent<e>();
 		Box(Obj("fail_end", root, -700, 0), 40, 400, true).gameObject.AddComponent<d>();
+	}
+
+	// the rival's points beside the runner's, by the runner's success point: it reacts by its roll at gesture_start
+	static readonly System.Collections.Generic.Dictionary<Type, Type[]> RivalPoints = new System.Collections.Generic.Dictionary<Type, Type[]> {
+		{ typeof(Basic_like_iceground_success_animation_point), new[] { typeof(Basic_like_enemy_iceground_success_animation_point), typeof(Basic_like_enemy_iceground_fail_animation_point) } },
+		{ typeof(Basic_like_obstacle_success_animation_area), new[] { typeof(Basic_like_obstacle_enemy_success_animation_area), typeof(Basic_like_obstacle_enemy_fail_animation_area) } },
+		{ typeof(Basic_like_type1_wall_success_animation_point), new[] { typeof(enemy_hurdle_type1_success), typeof(enemy_hurdle_type1_fail) } },
+		{ typeof(Basic_like_type2_up_floor_success_animation_point), new[] { typeof(Basic_like_type2_up_floor_enemy_success_animation_point), typeof(Basic_like_type2_up_floor_enemy_fail_animation_point), typeof(c), typeof(b) } } };
+
+	static void Rival(GameObject root, Type success)
+	{
+		Type[] points = RivalPoints[success];
+		Box(Obj("enemy_success", root, -150, 0), 40, 400, true).gameObject.AddComponent(points[0]);
+		Box(Obj("enemy_fail", root, -150, 0), 40, 400, true).gameObject.AddComponent(points[1]);
+		if (points.Length < 4) return;
+		Box(Obj("enemy_end", root, -700, 0), 40, 400, true).gameObject.AddComponent(points[2]);
+		Box(Obj("enemy_fail_end", root, -700, 0), 40, 400, true).gameObject.AddComponent(points[3]);
 	}
 
 	// a trigger point of the table hurdle with its per-frame speeds (SpeedControlPlay)
@@ -305,6 +325,15 @@ public static class StageBuilder
 			Add<type3_enemy>(Point(root, success ? "enemy_after_success" : "enemy_after_fail", -700, null, true, 400), p =>
 			{ p.isSuccess = success; p.character_speed = -1; p.hurdle_type = success ? hurdleType._LIKE_TYPE3_TABLE_SUCCESS_AFTER : hurdleType._LIKE_TYPE3_TABLE_FAIL_AFTER; });
 		}
+	}
+
+	// the rival's marker beside the distance, an arrow that swings while it shows
+	static void DistanceArrow(GameObject ui, ui_distance gap)
+	{
+		GameObject marker = Sprite("distance_enemy", ui, 0, 250);
+		Add<enemy_distance_arrow>(Sprite("arrow", marker, -40, 0), a => { a.max_rotation = 0.1f; a.min_rotation = -0.1f; a.update_number = 0.5f; });
+		gap.distance_ui_enemy = marker;
+		gap.enemy_character = null; // left empty: it finds the rival itself
 	}
 
 	// the goal line stands 2000 past the farthest hurdle when the course runs past 8000

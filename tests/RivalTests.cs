@@ -3,11 +3,43 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// the rival, the table hurdle and the final chase on Stage_4 (table, ice, obstacle, wall, up_floor)
+// the rival, the table hurdle and the final chase on Stage_4 (table, ice, obstacle, wall, up_floor, run)
 public class RivalTests
 {
 	static enemyActionManager Rival() { return StageBuilder.Find<enemyActionManager>("enemy_character"); }
 	static float RivalX() { return GameObject.Find("enemy_character").transform.position.x; }
+
+	// J16: the rival rolls each hurdle by its chance (0 here); near the runner (enemy_success_rend) it is helped to 1 and
+	// clears each one, else it fails each one; each reaction plays with its speed changes. The table's rival points are
+	// taken in their C_ version (enemy_hurdle_type3_*). The distance shows the gap, with the rival's swinging marker.
+	[Theory]
+	[InlineData(3000f, "type6_before_success: 400|type6_after_success: 400|type1_jump: 400 404|type2_jump_success: 400 407 400|type5_jump_success: 400 0 470|type3_jump_success: 400 0|type3_run: 0|type4_jump: 400")]
+	[InlineData(0f, "type6_before_cancel: 400 300|type6_after_cancel: 400|type1_jump_cancel: 400 0 400|type2_jump_cancel: 400 7 440 0|type5_jump_fail: 400 220 0 408|type3_jump_cancel: 400 0 8|type3_run: 8|type4_fail_jump: 400 0 400")]
+	public void J16_the_rival_rolls_each_hurdle_reacts_and_its_distance_shows(float help, string reactions)
+	{
+		StageBuilder.Build("Stage_4", StageTests.Data(), false);
+		StageBuilder.Find<enemy_gesture>("enemy_character").success_probability = 0;
+		StageBuilder.Find<enemy_success_rend>("enemy_character").only_success_distance = help;
+		foreach (string point in new[] { "enemy_success", "enemy_fail" })
+		{
+			GameObject go = GameObject.Find("/hurdle/table/" + point);
+			UnityEngine.Object.DestroyImmediate(go.GetComponent(point == "enemy_success" ? typeof(main_enemy_success) : typeof(main_enemy_failed)));
+			go.AddComponent(point == "enemy_success" ? typeof(enemy_hurdle_type3_success) : typeof(enemy_hurdle_type3_fail));
+		}
+		EngineHost.Run(0.5f);
+		Assert.Equal(10, StageBuilder.Find<NumberManager>("/UI/distance_number").number);
+		Assert.NotEqual(0f, GameObject.Find("/UI/distance_enemy/arrow").transform.localRotation.z);
+		List<string> seen = new List<string>();
+		Assert.True(StageTests.RunUntil(() =>
+		{
+			string name = Rival().getCurrentAnimation().name, speed = " " + StageBuilder.Find<enemy_move>("enemy_character").enemy_speed;
+			if (name != "run" && (seen.Count == 0 || !seen[seen.Count - 1].StartsWith(name + ":"))) seen.Add(name + ":");
+			if (name != "run" && !seen[seen.Count - 1].EndsWith(speed)) seen[seen.Count - 1] += speed;
+			return RivalX() < -13400;
+		}, 60));
+		Assert.Equal(reactions, string.Join("|", seen));
+		Assert.Empty(EngineHost.Errors);
+	}
 
 	static bool Spawned(string effect) { return Array.Exists(EngineHost.Objects(), o => o.name == effect + "(Clone)"); }
 

@@ -5,8 +5,8 @@ public class enemy_hurdle_type3_fail : MonoBehaviour {
         if(collision.gameObject.tag == "Enemy"){
  		     enemy_gesture judgment = (enemy_gesture)collision.gameObject.GetComponent(typeof(enemy_gesture));
  		     if(!judgment.getEnemySuccess()){
- 			     collision.gameObject.SendMessage("changeAction","likeType3WallFailBefore");
-                 collision.gameObject.SendMessage("executeAdditionalAction","type3FailWallBeforeSpeedControl");
+ 			     collision.gameObject.SendMessage("changeAction",hurdleType._LIKE_TYPE3_TABLE_FAIL_BEFORE);
+                 this.gameObject.SendMessage("SpeedControlPlay");
  		     }
         }
 	}

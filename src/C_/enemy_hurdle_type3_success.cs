@@ -6,7 +6,7 @@ public class enemy_hurdle_type3_success : MonoBehaviour {
         if(collision.gameObject.tag == "Enemy"){
 		     enemy_gesture judgment = (enemy_gesture)collision.gameObject.GetComponent(typeof(enemy_gesture));
 		     if(judgment.getEnemySuccess()){
-			     collision.gameObject.SendMessage("changeAction","likeType3WallSuccessBefore");
+			     collision.gameObject.SendMessage("changeAction",hurdleType._LIKE_TYPE3_TABLE_SUCCESS_BEFORE);
 		     }
             
         }

@@ -136,6 +136,7 @@ public static class StageBuilder
 		GameObject catcher = Obj("end_enemy_collision", enemy, 0, 0);
 		Box(catcher, 100, 120, true);
 		Add<end_collisiion>(catcher);
+		Chase(catcher);
 		Add<enemy_move>(enemy, m => m.enemy_speed = 400);
 		Add<enemyActionManager>(enemy);
 		Add<ResponseControllerEnemy>(enemy);
@@ -325,6 +326,21 @@ public static class StageBuilder
 			Add<type3_enemy>(Point(root, success ? "enemy_after_success" : "enemy_after_fail", -700, null, true, 400), p =>
 			{ p.isSuccess = success; p.character_speed = -1; p.hurdle_type = success ? hurdleType._LIKE_TYPE3_TABLE_SUCCESS_AFTER : hurdleType._LIKE_TYPE3_TABLE_FAIL_AFTER; });
 		}
+	}
+
+	// the final chase: the last gestures on the rival's catcher (two rounds of two), their center, the rival's last reactions
+	static void Chase(GameObject catcher)
+	{
+		Add<last_alloc_gesture>(catcher, g =>
+		{
+			g.always_success = new bool[] { false, false }; g.controls = new float[] { 3, 3 }; g.gestures = new GameObject[4];
+			g.gestureNumberInControl = new int[] { 0, 0, 1, 1 }; g.base_controls_point = new float[] { 500, 1000 };
+		});
+		Add<LastControlCenter>(catcher);
+		Add<enemy_end_success>(Obj("end_success", catcher, 0, 0));
+		Add<enemy_end_fail>(Obj("end_fail", catcher, 0, 0));
+		// it renames its object: it starts after the hurdles have found the catcher by its name
+		EngineHost.ExecutionOrder(typeof(last_alloc_gesture), 100);
 	}
 
 	// the rival's marker beside the distance, an arrow that swings while it shows

@@ -69,4 +69,61 @@ public class RivalTests
 		Assert.NotEqual(GameObject.Find("/hurdle/table/enemy_after_success") != null, GameObject.Find("/hurdle/table/enemy_after_fail") != null);
 		Assert.Empty(EngineHost.Errors);
 	}
+
+	// the last gesture on screen: the final chase's recognisers stand at the top of the scene
+	static string LastGesture()
+	{
+		foreach (GameObject g in EngineHost.Objects())
+			foreach (Component c in g.GetComponentsInChildren(typeof(MonoBehaviour)))
+				if (g.transform.parent == null && ((MonoBehaviour)c).enabled && Array.IndexOf(StageBuilder.Gestures, c.GetType().Name) >= 0) return c.GetType().Name;
+		return null;
+	}
+
+	static bool Both(string animation) { return StageTests.Runner().getCurrentAnimation().name == animation && Rival().getCurrentAnimation().name == animation; }
+
+	// J18: the runner catches the rival (here it lags: 200/s, 400 ahead): the race stops in slowed time and the last
+	// gestures show; the first round left to run out fails and the rival runs off; caught again, the first round drawn
+	// gives its points and the last round drawn the last success. A rival that may not escape reaching `run`: game over.
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void J18_the_final_chase_plays_its_rounds_or_the_rival_escapes(bool escape)
+	{
+		StageBuilder.Build("Stage_4", StageTests.Data(), false);
+		if (escape)
+		{
+			GameObject.Find("/enemy_character/end_enemy_collision").GetComponent<end_collisiion>().runaway = false;
+			EngineHost.Step();
+			Assert.True(StageTests.RunUntil(() => GameObject.Find("/UI/end_panel") != null, 60));
+			Assert.True(RivalX() < -14900);
+			Assert.Equal(0f, StageBuilder.Find<enemy_move>("enemy_character").enemy_speed);
+			Assert.Equal(0, StageTests.Runner().getAnimationSpeed());
+			Assert.Empty(EngineHost.Errors);
+			return;
+		}
+		GameObject.Find("enemy_character").transform.position = new Vector3(-400, 0, 0);
+		StageBuilder.Find<enemy_move>("enemy_character").enemy_speed = 200;
+		for (int round = 0; round < 2; round++)
+		{
+			Assert.True(StageTests.RunUntil(() => StageTests.Runner().getState() == 32, 10));
+			Assert.Equal(32, Rival().getState());
+			Assert.Equal(0.6f, Time.timeScale);
+			Assert.Equal(0f, StageBuilder.Find<char_move>("CharacterManager").getCharacterCurrentSpeed());
+			Assert.Equal(0f, StageBuilder.Find<enemy_move>("enemy_character").enemy_speed);
+			Assert.Null(GameObject.Find("/pause/pause_button"));
+			Assert.NotNull(LastGesture());
+			if (round == 1) break;
+			Assert.True(StageTests.RunUntil(() => Both("last_action_fail"), 10));
+			Assert.Equal(1f, Time.timeScale);
+			Assert.True(StageTests.RunUntil(() => StageBuilder.Find<enemy_move>("enemy_character").enemy_speed == 200, 1));
+		}
+		EngineHost.Stroke(Program.Stroke(LastGesture()));
+		EngineHost.Stroke(Program.Stroke(LastGesture()));
+		Assert.InRange(StageTests.Points(), 450, 500);
+		Assert.True(StageTests.RunUntil(() => Both("last_action_mid"), 1));
+		while (LastGesture() != null) EngineHost.Stroke(Program.Stroke(LastGesture()));
+		Assert.InRange(StageTests.Points(), 1350, 1500);
+		Assert.True(StageTests.RunUntil(() => Both("last_action_success") && Rival().getState() == 30, 10));
+		Assert.Empty(EngineHost.Errors);
+	}
 }

@@ -101,17 +101,17 @@ public class last_alloc_gesture : MonoBehaviour {
 		DestroyImmediate(actived_GUI_texture.gameObject);
         if(null != actived_next_GUI_texture)DestroyImmediate(actived_next_GUI_texture.gameObject);
 		if(current_gesture_number >= gestures.Length){
-			hurdle_script.pointSave(base_controls_point[current_control_number]-(controls[current_control_number]-(Time.fixedTime-start_time))*(base_controls_point[current_control_number]/controls[current_control_number]));
+			hurdle_script.pointSave((controls[current_control_number]-(Time.fixedTime-start_time))*(base_controls_point[current_control_number]/controls[current_control_number]));
             hurdle_script.choiceHurdle("LastSuccess");
 			time_manager_script.GestureDisable();
 			is_active = false;
 		}else if(checkLastGestureAtCurrentControl(current_gesture_number)){
 			if(32==character_state.getState()){
-				hurdle_script.pointSave(base_controls_point[current_control_number]-(controls[current_control_number]-(Time.fixedTime-start_time))*(base_controls_point[current_control_number]/controls[current_control_number]));
+				hurdle_script.pointSave((controls[current_control_number]-(Time.fixedTime-start_time))*(base_controls_point[current_control_number]/controls[current_control_number]));
 				hurdle_script.choiceHurdle("FirstSuccess");
 				time_manager_script.GestureDisable();
 			}else{
-				hurdle_script.pointSave(base_controls_point[current_control_number]-(controls[current_control_number]-(Time.fixedTime-start_time))*(base_controls_point[current_control_number]/controls[current_control_number]));
+				hurdle_script.pointSave((controls[current_control_number]-(Time.fixedTime-start_time))*(base_controls_point[current_control_number]/controls[current_control_number]));
 				hurdle_script.choiceHurdle("success");
 				time_manager_script.GestureDisable();
 			}

@@ -16,6 +16,8 @@ public class hurdle_stage_setting : MonoBehaviour{
 	private int pluss_total;
 	//障害物を何個通ったか数えるのに使用する変数
 	private int count;
+	//最後のジェスチャー中は障害物を数えない
+	private bool stop_clear;
 	//初期化
 	//ステージは常に一定なので最初に設定だけすればよい
 	public void Awake(){
@@ -51,7 +53,17 @@ public class hurdle_stage_setting : MonoBehaviour{
 	
 	//障害物をプレイヤーが突破した際に呼び出され、countに+数される。
 	public void hurdleCount(){
-		count += 1;
+		if(!stop_clear)count += 1;
+	}
+	
+	//最後のジェスチャーが始まった時に呼び出される(end_collisiion)
+	public void stopClear(){
+		stop_clear = true;
+	}
+	
+	//最後のジェスチャーの一回目が終わった時に呼び出される(LastControlCenter)
+	public void StartClear(){
+		stop_clear = false;
 	}
 	
 	//まだ通っていない障害物のポイントの合計

@@ -136,6 +136,7 @@ public static class StageBuilder
 		GameObject catcher = Obj("end_enemy_collision", enemy, 0, 0);
 		Box(catcher, 100, 120, true);
 		Add<end_collisiion>(catcher);
+		Chase(catcher);
 		Add<enemy_move>(enemy, m => m.enemy_speed = 400);
 		Add<enemyActionManager>(enemy);
 		Add<ResponseControllerEnemy>(enemy);
@@ -178,6 +179,7 @@ public static class StageBuilder
 		Number(" best_score", ui, -300, 190, 6, true);
 		NumberManager distance = Number("distance_number", ui, 0, 220, 3, false);
 		ui_distance gap = Add<ui_distance>(Obj("distance", ui, 0, 0), d => { d.max_distance = 1000; d.distance_text = distance; d.ui_on_distance = 200; });
+		DistanceArrow(ui, gap);
 
 		// the item box slides in; when it has shown, the countdown starts
 		GameObject item_effect = Sprite("item_effect", ui, 0, 0);
@@ -227,6 +229,7 @@ public static class StageBuilder
 		GameObject goal = Obj("endpoint", null, -10000, 0);
 		Box(goal, 40, 400, true);
 		Add<endpoint>(goal);
+		Goal(goal, list);
 	}
 
 	// the hurdles a stage's list names, by their kind: the name less a "_N" suffix
@@ -239,6 +242,8 @@ public static class StageBuilder
 			case "ice": Gesture(hurdle, name, 1, typeof(Basic_like_iceground_success_animation_point), typeof(Basic_like_iceground_fail_animation_point), null, null); break;
 			case "obstacle": Gesture(hurdle, name, 1, typeof(Basic_like_obstacle_success_animation_area), typeof(Basic_like_obstacle_fail_animation_area), null, typeof(Basic_like_obstacle_fail_stop_point)); break;
 			case "wall": Gesture(hurdle, name, 1, typeof(Basic_like_type1_wall_success_animation_point), typeof(Basic_like_type1_wall_fail_animation_point), typeof(Basic_like_type1_wall_success_stop_point), typeof(Basic_like_type1_wall_fail_stop_point)); break;
+			case "table": Table(hurdle, name); break;
+			case "run": Box(Obj(name, hurdle, 0, 0), 40, 400, true); break;
 			case "up_floor": Gesture(hurdle, name, 2, typeof(Basic_like_type2_up_floor_success_animation_point), typeof(Basic_like_type2_up_floor_fail_animation_point), typeof(Basic_like_type2_up_floor_success_stop_point), typeof(Basic_like_type2_up_floor_fail_stop_point)); break;
 			case "item": Item(hurdle, name); break;
 			case "hold": Hold(hurdle, name); break;
@@ -267,6 +272,7 @@ public static class StageBuilder
 		if (success_stop != null) Box(Obj("success_stop", root, -250, 0), 40, 400, true).gameObject.AddComponent(success_stop);
 		if (fail_stop != null) Box(Obj("fail_stop", root, -250, 0), 40, 400, true).gameObject.AddComponent(fail_stop);
 		Add<HurdleCenter>(root);
+		Rival(root, success);
 		if (type != 2) return;
 		Box(Obj("end", root, -700, 0), 40, 400, true).gameObject.AddComponent<e>();
 		Box(Obj("fail_end", root, -700, 0), 40, 400, true).gameObject.AddComponent<d>();
@@ -432,6 +438,103 @@ public static class StageBuilder
 		GameObject root = Obj(name, hurdle, 0, 0);
 		Add<increase_start_point>(Box(Obj("increase_start", root, 0, 0), 40, 400, true).gameObject);
 		Add<increase_end_point>(Box(Obj("increase_end", root, -1200, 0), 40, 400, true).gameObject);
+	}
+
+	// the rival's points beside the runner's, by the runner's success point: it reacts by its roll at gesture_start
+	static readonly System.Collections.Generic.Dictionary<Type, Type[]> RivalPoints = new System.Collections.Generic.Dictionary<Type, Type[]> {
+		{ typeof(Basic_like_iceground_success_animation_point), new[] { typeof(Basic_like_enemy_iceground_success_animation_point), typeof(Basic_like_enemy_iceground_fail_animation_point) } },
+		{ typeof(Basic_like_obstacle_success_animation_area), new[] { typeof(Basic_like_obstacle_enemy_success_animation_area), typeof(Basic_like_obstacle_enemy_fail_animation_area) } },
+		{ typeof(Basic_like_type1_wall_success_animation_point), new[] { typeof(enemy_hurdle_type1_success), typeof(enemy_hurdle_type1_fail) } },
+		{ typeof(Basic_like_type2_up_floor_success_animation_point), new[] { typeof(Basic_like_type2_up_floor_enemy_success_animation_point), typeof(Basic_like_type2_up_floor_enemy_fail_animation_point), typeof(c), typeof(b) } } };
+
+	static void Rival(GameObject root, Type success)
+	{
+		Type[] points = RivalPoints[success];
+		Box(Obj("enemy_success", root, -150, 0), 40, 400, true).gameObject.AddComponent(points[0]);
+		Box(Obj("enemy_fail", root, -150, 0), 40, 400, true).gameObject.AddComponent(points[1]);
+		if (points.Length < 4) return;
+		Box(Obj("enemy_end", root, -700, 0), 40, 400, true).gameObject.AddComponent(points[2]);
+		Box(Obj("enemy_fail_end", root, -700, 0), 40, 400, true).gameObject.AddComponent(points[3]);
+	}
+
+	// a trigger point of the table hurdle with its per-frame speeds (SpeedControlPlay)
+	static GameObject Point(GameObject root, string name, float x, Type script, bool rival, int speed)
+	{
+		GameObject point = Obj(name, root, x, 0);
+		Box(point, 40, 400, true);
+		if (script != null) point.AddComponent(script);
+		int[] frames = new int[10];
+		for (int i = 0; i < frames.Length; i++) frames[i] = speed;
+		if (rival) Add<enemy_speed_control>(point, s => s.frame_per_speed = frames);
+		else Add<character_speed_control>(point, s => s.frame_per_speed = frames);
+		return point;
+	}
+
+	// the table hurdle: a gesture row whose points start the flip (type6_before_*); then a second row in slowed
+	// time (BulletTimeAllocator) opens the after points of its result (type3_player), and of the rival's roll (type3_enemy).
+	// One to a stage: every table's allocator answers the runner's flip.
+	static void Table(GameObject hurdle, string name)
+	{
+		GameObject root = Obj(name, hurdle, 0, 0);
+		GameObject start = Obj("gesture_start", root, 0, 0);
+		Box(start, 40, 400, true);
+		Add<GestureAllocator>(start, g =>
+		{
+			g.always_success = new bool[] { false }; g.controls = new float[] { 3 }; g.gestures = new GameObject[2];
+			g.gestureNumberInControl = new int[] { 0, 0 }; g.base_controls_point = new float[] { 0 };
+		});
+		Add<gesture_start_detector>(start, d => d.hurdle_type_number = 1);
+		Point(root, "success", -150, typeof(main_player_success), false, 300);
+		Point(root, "fail", -150, typeof(main_player_failed), false, 300);
+		Point(root, "enemy_success", -150, typeof(main_enemy_success), true, 300);
+		Point(root, "enemy_fail", -150, typeof(main_enemy_failed), true, 300);
+		Add<HurdleCenter>(root);
+		Add<parent_utility>(root);
+		GameObject[] recognisers = GameObject.Find("/UI/gesture_manager").GetComponent<gesture_random>().gestures;
+		Add<BulletTimeAllocator>(Obj("bullet_time", root, 0, 0), t =>
+		{
+			t.gestures = new GameObject[] { recognisers[2], recognisers[1] }; t.success_point = 500; t.gesture_time = 2; t.always_success_time = 0.5f;
+			t.target_player_animation = new uv_animation[2]; t.target_enemy_animation = new uv_animation[2];
+		});
+		for (int i = 0; i < 2; i++)
+		{
+			bool success = i == 1;
+			Add<type3_player>(Point(root, success ? "after_success" : "after_fail", -700, null, false, 400), p =>
+			{ p.isSuccess = success; p.character_speed = -1; p.hurdle_type = success ? hurdleType._LIKE_TYPE3_TABLE_SUCCESS_AFTER : hurdleType._LIKE_TYPE3_TABLE_FAIL_AFTER; });
+			Add<type3_enemy>(Point(root, success ? "enemy_after_success" : "enemy_after_fail", -700, null, true, 400), p =>
+			{ p.isSuccess = success; p.character_speed = -1; p.hurdle_type = success ? hurdleType._LIKE_TYPE3_TABLE_SUCCESS_AFTER : hurdleType._LIKE_TYPE3_TABLE_FAIL_AFTER; });
+		}
+	}
+
+	// the final chase: the last gestures on the rival's catcher (two rounds of two), their center, the rival's last reactions
+	static void Chase(GameObject catcher)
+	{
+		Add<last_alloc_gesture>(catcher, g =>
+		{
+			g.always_success = new bool[] { false, false }; g.controls = new float[] { 3, 3 }; g.gestures = new GameObject[4];
+			g.gestureNumberInControl = new int[] { 0, 0, 1, 1 }; g.base_controls_point = new float[] { 500, 1000 };
+		});
+		Add<LastControlCenter>(catcher);
+		Add<enemy_end_success>(Obj("end_success", catcher, 0, 0));
+		Add<enemy_end_fail>(Obj("end_fail", catcher, 0, 0));
+		// it renames its object: it starts after the hurdles have found the catcher by its name
+		EngineHost.ExecutionOrder(typeof(last_alloc_gesture), 100);
+	}
+
+	// the rival's marker beside the distance, an arrow that swings while it shows
+	static void DistanceArrow(GameObject ui, ui_distance gap)
+	{
+		GameObject marker = Sprite("distance_enemy", ui, 0, 250);
+		Add<enemy_distance_arrow>(Sprite("arrow", marker, -40, 0), a => { a.max_rotation = 0.1f; a.min_rotation = -0.1f; a.update_number = 0.5f; });
+		gap.distance_ui_enemy = marker;
+		gap.enemy_character = null; // left empty: it finds the rival itself
+	}
+
+	// the goal line stands 2000 past the farthest hurdle when the course runs past 8000
+	static void Goal(GameObject goal, XmlDocument list)
+	{
+		foreach (XmlElement h in list.GetElementsByTagName("hurdle"))
+			goal.transform.localPosition = new Vector3(Math.Min(goal.transform.localPosition.x, -float.Parse(h.GetAttribute("position_x")) - 2000), 0, 0);
 	}
 
 	// the talk: two speakers with their face, name and text boxes; a first talk and a last talk

@@ -101,7 +101,9 @@ public static class Program
 		GameObject gestures = GameObject.Find("/UI/gesture_array");
 		if (gestures != null)
 			foreach (Component c in gestures.GetComponentsInChildren(typeof(MonoBehaviour)))
-				if (Array.IndexOf(StageBuilder.Gestures, c.GetType().Name) >= 0) row += " " + c.GetType().Name;
-		Console.WriteLine(what + ": state " + state + ", points " + points + ", time left " + left + ", x " + (character == null ? "-" : character.transform.position.x.ToString("F0")) + ", level " + Application.loadedLevelName + (row == "" ? "" : ", gestures shown:" + row));
+				if (Array.IndexOf(StageBuilder.Gestures, c.GetType().Name) >= 0) row += (row == "" ? ", gestures shown: " : " ") + c.GetType().Name;
+		GameObject board = GameObject.Find("/UI/score_background/score_text");
+		if (board != null) row += ", score " + ((score_text)board.GetComponent(typeof(score_text))).GetTotalPoint();
+		Console.WriteLine(what + ": state " + state + ", points " + points + ", time left " + left + ", x " + (character == null ? "-" : character.transform.position.x.ToString("F0")) + ", level " + Application.loadedLevelName + row);
 	}
 }

@@ -43,4 +43,24 @@ public class GestureTests
 		EngineHost.Stroke(new Vector2(200, 200), new Vector2(200, 170), new Vector2(240, 168), new Vector2(280, 166));
 		Assert.Equal(1, allocator.count);
 	}
+
+	// every recogniser the gesture rows use: its own stroke passes, the same stroke drawn backwards does not
+	[Fact]
+	public void J9_each_of_the_ten_recognisers_takes_its_own_stroke_and_not_the_stroke_drawn_backwards()
+	{
+		foreach (string gesture in StageBuilder.Gestures)
+		{
+			gesture_receiver allocator = Allocator();
+			GameObject recogniser = new GameObject(gesture);
+			recogniser.AddComponent(System.Type.GetType(gesture + ", Assembly-CSharp"));
+			recogniser.SendMessage("receiveGameObjectName", "allocator");
+			EngineHost.Play();
+			Vector2[] stroke = Program.Stroke(gesture);
+			EngineHost.Stroke(stroke);
+			Assert.True(allocator.count == 1, gesture);
+			System.Array.Reverse(stroke);
+			EngineHost.Stroke(stroke);
+			Assert.True(allocator.count == 1, gesture + " backwards");
+		}
+	}
 }

@@ -280,4 +280,23 @@ public class MenuTests : IDisposable
 		Assert.Equal(0, Shown("Stage_2", "lock"));
 		Assert.Equal(1, Shown("Stage_3", "lock"));
 	}
+
+	// the save's rules: a first run has no save and only Stage_1 open; a best on the last stage is kept and opens nothing past it
+	[Fact]
+	public void J6_a_first_run_opens_only_Stage_1_and_a_best_on_Stage_20_is_kept()
+	{
+		Boot();
+		share_data share = Share();
+		EngineHost.Play();
+		Assert.False(share.getFirstStartCheck());
+		Assert.Equal(new[] { 0 }, share.getMenuButtonInfomatiom().open.Select((open, i) => open ? i : -1).Where(i => i >= 0));
+		share.openStage("ending_scene", 20, 4000);
+		Boot();
+		share = Share();
+		EngineHost.Play();
+		Assert.True(share.getFirstStartCheck());
+		Assert.Equal(4000, share.getStageInformationBestPoint(19));
+		Assert.Equal(20, share.getMenuButtonInfomatiom().open.Length);
+		Assert.Empty(EngineHost.Errors);
+	}
 }

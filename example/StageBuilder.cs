@@ -217,7 +217,9 @@ public static class StageBuilder
 		last_effect_flash flash_script = Add<last_effect_flash>(flash, f => { f.flash_count = 1; f.fadeSpeed = 5; f.max_alpha = 1; });
 		story_total_manager story = Story(ui, talk);
 		score_bar_script board = Board(ui, countdown);
-		Add<manager_effect>(effects, m => { m.game_over_panel = end_panel; m.last_flash = flash_script; m.story_manager = story; m.score_bar = board; m.distance_ui = gap; });
+		GameObject drawn = Prefab("gesture_effect");
+		Add<gesture_action>(drawn, a => { a.max_size = 2; a.time = 0.2f; a.end_time = 0.2f; a.wait_time = 0.1f; });
+		Add<manager_effect>(effects, m => { m.gesture_effect = drawn; m.game_over_panel = end_panel; m.last_flash = flash_script; m.story_manager = story; m.score_bar = board; m.distance_ui = gap; });
 		Add<stage_clear_open_stage>(effects, s => { s.Naxt_Stage_mep_name = "Stage_" + (int.Parse(level.Replace("Stage_", "")) + 1); s.next_stage_number = int.Parse(level.Replace("Stage_", "")) + 1; });
 
 		// the course

@@ -80,7 +80,11 @@ public class StageTests
 		{
 			Assert.True(RunUntil(() => ShownGesture() != null, 15), "row " + i);
 			Assert.Equal(200f, GameObject.Find("/UI/time_bar").transform.position.y);
-			while (draw && ShownGesture() != null) EngineHost.Stroke(Program.Stroke(ShownGesture()));
+			while (draw && ShownGesture() != null)
+			{
+				EngineHost.Stroke(Program.Stroke(ShownGesture()));
+				Assert.NotNull(GameObject.Find("gesture_effect(Clone)"));
+			}
 			Assert.True(RunUntil(() => Runner().getCurrentAnimation().name == reactions[i], 10), reactions[i]);
 			Assert.Equal(points[i], Points());
 		}

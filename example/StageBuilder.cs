@@ -257,10 +257,9 @@ public static class StageBuilder
 		}
 	}
 
-	// a gesture hurdle: the start detector with its allocator, and the points the runner reacts at
-	static void Gesture(GameObject hurdle, string name, int type, Type success, Type fail, Type success_stop, Type fail_stop)
+	// a hurdle's gesture row: where it starts, with its allocator (two random gestures, 3 s)
+	static GameObject GestureStart(GameObject root)
 	{
-		GameObject root = Obj(name, hurdle, 0, 0);
 		GameObject start = Obj("gesture_start", root, 0, 0);
 		Box(start, 40, 400, true);
 		Add<GestureAllocator>(start, g =>
@@ -268,6 +267,14 @@ public static class StageBuilder
 			g.always_success = new bool[] { false }; g.controls = new float[] { 3 }; g.gestures = new GameObject[2];
 			g.gestureNumberInControl = new int[] { 0, 0 }; g.base_controls_point = new float[] { 0 };
 		});
+		return start;
+	}
+
+	// a gesture hurdle: the start detector with its allocator, and the points the runner reacts at
+	static void Gesture(GameObject hurdle, string name, int type, Type success, Type fail, Type success_stop, Type fail_stop)
+	{
+		GameObject root = Obj(name, hurdle, 0, 0);
+		GameObject start = GestureStart(root);
 		Add<gesture_start_detector>(start, d => d.hurdle_type_number = type);
 		Box(Obj("success", root, -150, 0), 40, 400, true).gameObject.AddComponent(success);
 		Box(Obj("fail", root, -150, 0), 40, 400, true).gameObject.AddComponent(fail);
@@ -315,13 +322,7 @@ public static class StageBuilder
 	static void Item(GameObject hurdle, string name)
 	{
 		GameObject root = Obj(name, hurdle, 0, 0);
-		GameObject start = Obj("gesture_start", root, 0, 0);
-		Box(start, 40, 400, true);
-		Add<GestureAllocator>(start, g =>
-		{
-			g.always_success = new bool[] { false }; g.controls = new float[] { 3 }; g.gestures = new GameObject[2];
-			g.gestureNumberInControl = new int[] { 0, 0 }; g.base_controls_point = new float[] { 0 };
-		});
+		GameObject start = GestureStart(root);
 		Add<item_gesture_start_alloc>(start);
 		GameObject[] items = new GameObject[Items.Length];
 		for (int i = 0; i < Items.Length; i++)
@@ -478,13 +479,7 @@ public static class StageBuilder
 	static void Table(GameObject hurdle, string name)
 	{
 		GameObject root = Obj(name, hurdle, 0, 0);
-		GameObject start = Obj("gesture_start", root, 0, 0);
-		Box(start, 40, 400, true);
-		Add<GestureAllocator>(start, g =>
-		{
-			g.always_success = new bool[] { false }; g.controls = new float[] { 3 }; g.gestures = new GameObject[2];
-			g.gestureNumberInControl = new int[] { 0, 0 }; g.base_controls_point = new float[] { 0 };
-		});
+		GameObject start = GestureStart(root);
 		Add<gesture_start_detector>(start, d => d.hurdle_type_number = 1);
 		Point(root, "success", -150, typeof(main_player_success), false, 300);
 		Point(root, "fail", -150, typeof(main_player_failed), false, 300);

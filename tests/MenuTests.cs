@@ -159,7 +159,7 @@ public class MenuTests : IDisposable
 	}
 
 	[Fact]
-	public void J2_continue_runs_the_exit_animation_then_loads_loading_scene_holding_stage_select()
+	public void J2_continue_runs_the_exit_animation_then_loads_loading_scene_holding_stage_select_and_escape_quits()
 	{
 		Boot();
 		Title();
@@ -172,6 +172,15 @@ public class MenuTests : IDisposable
 		EngineHost.Run(2);
 		Assert.Equal("loading_scene", Application.loadedLevelName);
 		Assert.Equal("stage_select", Held().getLoadingScene());
+
+		Boot();
+		Title();
+		EngineHost.Play();
+		EngineHost.Step();
+		Assert.False(EngineHost.QuitCalled);
+		EngineHost.PressKey(KeyCode.Escape);
+		EngineHost.Step();
+		Assert.True(EngineHost.QuitCalled);
 	}
 
 	[Fact]

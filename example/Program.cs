@@ -1,7 +1,9 @@
-// The start: Unity's part for Stage_1. Builds the stage (StageBuilder), runs frames, and turns each word read
-// from standard input into touches: a gesture (up, down, left, right, up_left, up_right, down_left,
-// down_right, kiyok, dekiyok), "tap X Y", "hold", "release", "wait SECONDS". After each word it prints what
-// the game did: the character's state, the points, the time left and any level loaded.
+// The start: Unity's part for the game. It starts at the first scene, logo (or at the scene named as the argument),
+// builds each scene the game loads (StageBuilder, MenuBuilder), runs frames, and turns each word read from standard
+// input into input: a gesture (up, down, left, right, up_left, up_right, down_left, down_right, kiyok, dekiyok),
+// "tap X Y", "hold", "release", "escape" (the Android back key), "wait SECONDS". After each word it prints what the
+// game did: the scene, the character's state, the points, the time left and any level loaded. LANG gives the
+// system language (ko: Korean).
 using System;
 using System.IO;
 using UnityEngine;
@@ -10,18 +12,21 @@ public static class Program
 {
 	public static void Main(string[] args)
 	{
-		string level = args.Length > 0 ? args[0] : "Stage_1";
+		string level = args.Length > 0 ? args[0] : "logo";
 		string data = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "runner-example");
 		StageBuilder.Build(level, data, true);
-		EngineHost.LevelLoaded = name => Console.WriteLine("level loaded: " + name);
+		EngineHost.SetLanguage((Environment.GetEnvironmentVariable("LANG") ?? "").StartsWith("ko") ? SystemLanguage.Korean : SystemLanguage.English);
+		Action<string> load = EngineHost.LevelLoaded;
+		EngineHost.LevelLoaded = name => { Console.WriteLine("level loaded: " + name); load(name); };
 		Report("start");
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
 			string[] word = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			if (word.Length == 0) continue;
-			if (!Play(word)) { Console.WriteLine("words: up down left right up_left up_right down_left down_right kiyok dekiyok, tap X Y, hold, release, wait SECONDS"); continue; }
+			if (!Play(word)) { Console.WriteLine("words: up down left right up_left up_right down_left down_right kiyok dekiyok, tap X Y, hold, release, escape, wait SECONDS"); continue; }
 			Report(line.Trim());
+			if (EngineHost.QuitCalled) { Console.WriteLine("application quit"); return; }
 		}
 	}
 
@@ -43,6 +48,10 @@ public static class Program
 			case "release":
 				held = false;
 				EngineHost.Touch(EngineHost.Finger(0, -150, TouchPhase.Ended));
+				EngineHost.Step();
+				return true;
+			case "escape":
+				EngineHost.PressKey(KeyCode.Escape);
 				EngineHost.Step();
 				return true;
 			case "wait":
@@ -102,6 +111,11 @@ public static class Program
 		if (gestures != null)
 			foreach (Component c in gestures.GetComponentsInChildren(typeof(MonoBehaviour)))
 				if (Array.IndexOf(StageBuilder.Gestures, c.GetType().Name) >= 0) row += (row == "" ? ", gestures shown: " : " ") + c.GetType().Name;
+		if (Time.timeScale == 0 && GameObject.Find("/warning_background") != null) row += ", new game warning shown";
+		if (GameObject.Find("/play") != null) row += ", play shown";
+		foreach (GameObject stage in GameObject.FindGameObjectsWithTag("scene_item"))
+			if (((button_create)stage.GetComponent(typeof(button_create))).getStageLock())
+				row += ", " + stage.name + " open " + Array.FindAll(stage.GetComponentsInChildren(typeof(Transform)), t => t.name == "star(Clone)").Length + " stars";
 		GameObject board = GameObject.Find("/UI/score_background/score_text");
 		if (board != null) row += ", score " + ((score_text)board.GetComponent(typeof(score_text))).GetTotalPoint();
 		Console.WriteLine(what + ": state " + state + ", points " + points + ", time left " + left + ", x " + (character == null ? "-" : character.transform.position.x.ToString("F0")) + ", level " + Application.loadedLevelName + row);

@@ -1,4 +1,4 @@
-// The host's part for one stage: builds the objects a Unity scene (Stage_N) would hold, from the game's own
+// The host's part for a stage: builds the objects a Unity scene (Stage_N) would hold, from the game's own
 // classes, with the names the scripts look up and the values an inspector would set. Art is blank
 // placeholders; prefabs are objects kept out of the scene (EngineHost.Prefab).
 using System;
@@ -16,14 +16,43 @@ public static class StageBuilder
 
 	public static readonly string[] Gestures = { "up", "down", "left", "right", "up_left", "up_right", "down_left", "down_right", "kiyok", "dekiyok" };
 
-	// the scene's objects: a new run of the engine, the stage built, every Awake and OnEnable done
+	// a new run of the engine started at a scene: the scene built, every Awake and OnEnable done; each level load
+	// builds the scene loaded (a stage's talk as asked)
 	public static void Build(string level, string dataPath, bool talk)
 	{
 		EngineHost.Reset();
 		EngineHost.SetDataPath(dataPath);
 		EngineHost.SetLevel(level);
-		Stage(level, talk);
+		Share();
+		Scene(level, talk);
+		EngineHost.LevelLoaded = name => Scene(name, talk);
 		EngineHost.Play();
+	}
+
+	// the scene a level names, as Unity loads it from its scene file (intro has none here)
+	static void Scene(string level, bool talk)
+	{
+		switch (level)
+		{
+			case "logo": MenuBuilder.Logo(); break;
+			case "title": MenuBuilder.Title(); break;
+			case "creadits": MenuBuilder.Credits(); break;
+			case "loading_scene": MenuBuilder.Loading(); break;
+			case "stage_select": MenuBuilder.StageSelect(); break;
+			case "ending_scene": MenuBuilder.Ending(); break;
+			default: if (level.StartsWith("Stage_")) Stage(level, talk); break;
+		}
+	}
+
+	// kept across scenes: the save and the stage lists. The title holds it; a scene started by name has its own
+	public static void Share()
+	{
+		if (GameObject.Find("/share_data_object") != null) return;
+		GameObject share = Obj("share_data_object", null, 0, 0);
+		Add<xml_read>(share);
+		Add<share_data>(share, s => s.rank_point = new int[] { 1000, 1200, 1400, 1600, 1800, 2000, 2200, 2400, 2600, 2800, 3000, 3200, 3400, 3600, 3800, 4000, 4200, 4400, 4600, 4800 });
+		Add<hurdleInformationScript>(share);
+		Add<ending_check>(share);
 	}
 
 	public static GameObject Obj(string name, GameObject parent, float x, float y)
@@ -70,7 +99,7 @@ public static class StageBuilder
 		return (T)GameObject.Find(path).GetComponent(typeof(T));
 	}
 
-	static GameObject Sprite(string name, GameObject parent, float x, float y)
+	public static GameObject Sprite(string name, GameObject parent, float x, float y)
 	{
 		GameObject go = Obj(name, parent, x, y);
 		go.AddComponent<MeshRenderer>();
@@ -96,13 +125,6 @@ public static class StageBuilder
 
 	static void Stage(string level, bool talk)
 	{
-		// kept across scenes: the save and the stage lists
-		GameObject share = Obj("share_data_object", null, 0, 0);
-		Add<xml_read>(share);
-		Add<share_data>(share, s => s.rank_point = new int[] { 1000, 1200, 1400, 1600, 1800, 2000, 2200, 2400, 2600, 2800, 3000, 3200, 3400, 3600, 3800, 4000, 4200, 4400, 4600, 4800 });
-		Add<hurdleInformationScript>(share);
-		Add<ending_check>(share);
-
 		GameObject sound = Obj("sound_manager", null, 0, 0);
 		sound.AddComponent<AudioSource>();
 		AudioSource music = Obj("background_sound", sound, 0, 0).AddComponent<AudioSource>();

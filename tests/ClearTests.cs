@@ -24,13 +24,17 @@ public class ClearTests
 		{
 			StageBuilder.Build("Stage_1", StageTests.Data(), false);
 			StageBuilder.Find<total_play_time_script>("/UI/time_manager").total_play_time = 1;
+			string loads = "";
+			System.Action<string> load = EngineHost.LevelLoaded;
+			EngineHost.LevelLoaded = name => { loads += name + " "; load(name); };
 			EngineHost.Step();
 			Assert.True(StageTests.RunUntil(() => GameObject.Find("/UI/end_panel") != null, 5));
 			Assert.Null(GameObject.Find("/UI/end_buttons"));
 			Assert.True(StageTests.RunUntil(() => GameObject.Find("/UI/end_buttons") != null, 2));
 			string button = retry ? "/UI/end_buttons/retry" : "/UI/end_buttons/stage_select";
 			Tap(X(button), Y(button));
-			Assert.Equal("loading_scene", Application.loadedLevelName);
+			EngineHost.Step();
+			Assert.Equal(retry ? "loading_scene Stage_1 " : "loading_scene stage_select ", loads);
 			Assert.Equal(retry ? "Stage_1" : "stage_select", Held());
 			Assert.Empty(EngineHost.Errors);
 		}
@@ -81,6 +85,8 @@ public class ClearTests
 		Tap(X("/UI/score_background/next"), Y("/UI/score_background/next"));
 		Assert.Equal("ending_scene", Application.loadedLevelName);
 		Assert.Equal("creadits", Held());
-		Assert.True(StageBuilder.Find<ending_check>("/share_data_object").LastEndingCheck());
+		Assert.True(StageTests.RunUntil(() => Application.loadedLevelName == "creadits", 8));
+		Tap(0, 0);
+		Assert.Equal("logo", Application.loadedLevelName);
 	}
 }

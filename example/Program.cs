@@ -113,7 +113,9 @@ public static class Program
 				if (Array.IndexOf(StageBuilder.Gestures, c.GetType().Name) >= 0) row += (row == "" ? ", gestures shown: " : " ") + c.GetType().Name;
 		if (Time.timeScale == 0 && GameObject.Find("/warning_background") != null) row += ", new game warning shown";
 		if (GameObject.Find("/play") != null) row += ", play shown";
-		foreach (GameObject stage in GameObject.FindGameObjectsWithTag("scene_item"))
+		GameObject[] stages = GameObject.FindGameObjectsWithTag("scene_item");
+		Array.Reverse(stages);
+		foreach (GameObject stage in stages)
 			if (((button_create)stage.GetComponent(typeof(button_create))).getStageLock())
 				row += ", " + stage.name + " open " + Array.FindAll(stage.GetComponentsInChildren(typeof(Transform)), t => t.name == "star(Clone)").Length + " stars";
 		GameObject board = GameObject.Find("/UI/score_background/score_text");

@@ -156,6 +156,8 @@ public static class StageBuilder
 		ui_camera.AddComponent<Camera>();
 		GameObject ui = Obj("UI", null, 0, 0);
 		Add<ui_controller>(ui);
+		Add<gesture_line>(Obj("gesture_line", ui, 0, 0).AddComponent<TrailRenderer>().gameObject); // the finger's trail
+		Add<garbage_collector>(Obj("garbage_collector", null, 0, 0), g => g.collect_frequently = 10);
 		Sprite("hold_button", ui, 0, -150);
 		Obj("gesture_array", ui, 0, 0);
 		GameObject gestures = Obj("gesture_manager", ui, 0, 0);
@@ -197,9 +199,11 @@ public static class StageBuilder
 		GameObject pause = Obj("pause", null, 0, 0);
 		GameObject pause_button = Sprite("pause_button", pause, 350, 220);
 		Box(pause_button, 60, 60, true);
+		Add<active_pause>(pause_button); // hidden until the countdown starts (timeActivity)
 		Add<pause_button>(pause_button);
 		GameObject pause_select = Obj("pause_select_buttons", pause, 0, 0);
 		Add<pause_buttons_manager>(pause_select);
+		Add<resume_button>(Box(Sprite("resume_button", pause_select, 0, 100), 160, 60, true).gameObject);
 
 		// the game over panel and the clear: flash, last talk, score board
 		GameObject effects = Obj("effect_manager", null, 0, 0);
@@ -228,6 +232,8 @@ public static class StageBuilder
 		list.LoadXml(((TextAsset)Resources.Load("xml/" + level)).text);
 		foreach (XmlElement h in list.GetElementsByTagName("hurdle")) Hurdle(hurdle, h.GetAttribute("name"));
 		Add<hurdle_stage_setting>(hurdle, h => h.read_information = level + ".xml");
+		// as its comment puts it; no hurdle here has a moving picture that meets it (hurdle_end_tag), so it never acts
+		Add<hurdle_sleep>(Obj("hurdle_active_collider", hurdle, 0, 0));
 		GameObject goal = Obj("endpoint", null, -10000, 0);
 		Box(goal, 40, 400, true);
 		Add<endpoint>(goal);
@@ -343,8 +349,9 @@ public static class StageBuilder
 	// closes it hands back to the select, which uses the item held), and the items' effect values
 	static void Inventory(GameObject ui, GameObject box, GameObject use, GameObject select, GameObject effect)
 	{
+		string[] names = { "rival_fails", "rival_stops", "rival_slows", "more_time", "more_points", "speed_up", "hurdles_pass" };
 		Material[] pictures = new Material[Items.Length];
-		for (int i = 0; i < pictures.Length; i++) { pictures[i] = new Material(); pictures[i].name = "item_" + i; pictures[i].mainTexture = new Texture2D(64, 32); }
+		for (int i = 0; i < pictures.Length; i++) { pictures[i] = new Material(); pictures[i].name = names[i]; pictures[i].mainTexture = new Texture2D(64, 32); }
 		GameObject texture = Obj("texture", box, 0, 0);
 		Add<item_inventory_texture>(texture, t => t.item_images_text = pictures);
 		string[] swipes = { "up", "down", "left", "right" };
@@ -534,7 +541,7 @@ public static class StageBuilder
 			goal.transform.localPosition = new Vector3(Math.Min(goal.transform.localPosition.x, -float.Parse(h.GetAttribute("position_x")) - 2000), 0, 0);
 	}
 
-	// the talk: two speakers with their face, name and text boxes; a first talk and a last talk
+	// the talk: two speakers with their face, name and text boxes, the skip button; a first talk and a last talk
 	static story_total_manager Story(GameObject ui, bool talk)
 	{
 		GameObject story = Obj("story", ui, 0, 0);
@@ -543,11 +550,24 @@ public static class StageBuilder
 		{
 			GameObject speaker = Obj(i == 0 ? "main_speaker" : "other_speaker", story, i == 0 ? -200 : 200, -100);
 			Sprite("talk_box", speaker, 0, 0);
+			if (i == 0) Add<left_face_select>(Sprite("face", speaker, 0, 80)); else Add<face_select>(Sprite("face", speaker, 0, 80));
+			foreach (string part in new[] { "name", "text" })
+			{
+				GameObject go = Sprite(part, speaker, 0, part == "name" ? 30 : 0);
+				go.AddComponent<TextMesh>().text = "";
+				if (part == "name") Add<talk_text_name_change>(go); else Add<talk_texture_change>(go);
+			}
 			speakers[i] = Add<character_temp_messenger>(speaker);
 		}
+		Add<skip>(Box(Sprite("skip", story, 300, 100), 80, 40, true).gameObject);
+		GameObject fade = Prefab("fade");
+		Add<story_hide>(fade, f => { f.flash_red = f.flash_start_first = true; f.max_alpha = 0.8f; });
+		// the talk starts after its speakers' parts have kept their defaults (Script Execution Order)
+		EngineHost.ExecutionOrder(typeof(story_total_manager), 100);
 		string[] lines = talk ? new string[] { "line1", "line2" } : new string[0];
 		return Add<story_total_manager>(story, s =>
 		{
+			s.fade_object = fade;
 			s.first_Name = s.last_Name = new string[] { "hero", "rival" };
 			s.first_story_texture = s.last_story_texture = lines;
 			s.first_story_texture_ko = s.last_story_texture_ko = lines;

@@ -101,8 +101,10 @@ public class RivalTests
 			Assert.Empty(EngineHost.Errors);
 			return;
 		}
-		GameObject.Find("enemy_character").transform.position = new Vector3(-400, 0, 0);
 		StageBuilder.Find<enemy_move>("enemy_character").enemy_speed = 200;
+		EngineHost.Step();
+		Assert.True(StageTests.RunUntil(() => GameObject.Find("/pause/pause_button") != null, 3)); // the countdown runs: the chase may start
+		GameObject.Find("enemy_character").transform.position = new Vector3(GameObject.Find("character").transform.position.x - 400, 0, 0);
 		for (int round = 0; round < 2; round++)
 		{
 			Assert.True(StageTests.RunUntil(() => StageTests.Runner().getState() == 32, 10));

@@ -98,9 +98,10 @@ public class StageTests
 		clock.total_play_time = 4;
 		EngineHost.Run(1.5f);
 		Assert.Equal(4f, clock.returnTime());
-		Assert.False(GameObject.Find("/pause/pause_button") == null);
+		Assert.Null(GameObject.Find("/pause/pause_button"));
 		EngineHost.Run(1f);
 		Assert.InRange(clock.returnTime(), 3f, 3.9f);
+		Assert.NotNull(GameObject.Find("/pause/pause_button"));
 		Assert.Null(GameObject.Find("/UI/end_panel"));
 		EngineHost.Run(4f);
 		Assert.Equal(0f, clock.returnTime());

@@ -104,6 +104,24 @@ public static class Program
 				if (Array.IndexOf(StageBuilder.Gestures, c.GetType().Name) >= 0) row += (row == "" ? ", gestures shown: " : " ") + c.GetType().Name;
 		GameObject board = GameObject.Find("/UI/score_background/score_text");
 		if (board != null) row += ", score " + ((score_text)board.GetComponent(typeof(score_text))).GetTotalPoint();
+		GameObject story = GameObject.Find("/UI/story");
+		if (story != null)
+		{
+			// the speaker talking: a line shown, not greyed by the other's turn
+			story_total_manager talk = (story_total_manager)story.GetComponent(typeof(story_total_manager));
+			foreach (character_temp_messenger speaker in talk.tark_manager)
+			{
+				Transform text = speaker.transform.FindChild("text");
+				if (text.GetComponent<TextMesh>().text != "" && text.renderer.sharedMaterial != talk.story_texture_material)
+					row += ", talk " + speaker.transform.FindChild("name").GetComponent<TextMesh>().text + ": " + text.GetComponent<TextMesh>().text;
+			}
+		}
+		if (GameObject.Find("/UI/end_panel") != null) row += ", game over";
+		GameObject item = GameObject.Find("/UI/item_effect");
+		if (item != null && item.renderer.sharedMaterial.name != "blank")
+			row += ", item " + item.renderer.sharedMaterial.name + (((item_running_time)item.GetComponent(typeof(item_running_time))).ItemUseJudgment() ? " running" : "");
+		GameObject rival = GameObject.Find("enemy_character");
+		if (rival != null) row += ", rival x " + rival.transform.position.x.ToString("F0");
 		Console.WriteLine(what + ": state " + state + ", points " + points + ", time left " + left + ", x " + (character == null ? "-" : character.transform.position.x.ToString("F0")) + ", level " + Application.loadedLevelName + row);
 	}
 }

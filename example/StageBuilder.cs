@@ -564,15 +564,20 @@ public static class StageBuilder
 		Add<story_hide>(fade, f => { f.flash_red = f.flash_start_first = true; f.max_alpha = 0.8f; });
 		// the talk starts after its speakers' parts have kept their defaults (Script Execution Order)
 		EngineHost.ExecutionOrder(typeof(story_total_manager), 100);
-		string[] lines = talk ? new string[] { "line1", "line2" } : new string[0];
+		Material hero = new Material(), rival = new Material();
 		return Add<story_total_manager>(story, s =>
 		{
 			s.fade_object = fade;
-			s.first_Name = s.last_Name = new string[] { "hero", "rival" };
-			s.first_story_texture = s.last_story_texture = lines;
-			s.first_story_texture_ko = s.last_story_texture_ko = lines;
-			s.first_story_face = s.last_story_face = new Material[] { new Material(), new Material() };
-			s.first_talk_main_character = s.last_talk_main_character = new bool[] { true, false };
+			s.first_Name = new string[] { "hero", "rival", "hero" };
+			s.first_story_texture = talk ? new string[] { "Stop, thief!", "Catch me if you can", "Here I come" } : new string[0];
+			s.first_story_texture_ko = new string[] { "거기 서!", "잡아 봐", "간다" };
+			s.first_story_face = new Material[] { hero, rival, hero };
+			s.first_talk_main_character = new bool[] { true, false, true };
+			s.last_Name = new string[] { "rival" };
+			s.last_story_texture = talk ? new string[] { "You win" } : new string[0];
+			s.last_story_texture_ko = new string[] { "졌다" };
+			s.last_story_face = new Material[] { rival };
+			s.last_talk_main_character = new bool[] { false };
 			s.tark_manager = speakers;
 		});
 	}

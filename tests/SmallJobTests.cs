@@ -11,31 +11,6 @@ public class speed_receiver : MonoBehaviour
 
 public class SmallJobTests
 {
-	static GameObject Child(GameObject parent, string name)
-	{
-		GameObject go = new GameObject(name);
-		if (parent != null) go.transform.parent = parent.transform;
-		return go;
-	}
-
-	// a touchable object: a 20x20 box at screen (x, y) seen by the camera at (0, 0, -10)
-	static GameObject Button(GameObject parent, string name, float x, float y)
-	{
-		GameObject go = Child(parent, name);
-		go.transform.position = new Vector3(x, y, 0f);
-		go.transform.localScale = new Vector3(20f, 20f, 1f);
-		go.AddComponent<BoxCollider>();
-		return go;
-	}
-
-	static void Camera()
-	{
-		GameObject camera = new GameObject("Main Camera");
-		camera.tag = "MainCamera";
-		camera.AddComponent<Camera>();
-		camera.transform.position = new Vector3(0f, 0f, -10f);
-	}
-
 	static game_sound_effect SoundManager()
 	{
 		GameObject go = new GameObject("sound_manager");
@@ -49,13 +24,6 @@ public class SmallJobTests
 		return sound;
 	}
 
-	static void Digit(GameObject number)
-	{
-		GameObject digit = Child(number, "digit");
-		digit.AddComponent<MeshRenderer>();
-		digit.AddComponent<select_number>();
-	}
-
 	static void Tap(float x, float y, TouchPhase phase)
 	{
 		EngineHost.Touch(EngineHost.Finger(x, y, phase));
@@ -65,148 +33,66 @@ public class SmallJobTests
 	[Fact]
 	public void J21_pause_button_or_escape_stops_time_and_hides_the_gestures_resume_restores_them()
 	{
-		EngineHost.Reset();
-		Camera();
-		SoundManager();
-		GameObject ui = new GameObject("UI");
-		GameObject gestures = Child(ui, "gesture_array");
-		Child(gestures, "up");
-		GameObject clock = Child(ui, "time_manager");
-		total_play_time_script countdown = clock.AddComponent<total_play_time_script>();
-		countdown.total_play_time = 90f;
-		countdown.total_time = clock.AddComponent<NumberManager>();
-		for (int i = 0; i < 3; i++) Digit(clock);
-		GameObject pause = new GameObject("pause");
-		GameObject button = Button(pause, "pause_button", 100f, 100f);
-		button.AddComponent<active_pause>();
-		button.AddComponent<pause_button>();
-		GameObject menu = Child(pause, "pause_select_buttons");
-		menu.AddComponent<pause_buttons_manager>();
-		Button(menu, "resume_button", 0f, 0f).AddComponent<resume_button>().click = new GameObject("click");
-		EngineHost.Play();
+		StageBuilder.Build("Stage_1", StageTests.Data(), false);
+		total_play_time_script countdown = StageBuilder.Find<total_play_time_script>("/UI/time_manager");
 		EngineHost.Step();
-		Assert.False(button.active);
-		clock.SendMessage("timeActivity");
-		Assert.True(button.active);
-
-		Tap(100f, 100f, TouchPhase.Ended);
+		Assert.True(StageTests.RunUntil(() => GameObject.Find("/pause/pause_button") != null, 3));
+		Tap(350f, 220f, TouchPhase.Ended);
 		float left = countdown.returnTime();
 		EngineHost.Step(10);
 		Assert.Equal(0f, Time.timeScale);
-		Assert.False(gestures.active);
+		Assert.Null(GameObject.Find("/UI/gesture_array"));
 		Assert.Equal(left, countdown.returnTime());
-		Tap(0f, 0f, TouchPhase.Began);
-		Tap(0f, 0f, TouchPhase.Ended);
+		Tap(0f, 100f, TouchPhase.Began);
+		Tap(0f, 100f, TouchPhase.Ended);
 		Assert.Equal(1f, Time.timeScale);
-		Assert.True(gestures.active);
-		Assert.False(menu.active);
+		Assert.NotNull(GameObject.Find("/UI/gesture_array"));
+		Assert.Null(GameObject.Find("/pause/pause_select_buttons"));
 
 		EngineHost.PressKey(KeyCode.Escape);
 		EngineHost.Step();
 		Assert.Equal(0f, Time.timeScale);
-		Assert.False(gestures.active);
+		Assert.Null(GameObject.Find("/UI/gesture_array"));
 		Assert.Empty(EngineHost.Errors);
-	}
-
-	// one speaker of the talk: its box, face, line and name
-	static character_temp_messenger Speaker(GameObject story, string name, bool left)
-	{
-		GameObject speaker = Child(story, name);
-		Child(speaker, "talk_box");
-		GameObject face = Child(speaker, "face");
-		face.AddComponent<MeshRenderer>();
-		if (left) face.AddComponent<left_face_select>(); else face.AddComponent<face_select>();
-		foreach (string part in new string[] { "text", "name" })
-		{
-			GameObject go = Child(speaker, part);
-			go.AddComponent<MeshRenderer>();
-			go.AddComponent<TextMesh>().text = "...";
-			if (part == "text") go.AddComponent<talk_texture_change>(); else go.AddComponent<talk_text_name_change>();
-		}
-		return speaker.AddComponent<character_temp_messenger>();
 	}
 
 	static string Line(character_temp_messenger speaker, string part) { return speaker.transform.FindChild(part).GetComponent<TextMesh>().text; }
 	static Material Look(character_temp_messenger speaker, string part) { return speaker.transform.FindChild(part).renderer.material; }
 
-	// the talk scene: the speakers start before the manager (Unity gives no order; the talk needs this one)
-	static story_total_manager Story(Material[] faces)
-	{
-		EngineHost.Reset();
-		Camera();
-		SoundManager();
-		character_temp_messenger hero = Speaker(null, "hero", true), rival = Speaker(null, "rival", false);
-		GameObject skip = Button(null, "skip", 200f, 200f);
-		skip.AddComponent<skip>();
-		GameObject go = new GameObject("story");
-		foreach (Component part in new Component[] { hero, rival, skip.transform }) part.transform.parent = go.transform;
-		story_total_manager story = go.AddComponent<story_total_manager>();
-		story.tark_manager = new character_temp_messenger[] { hero, rival };
-		story.Story_hide = new GameObject("story_hide");
-		story.fade_object = new GameObject("fade");
-		story.fade_object.AddComponent<MeshRenderer>();
-		story_hide fade = story.fade_object.AddComponent<story_hide>();
-		fade.flash_red = fade.flash_start_first = true;
-		fade.max_alpha = 0.8f;
-		story.story_texture_material = new Material();
-		story.first_Name = new string[] { "Tap", "Rival", "Tap" };
-		story.first_story_texture = new string[] { "Hi", "Catch me", "Wait" };
-		story.first_story_texture_ko = new string[] { "안녕", "잡아 봐", "기다려" };
-		story.first_story_face = faces;
-		story.first_talk_main_character = new bool[] { true, false, true };
-		story.last_Name = new string[] { "Rival" };
-		story.last_story_texture = story.last_story_texture_ko = new string[] { "You win" };
-		story.last_story_face = new Material[] { faces[1] };
-		story.last_talk_main_character = new bool[] { false };
-		return story;
-	}
-
 	[Fact]
-	public void J22_story_talk_shows_a_line_a_touch_swaps_speaker_the_end_restores_time_and_music_skip_and_last_talk_end_it()
+	public void J22_story_talk_shows_a_line_a_touch_swaps_speaker_the_end_restores_time_and_music_the_last_talk_and_skip()
 	{
-		Material[] faces = { new Material(), new Material(), new Material() };
-		story_total_manager story = Story(faces);
-		character_temp_messenger hero = story.tark_manager[0], rival = story.tark_manager[1];
+		StageBuilder.Build("Stage_1", StageTests.Data(), true);
 		EngineHost.SetLanguage(SystemLanguage.Korean);
-		EngineHost.Play();
+		story_total_manager story = StageBuilder.Find<story_total_manager>("/UI/story");
+		character_temp_messenger hero = story.tark_manager[0], rival = story.tark_manager[1];
 		EngineHost.Step();
-		AudioSource bgm = GameObject.Find("bgm").GetComponent<AudioSource>();
+		AudioSource bgm = GameObject.Find("background_sound").GetComponent<AudioSource>();
 		Assert.Equal(0f, Time.timeScale);
 		Assert.False(bgm.isPlaying);
-		Assert.Equal(new object[] { "안녕", "Tap", faces[0] }, new object[] { Line(hero, "text"), Line(hero, "name"), Look(hero, "face") });
+		Assert.Equal(new object[] { "거기 서!", "hero", story.first_story_face[0] }, new object[] { Line(hero, "text"), Line(hero, "name"), Look(hero, "face") });
 		Tap(0f, 0f, TouchPhase.Began);
-		Assert.Equal(new object[] { "잡아 봐", "Rival", faces[1] }, new object[] { Line(rival, "text"), Line(rival, "name"), Look(rival, "face") });
+		Assert.Equal(new object[] { "잡아 봐", "rival", story.first_story_face[1] }, new object[] { Line(rival, "text"), Line(rival, "name"), Look(rival, "face") });
 		Assert.Same(story.story_texture_material, Look(hero, "text"));
-		Assert.NotNull(rival.transform.FindChild("talk_box/story_hide(Clone)"));
+		Assert.NotNull(rival.transform.FindChild("talk_box/Story_hide(Clone)"));
 		Tap(0f, 0f, TouchPhase.Began);
-		Assert.Equal("기다려", Line(hero, "text"));
+		Assert.Equal("간다", Line(hero, "text"));
 		Assert.NotSame(story.story_texture_material, Look(hero, "text"));
 		Tap(0f, 0f, TouchPhase.Began);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.True(bgm.isPlaying);
 		Assert.False(story.gameObject.active);
-		Assert.Equal("...", Line(hero, "text"));
+		Assert.Equal("", Line(hero, "text"));
 
-		story = Story(faces);
-		GameObject effects = new GameObject("effect_manager");
-		manager_effect effect = effects.AddComponent<manager_effect>();
-		effect.story_manager = story;
-		effect.score_bar = new GameObject("score_bar").AddComponent<score_bar_script>();
-		effect.score_bar.gameObject.AddComponent<Rigidbody>();
-		effect.score_bar.best = Child(effect.score_bar.gameObject, "best");
-		EngineHost.Play();
-		EngineHost.Step();
-		Tap(200f, 200f, TouchPhase.Began);
-		Assert.Equal(1f, Time.timeScale);
-		Assert.False(story.gameObject.active);
-		effects.SendMessage("fadeActionEnd");
+		GameObject.Find("effect_manager").SendMessage("fadeActionEnd");
 		EngineHost.Run(1.1f);
 		Assert.Equal(0f, Time.timeScale);
 		Assert.InRange(GameObject.Find("fade(Clone)").renderer.material.color.a, 0.2f, 0.8f);
-		Assert.Equal("You win", Line(story.tark_manager[1], "text"));
-		Tap(0f, 0f, TouchPhase.Began);
+		Assert.Equal("졌다", Line(rival, "text"));
+		Tap(300f, 100f, TouchPhase.Began);
 		Assert.Equal(1f, Time.timeScale);
-		Assert.True(effect.score_bar.gameObject.active);
+		Assert.False(story.gameObject.active);
+		Assert.NotNull(GameObject.Find("/UI/score_background"));
 		Assert.Empty(EngineHost.Errors);
 	}
 

@@ -17,7 +17,10 @@ public static class Program
 		StageBuilder.Build(level, data, true);
 		EngineHost.SetLanguage((Environment.GetEnvironmentVariable("LANG") ?? "").StartsWith("ko") ? SystemLanguage.Korean : SystemLanguage.English);
 		Action<string> load = EngineHost.LevelLoaded;
-		EngineHost.LevelLoaded = name => { Console.WriteLine("level loaded: " + name); load(name); };
+		bool fresh = true;
+		EngineHost.LevelLoaded = name => { Console.WriteLine("level loaded: " + name); load(name); fresh = true; };
+		// a scene just built runs its first frame before it is reported
+		while (fresh) { fresh = false; EngineHost.Step(); }
 		Report("start");
 		string line;
 		while ((line = Console.ReadLine()) != null)
@@ -25,6 +28,7 @@ public static class Program
 			string[] word = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			if (word.Length == 0) continue;
 			if (!Play(word)) { Console.WriteLine("words: up down left right up_left up_right down_left down_right kiyok dekiyok, tap X Y, hold, release, escape, wait SECONDS"); continue; }
+			while (fresh) { fresh = false; EngineHost.Step(); }
 			Report(line.Trim());
 			if (EngineHost.QuitCalled) { Console.WriteLine("application quit"); return; }
 		}
@@ -120,6 +124,24 @@ public static class Program
 				row += ", " + stage.name + " open " + Array.FindAll(stage.GetComponentsInChildren(typeof(Transform)), t => t.name == "star(Clone)").Length + " stars";
 		GameObject board = GameObject.Find("/UI/score_background/score_text");
 		if (board != null) row += ", score " + ((score_text)board.GetComponent(typeof(score_text))).GetTotalPoint();
+		GameObject story = GameObject.Find("/UI/story");
+		if (story != null)
+		{
+			// the speaker talking: a line shown, not greyed by the other's turn
+			story_total_manager talk = (story_total_manager)story.GetComponent(typeof(story_total_manager));
+			foreach (character_temp_messenger speaker in talk.tark_manager)
+			{
+				Transform text = speaker.transform.FindChild("text");
+				if (text.GetComponent<TextMesh>().text != "" && text.renderer.sharedMaterial != talk.story_texture_material)
+					row += ", talk " + speaker.transform.FindChild("name").GetComponent<TextMesh>().text + ": " + text.GetComponent<TextMesh>().text;
+			}
+		}
+		if (GameObject.Find("/UI/end_panel") != null) row += ", game over";
+		GameObject item = GameObject.Find("/UI/item_effect");
+		if (item != null && item.renderer.sharedMaterial.name != "blank")
+			row += ", item " + item.renderer.sharedMaterial.name + (((item_running_time)item.GetComponent(typeof(item_running_time))).ItemUseJudgment() ? " running" : "");
+		GameObject rival = GameObject.Find("enemy_character");
+		if (rival != null) row += ", rival x " + rival.transform.position.x.ToString("F0");
 		Console.WriteLine(what + ": state " + state + ", points " + points + ", time left " + left + ", x " + (character == null ? "-" : character.transform.position.x.ToString("F0")) + ", level " + Application.loadedLevelName + row);
 	}
 }

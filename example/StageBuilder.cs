@@ -420,10 +420,12 @@ public static class StageBuilder
 		Add<infiltration_hold_check_script>(Box(Obj("infiltration_check", root, 0, 0), 40, 400, true).gameObject, h => h.allocate_time = 1);
 	}
 
-	// line (pulley): from the upper floor (a climb before it), hold to slide down one floor
+	// line (pulley): it hangs from the upper floor (a climb before it, y 254): its zones stand from y 100 up, so a runner
+	// on the lower floor (a failed climb) runs on beneath it; hold to slide down one floor
 	static void Line(GameObject hurdle, string name)
 	{
 		GameObject root = HoldStart(hurdle, name, false);
+		root.transform.localPosition = new Vector3(0, 500, 0);
 		GameObject zone = Box(Obj("line_check", root, 0, 0), 40, 800, true).gameObject;
 		Transform pulley = Sprite("pulley_character", zone, 0, 0).transform, pulley_enemy = Sprite("pulley_enemy", zone, 0, 0).transform;
 		Add<hold_check_area>(zone, h => { h.allocate_time = 2; h.speed_line_hurdle = 400; h.distance_x = 800; h.floor = 1; h.pulley_character = pulley; h.pulley_enemy = pulley_enemy; });

@@ -101,11 +101,22 @@ public class HoldTests
 	}
 
 	[Theory]
-	[InlineData(true)]
-	[InlineData(false)]
-	public void J12_line_holding_slides_down_to_the_floor_below_and_scores_letting_go_ends_the_game(bool hold_through)
+	[InlineData(true, true)]
+	[InlineData(true, false)]
+	[InlineData(false, false)]
+	public void J12_line_holding_slides_down_to_the_floor_below_and_scores_letting_go_ends_the_game(bool climb, bool hold_through)
 	{
 		GameOverSpy spy = Build();
+		if (!climb)
+		{
+			// the climb's row left to run out: the runner is not on the upper floor and runs on beneath the line
+			Assert.True(Run(() => Distance() > 5450, 20, 2600, 5450));
+			Assert.True(StageTests.RunUntil(() => Distance() > 9500, 15));
+			Assert.Equal(300, StageTests.Points());
+			Assert.Null(GameObject.Find("/UI/end_panel"));
+			Assert.Empty(EngineHost.Errors);
+			return;
+		}
 		float[] spans = { 2600, 5450, 7850, hold_through ? 9500 : 9000 };
 		Assert.True(Run(() => StageTests.Runner().getCurrentAnimation().name == "hold_line", 40, spans));
 		int points = StageTests.Points();

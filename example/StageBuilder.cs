@@ -127,17 +127,21 @@ public static class StageBuilder
 		Add<item_hurdle_success>(character);
 		Add<move_action_script>(character, m => { m.action_activity = false; m.end_action_delete = false; m.fixed_end_position = false; m.first_move_distans_ = 600; m.first_move_time_ = 1; m.end_function = null; });
 
-		// the rival runs a little ahead
-		GameObject enemy = Obj("enemy_character", null, -1000, 0);
+		// the rival runs a little ahead; on a stage that ends in the final chase (a `run` point in its list) it starts nearer
+		// and runs slower, so a runner who clears every hurdle catches it before `run`, which it may not pass (game over)
+		XmlDocument list = new XmlDocument();
+		list.LoadXml(((TextAsset)Resources.Load("xml/" + level)).text);
+		bool chase = list.SelectSingleNode("//hurdle[@name='run']") != null;
+		GameObject enemy = Obj("enemy_character", null, chase ? -900 : -1000, 0);
 		enemy.tag = "Enemy";
 		Box(enemy, 60, 120, false);
 		enemy.AddComponent<AudioSource>();
 		foreach (string a in Animations) Animation(enemy, a, a == "run");
 		GameObject catcher = Obj("end_enemy_collision", enemy, 0, 0);
 		Box(catcher, 100, 120, true);
-		Add<end_collisiion>(catcher);
+		Add<end_collisiion>(catcher, e => e.runaway = !chase);
 		Chase(catcher);
-		Add<enemy_move>(enemy, m => m.enemy_speed = 400);
+		Add<enemy_move>(enemy, m => m.enemy_speed = chase ? 370 : 400);
 		Add<enemyActionManager>(enemy);
 		Add<ResponseControllerEnemy>(enemy);
 		Add<enemy_gesture>(enemy, g => g.success_probability = 0.5f);
@@ -224,8 +228,6 @@ public static class StageBuilder
 
 		// the course
 		GameObject hurdle = Obj("hurdle", null, 0, 0);
-		XmlDocument list = new XmlDocument();
-		list.LoadXml(((TextAsset)Resources.Load("xml/" + level)).text);
 		foreach (XmlElement h in list.GetElementsByTagName("hurdle")) Hurdle(hurdle, h.GetAttribute("name"));
 		Add<hurdle_stage_setting>(hurdle, h => h.read_information = level + ".xml");
 		GameObject goal = Obj("endpoint", null, -10000, 0);

@@ -13,8 +13,8 @@ public class RivalTests
 	// clears each one, else it fails each one; each reaction plays with its speed changes. The table's rival points are
 	// taken in their C_ version (enemy_hurdle_type3_*). The distance shows the gap, with the rival's swinging marker.
 	[Theory]
-	[InlineData(3000f, "type6_before_success: 400|type6_after_success: 400|type1_jump: 400 404|type2_jump_success: 400 407 400|type5_jump_success: 400 0 470|type3_jump_success: 400 0|type3_run: 0|type4_jump: 400")]
-	[InlineData(0f, "type6_before_cancel: 400 300|type6_after_cancel: 400|type1_jump_cancel: 400 0 400|type2_jump_cancel: 400 7 440 0|type5_jump_fail: 400 220 0 408|type3_jump_cancel: 400 0 8|type3_run: 8|type4_fail_jump: 400 0 400")]
+	[InlineData(3000f, "type6_before_success: 370|type6_after_success: 370 400|type1_jump: 370 374|type2_jump_success: 400 377 370|type5_jump_success: 400 0 440|type3_jump_success: 400 0|type3_run: 0|type4_jump: 400")]
+	[InlineData(0f, "type6_before_cancel: 370 300|type6_after_cancel: 370 400|type1_jump_cancel: 400 0 370|type2_jump_cancel: 400 7 410 0|type5_jump_fail: 400 220 0 378|type3_jump_cancel: 400 0 8|type3_run: 8|type4_fail_jump: 400 0 370")]
 	public void J16_the_rival_rolls_each_hurdle_reacts_and_its_distance_shows(float help, string reactions)
 	{
 		StageBuilder.Build("Stage_4", StageTests.Data(), false);
@@ -27,7 +27,7 @@ public class RivalTests
 			go.AddComponent(point == "enemy_success" ? typeof(enemy_hurdle_type3_success) : typeof(enemy_hurdle_type3_fail));
 		}
 		EngineHost.Run(0.5f);
-		Assert.Equal(10, StageBuilder.Find<NumberManager>("/UI/distance_number").number);
+		Assert.Equal(8, StageBuilder.Find<NumberManager>("/UI/distance_number").number);
 		Assert.NotEqual(0f, GameObject.Find("/UI/distance_enemy/arrow").transform.localRotation.z);
 		List<string> seen = new List<string>();
 		Assert.True(StageTests.RunUntil(() =>
@@ -81,48 +81,44 @@ public class RivalTests
 
 	static bool Both(string animation) { return StageTests.Runner().getCurrentAnimation().name == animation && Rival().getCurrentAnimation().name == animation; }
 
-	// J18: the runner catches the rival (here it lags: 200/s, 400 ahead): the race stops in slowed time and the last
-	// gestures show; the first round left to run out fails and the rival runs off; caught again, the first round drawn
-	// gives its points and the last round drawn the last success. A rival that may not escape reaching `run`: game over.
+	// J18: every row drawn, the runner catches the rival before `run` (Stage_4's rival starts nearer and runs slower): the
+	// race stops in slowed time and the last gestures show. The first round left to run out fails and the rival runs off;
+	// it may not pass `run`: game over. Else the first round drawn gives its points and the last round drawn the last success.
 	[Theory]
 	[InlineData(false)]
 	[InlineData(true)]
 	public void J18_the_final_chase_plays_its_rounds_or_the_rival_escapes(bool escape)
 	{
 		StageBuilder.Build("Stage_4", StageTests.Data(), false);
+		Assert.True(StageTests.RunUntil(() =>
+		{
+			while (StageTests.ShownGesture() != null) EngineHost.Stroke(Program.Stroke(StageTests.ShownGesture()));
+			return StageTests.Runner().getState() == 32;
+		}, 50));
+		Assert.Equal(32, Rival().getState());
+		Assert.Equal(0.6f, Time.timeScale);
+		Assert.Equal(0f, StageBuilder.Find<char_move>("CharacterManager").getCharacterCurrentSpeed());
+		Assert.Equal(0f, StageBuilder.Find<enemy_move>("enemy_character").enemy_speed);
+		Assert.Null(GameObject.Find("/pause/pause_button"));
+		Assert.NotNull(LastGesture());
+		int points = StageTests.Points();
 		if (escape)
 		{
-			GameObject.Find("/enemy_character/end_enemy_collision").GetComponent<end_collisiion>().runaway = false;
-			EngineHost.Step();
-			Assert.True(StageTests.RunUntil(() => GameObject.Find("/UI/end_panel") != null, 60));
+			Assert.True(StageTests.RunUntil(() => Both("last_action_fail"), 10));
+			Assert.Equal(1f, Time.timeScale);
+			Assert.True(StageTests.RunUntil(() => GameObject.Find("/UI/end_panel") != null, 20));
 			Assert.True(RivalX() < -14900);
 			Assert.Equal(0f, StageBuilder.Find<enemy_move>("enemy_character").enemy_speed);
 			Assert.Equal(0, StageTests.Runner().getAnimationSpeed());
 			Assert.Empty(EngineHost.Errors);
 			return;
 		}
-		GameObject.Find("enemy_character").transform.position = new Vector3(-400, 0, 0);
-		StageBuilder.Find<enemy_move>("enemy_character").enemy_speed = 200;
-		for (int round = 0; round < 2; round++)
-		{
-			Assert.True(StageTests.RunUntil(() => StageTests.Runner().getState() == 32, 10));
-			Assert.Equal(32, Rival().getState());
-			Assert.Equal(0.6f, Time.timeScale);
-			Assert.Equal(0f, StageBuilder.Find<char_move>("CharacterManager").getCharacterCurrentSpeed());
-			Assert.Equal(0f, StageBuilder.Find<enemy_move>("enemy_character").enemy_speed);
-			Assert.Null(GameObject.Find("/pause/pause_button"));
-			Assert.NotNull(LastGesture());
-			if (round == 1) break;
-			Assert.True(StageTests.RunUntil(() => Both("last_action_fail"), 10));
-			Assert.Equal(1f, Time.timeScale);
-			Assert.True(StageTests.RunUntil(() => StageBuilder.Find<enemy_move>("enemy_character").enemy_speed == 200, 1));
-		}
 		EngineHost.Stroke(Program.Stroke(LastGesture()));
 		EngineHost.Stroke(Program.Stroke(LastGesture()));
-		Assert.InRange(StageTests.Points(), 450, 500);
+		Assert.InRange(StageTests.Points() - points, 450, 500);
 		Assert.True(StageTests.RunUntil(() => Both("last_action_mid"), 1));
 		while (LastGesture() != null) EngineHost.Stroke(Program.Stroke(LastGesture()));
-		Assert.InRange(StageTests.Points(), 1350, 1500);
+		Assert.InRange(StageTests.Points() - points, 1350, 1500);
 		Assert.True(StageTests.RunUntil(() => Both("last_action_success") && Rival().getState() == 30, 10));
 		Assert.Empty(EngineHost.Errors);
 	}

@@ -115,6 +115,9 @@ public static class Program
 		if (gestures != null)
 			foreach (Component c in gestures.GetComponentsInChildren(typeof(MonoBehaviour)))
 				if (Array.IndexOf(StageBuilder.Gestures, c.GetType().Name) >= 0) row += (row == "" ? ", gestures shown: " : " ") + c.GetType().Name;
+		foreach (GameObject g in EngineHost.Objects()) // the final chase's, at the top of the scene
+			foreach (Component c in g.GetComponentsInChildren(typeof(MonoBehaviour)))
+				if (g.transform.parent == null && c.gameObject == g && ((MonoBehaviour)c).enabled && Array.IndexOf(StageBuilder.Gestures, c.GetType().Name) >= 0) row += (row == "" ? ", gestures shown: " : " ") + c.GetType().Name;
 		if (Time.timeScale == 0 && GameObject.Find("/warning_background") != null) row += ", new game warning shown";
 		if (GameObject.Find("/play") != null) row += ", play shown";
 		GameObject[] stages = GameObject.FindGameObjectsWithTag("scene_item");

@@ -149,17 +149,21 @@ public static class StageBuilder
 		Add<item_hurdle_success>(character);
 		Add<move_action_script>(character, m => { m.action_activity = false; m.end_action_delete = false; m.fixed_end_position = false; m.first_move_distans_ = 600; m.first_move_time_ = 1; m.end_function = null; });
 
-		// the rival runs a little ahead
-		GameObject enemy = Obj("enemy_character", null, -1000, 0);
+		// the rival runs a little ahead; on a stage that ends in the final chase (a `run` point in its list) it starts nearer
+		// and runs slower, so a runner who clears every hurdle catches it before `run`, which it may not pass (game over)
+		XmlDocument list = new XmlDocument();
+		list.LoadXml(((TextAsset)Resources.Load("xml/" + level)).text);
+		bool chase = list.SelectSingleNode("//hurdle[@name='run']") != null;
+		GameObject enemy = Obj("enemy_character", null, chase ? -900 : -1000, 0);
 		enemy.tag = "Enemy";
 		Box(enemy, 60, 120, false);
 		enemy.AddComponent<AudioSource>();
 		foreach (string a in Animations) Animation(enemy, a, a == "run");
 		GameObject catcher = Obj("end_enemy_collision", enemy, 0, 0);
 		Box(catcher, 100, 120, true);
-		Add<end_collisiion>(catcher);
+		Add<end_collisiion>(catcher, e => e.runaway = !chase);
 		Chase(catcher);
-		Add<enemy_move>(enemy, m => m.enemy_speed = 400);
+		Add<enemy_move>(enemy, m => m.enemy_speed = chase ? 370 : 400);
 		Add<enemyActionManager>(enemy);
 		Add<ResponseControllerEnemy>(enemy);
 		Add<enemy_gesture>(enemy, g => g.success_probability = 0.5f);
@@ -250,8 +254,6 @@ public static class StageBuilder
 
 		// the course
 		GameObject hurdle = Obj("hurdle", null, 0, 0);
-		XmlDocument list = new XmlDocument();
-		list.LoadXml(((TextAsset)Resources.Load("xml/" + level)).text);
 		foreach (XmlElement h in list.GetElementsByTagName("hurdle")) Hurdle(hurdle, h.GetAttribute("name"));
 		Add<hurdle_stage_setting>(hurdle, h => h.read_information = level + ".xml");
 		// as its comment puts it; no hurdle here has a moving picture that meets it (hurdle_end_tag), so it never acts
@@ -449,10 +451,12 @@ public static class StageBuilder
 		Add<infiltration_hold_check_script>(Box(Obj("infiltration_check", root, 0, 0), 40, 400, true).gameObject, h => h.allocate_time = 1);
 	}
 
-	// line (pulley): from the upper floor (a climb before it), hold to slide down one floor
+	// line (pulley): it hangs from the upper floor (a climb before it, y 254): its zones stand from y 100 up, so a runner
+	// on the lower floor (a failed climb) runs on beneath it; hold to slide down one floor
 	static void Line(GameObject hurdle, string name)
 	{
 		GameObject root = HoldStart(hurdle, name, false);
+		root.transform.localPosition = new Vector3(0, 500, 0);
 		GameObject zone = Box(Obj("line_check", root, 0, 0), 40, 800, true).gameObject;
 		Transform pulley = Sprite("pulley_character", zone, 0, 0).transform, pulley_enemy = Sprite("pulley_enemy", zone, 0, 0).transform;
 		Add<hold_check_area>(zone, h => { h.allocate_time = 2; h.speed_line_hurdle = 400; h.distance_x = 800; h.floor = 1; h.pulley_character = pulley; h.pulley_enemy = pulley_enemy; });

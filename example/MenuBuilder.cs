@@ -35,7 +35,7 @@ public static class MenuBuilder
 		StageBuilder.Add<loading>(screen, l => { l.ko_loding = Art(512, 128); l.tip_object = tip; });
 	}
 
-	public static Material Art(int width, int height)
+	static Material Art(int width, int height)
 	{
 		Material material = new Material();
 		material.mainTexture = new Texture2D(width, height);
@@ -92,8 +92,8 @@ public static class MenuBuilder
 		StageBuilder.Add<main_action_manager>(actions, m => { m.first_oder_objects = new[] { go_on }; m.second_oder_objects = new[] { fade, logo, runner, background }; });
 	}
 
-	// stage_select over the save: Stage_1 centred at (-130,-80), each next one 240 left of it (a `left` stroke brings
-	// the next to the centre); play at (400,-300), back at (-500,200)
+	// stage_select over the save: Stage_1 centred at (-130,-80), each next one 240 left of it (a drag left that stops,
+	// `kiyok`, brings the next to the centre); play at (400,-300), back at (-500,200)
 	public static void StageSelect()
 	{
 		GameObject sound = Screen();

@@ -106,12 +106,15 @@ public static class StageBuilder
 		return go;
 	}
 
+	// a reaction sheet runs at least to the last frame the action managers act on in its state (up-floor success 32,
+	// fail 47; the rival's wall fail 37), of its 10 x 5 cells
 	static void Animation(GameObject owner, string name, bool loop)
 	{
 		GameObject go = Sprite(name, owner, 0, 0);
+		int frames = name == "type3_jump_success" ? 32 : name == "type3_jump_cancel" ? 47 : name == "type5_jump_fail" ? 37 : 30;
 		Add<uv_animation>(go, a =>
 		{
-			a.frameprocess_per_second = 20; a.MAX_FRAME_COUNT = loop ? 10 : 30; a.isLoop = loop;
+			a.frameprocess_per_second = 20; a.MAX_FRAME_COUNT = loop ? 10 : frames; a.isLoop = loop;
 			a.xCount = 10; a.yCount = 5; a.tiling_x = 0.1f; a.tiling_y = 0.2f; a.ani_index_x = 1; a.ani_index_y = 1; a.fixed_size = true;
 		});
 	}

@@ -9,7 +9,7 @@ public class GameOverSpy : MonoBehaviour
 	public void gameOver(int reason) { this.reason = reason; }
 }
 
-// Stage_2: tap (1200), infiltration (3300), hold (4800), climb (7400), line (8600), played through touches
+// Stage_2: tap (1200), infiltration (3300), hold (4800), climb (7400), line (9200), played through touches
 public class HoldTests
 {
 	static float Distance() { return -GameObject.Find("character").transform.position.x; }
@@ -111,17 +111,17 @@ public class HoldTests
 		{
 			// the climb's row left to run out: the runner is not on the upper floor and runs on beneath the line
 			Assert.True(Run(() => Distance() > 5450, 20, 2600, 5450));
-			Assert.True(StageTests.RunUntil(() => Distance() > 9500, 15));
+			Assert.True(StageTests.RunUntil(() => Distance() > 10100, 15));
 			Assert.Equal(300, StageTests.Points());
 			Assert.Null(GameObject.Find("/UI/end_panel"));
 			Assert.Empty(EngineHost.Errors);
 			return;
 		}
-		float[] spans = { 2600, 5450, 7850, hold_through ? 9500 : 9000 };
+		float[] spans = { 2600, 5450, 8850, hold_through ? 10100 : 9500 };
 		Assert.True(Run(() => StageTests.Runner().getCurrentAnimation().name == "hold_line", 40, spans));
 		int points = StageTests.Points();
 		Assert.Equal(254f, Y());
-		Assert.True(Run(() => Distance() > 8900, 2, spans));
+		Assert.True(Run(() => Distance() > 9300, 2, spans));
 		Assert.InRange(Y(), 1f, 253f);
 		if (hold_through)
 		{

@@ -13,8 +13,8 @@ public class RivalTests
 	// clears each one, else it fails each one; each reaction plays with its speed changes. The table's rival points are
 	// taken in their C_ version (enemy_hurdle_type3_*). The distance shows the gap, with the rival's swinging marker.
 	[Theory]
-	[InlineData(3000f, "type6_before_success: 370|type6_after_success: 370 400|type1_jump: 370 374|type2_jump_success: 400 377 370|type5_jump_success: 400 0 440|type3_jump_success: 400 0|type3_run: 0|type4_jump: 400")]
-	[InlineData(0f, "type6_before_cancel: 370 300|type6_after_cancel: 370 400|type1_jump_cancel: 400 0 370|type2_jump_cancel: 400 7 410 0|type5_jump_fail: 400 220 0 378|type3_jump_cancel: 400 0 8|type3_run: 8|type4_fail_jump: 400 0 370")]
+	[InlineData(3000f, "type6_before_success: 370|type6_after_success: 370 400|type1_jump: 370 374|type2_jump_success: 400 377 370|type5_jump_success: 400 0 440|type3_jump_success: 400 0 370|type3_run: 370|type4_jump: 400")]
+	[InlineData(0f, "type6_before_cancel: 370 300|type6_after_cancel: 370 400|type1_jump_cancel: 400 0 370|type2_jump_cancel: 400 7 410 0|type5_jump_fail: 400 220 0 378|type3_jump_cancel: 400 0 8 370|type3_run: 370|type4_fail_jump: 400 0 370")]
 	public void J16_the_rival_rolls_each_hurdle_reacts_and_its_distance_shows(float help, string reactions)
 	{
 		StageBuilder.Build("Stage_4", StageTests.Data(), false);
@@ -80,6 +80,18 @@ public class RivalTests
 	}
 
 	static bool Both(string animation) { return StageTests.Runner().getCurrentAnimation().name == animation && Rival().getCurrentAnimation().name == animation; }
+
+	// J18: the rows left to run out, the rival stays ahead of the runner all the way and reaching `run` is game over
+	[Fact]
+	public void J18_rows_left_to_run_out_the_rival_stays_ahead_and_reaching_run_ends_the_game()
+	{
+		StageBuilder.Build("Stage_4", StageTests.Data(), false);
+		EngineHost.Step();
+		Assert.True(StageTests.RunUntil(() => RivalX() > GameObject.Find("character").transform.position.x || GameObject.Find("/UI/end_panel") != null, 50));
+		Assert.True(RivalX() < GameObject.Find("character").transform.position.x);
+		Assert.True(RivalX() < -14900);
+		Assert.Empty(EngineHost.Errors);
+	}
 
 	// J18: every row drawn, the runner catches the rival before `run` (Stage_4's rival starts nearer and runs slower): the
 	// race stops in slowed time and the last gestures show. The first round left to run out fails and the rival runs off;

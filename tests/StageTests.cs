@@ -88,6 +88,9 @@ public class StageTests
 			Assert.True(RunUntil(() => Runner().getCurrentAnimation().name == reactions[i], 10), reactions[i]);
 			Assert.Equal(points[i], Points());
 		}
+		// the up-floor success stands the runner still and gives its speed back at its frame 32, before the reaction ends
+		char_move run = StageBuilder.Find<char_move>("CharacterManager");
+		Assert.True(!draw || RunUntil(() => run.getCharacterCurrentSpeed() == 0, 5) && RunUntil(() => run.getCharacterCurrentSpeed() > 0, 5) && Runner().getCurrentAnimation().name == reactions[3]);
 	}
 
 	[Fact]

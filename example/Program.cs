@@ -39,9 +39,11 @@ public static class Program
 		switch (word[0])
 		{
 			case "tap":
-				EngineHost.Touch(EngineHost.Finger(float.Parse(word[1]), float.Parse(word[2]), TouchPhase.Began));
+				float x, y;
+				if (word.Length < 3 || !float.TryParse(word[1], out x) || !float.TryParse(word[2], out y)) return false;
+				EngineHost.Touch(EngineHost.Finger(x, y, TouchPhase.Began));
 				EngineHost.Step();
-				EngineHost.Touch(EngineHost.Finger(float.Parse(word[1]), float.Parse(word[2]), TouchPhase.Ended));
+				EngineHost.Touch(EngineHost.Finger(x, y, TouchPhase.Ended));
 				EngineHost.Step();
 				return true;
 			case "hold":
@@ -59,7 +61,9 @@ public static class Program
 				EngineHost.Step();
 				return true;
 			case "wait":
-				for (int i = 0; i < (int)(float.Parse(word[1]) / 0.02f); i++)
+				float seconds;
+				if (word.Length < 2 || !float.TryParse(word[1], out seconds)) return false;
+				for (int i = 0; i < (int)(seconds / 0.02f); i++)
 				{
 					if (held) EngineHost.Touch(EngineHost.Finger(0, -150, TouchPhase.Stationary));
 					EngineHost.Step();

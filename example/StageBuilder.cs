@@ -184,7 +184,7 @@ public static class StageBuilder
 		ui_camera.tag = "MainCamera";
 		ui_camera.AddComponent<Camera>();
 		GameObject ui = Obj("UI", null, 0, 0);
-		Add<ui_controller>(ui);
+		Add<ui_controller>(ui, c => c.touch_hold_user_effect = Prefab("hold_effect")); // the finger's effect on the hold button
 		Add<gesture_line>(Obj("gesture_line", ui, 0, 0).AddComponent<TrailRenderer>().gameObject); // the finger's trail
 		Add<garbage_collector>(Obj("garbage_collector", null, 0, 0), g => g.collect_frequently = 10);
 		Sprite("hold_button", ui, 0, -150);

@@ -18,9 +18,9 @@ public class main_select : MonoBehaviour
 		fixed_position_x = transform.position.x;
 	}
 
-	public void FixedUpdate()
+	public void Update()
 	{
-		if (Input.GetMouseButton(0))
+		if (Input.GetMouseButtonDown(0) && Time.timeScale != 0)
 		{
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit = default(RaycastHit);
@@ -68,7 +68,7 @@ public class main_select : MonoBehaviour
 
 	public void moveAction()
 	{
-		transform.Translate(Time.fixedDeltaTime * move_speed, 0f, 0f);
+		transform.Translate(Time.deltaTime * move_speed, 0f, 0f);
 		if (transform.position.x > fixed_position_x + move_max_position_x)
 		{
 			Vector3 position = transform.position;

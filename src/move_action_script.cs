@@ -60,9 +60,9 @@ public class move_action_script : MonoBehaviour
 				Vector3 position = transform.position;
 				position.x = fixed_position_x - first_move_distans_;
 				transform.position = position;
-				move_time = wait_time_;
-				move_distance = 0;
 			}
+			move_time = wait_time_;
+			move_distance = 0;
 		}
 		else if (current_action_state == 4)
 		{

@@ -63,6 +63,7 @@ public class ClearTests
 		Assert.Equal(new[] { "flash_sound", "clear_fly_sound" }, sounds.played.FindAll(c => c.name.StartsWith("flash") || c.name.StartsWith("clear")).ConvertAll(c => c.name));
 		total_play_time_script clock = StageBuilder.Find<total_play_time_script>("/UI/time_manager");
 		EngineHost.Run(3);
+		Assert.InRange(X("character"), -10600f, -10500f); // past the goal line (-10000) it moves its 600 once, then waits
 		score_text tally = StageBuilder.Find<score_text>("/UI/score_background/score_text");
 		Assert.Equal(1000 + (int)clock.returnTimePoint() + 0, tally.GetTotalPoint());
 		Assert.Equal(tally.GetTotalPoint(), StageBuilder.Find<share_data>("/share_data_object").getStageInformationBestPoint(0));

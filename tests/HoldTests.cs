@@ -100,6 +100,27 @@ public class HoldTests
 		Assert.Empty(EngineHost.Errors);
 	}
 
+	// on a phone at 100 frames a second (every other frame runs no physics step): a finger put on the hold button
+	// shows its effect, and lifting it takes the effect away
+	[Fact]
+	public void J11_the_finger_on_the_hold_button_shows_its_effect_until_it_lifts()
+	{
+		Build();
+		gesture_change_texture warning = StageBuilder.Find<gesture_change_texture>("/UI/gesture_array/hold_warning");
+		Assert.True(Run(() => warning.activity, 20, 2600, 3950));
+		Assert.True(Run(() => !warning.activity, 3, 2600, 3950));
+		EngineHost.FrameTime(0.01f);
+		foreach (TouchPhase phase in new[] { TouchPhase.Began, TouchPhase.Stationary })
+		{
+			EngineHost.Touch(EngineHost.Finger(0, -150, phase));
+			EngineHost.Step();
+			Assert.Equal(1, Clones("hold_effect"));
+		}
+		EngineHost.Touch(EngineHost.Finger(0, -150, TouchPhase.Ended));
+		EngineHost.Step();
+		Assert.Equal(0, Clones("hold_effect"));
+	}
+
 	[Theory]
 	[InlineData(true, true)]
 	[InlineData(true, false)]
@@ -160,7 +181,9 @@ public class HoldTests
 		char_move run = StageBuilder.Find<char_move>("CharacterManager");
 		Assert.True(StageTests.RunUntil(() => GameObject.Find("increase_controller") != null, 5));
 		Assert.Equal(1, Clones("ui_object"));
+		EngineHost.FrameTime(0.01f); // 100 frames a second: the tap begins on a frame that runs no physics step
 		Tap();
+		EngineHost.FrameTime(0.02f);
 		Assert.InRange(run.getDefaultSpeed(), 480f, 500f);
 		Assert.Equal(30, StageTests.Points());
 		for (int i = 0; i < 4; i++) Tap();

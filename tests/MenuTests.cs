@@ -37,6 +37,7 @@ public class MenuTests : IDisposable
 		EngineHost.Run(2);
 		Assert.InRange(fade.renderer.material.color.a, 0.5f, 0.7f);
 		EngineHost.Run(10);
+		Assert.Same(fade.fadeOutTexture[1], fade.renderer.material.mainTexture);
 		Assert.Equal("logo", Application.loadedLevelName);
 		EngineHost.Run(2);
 		Assert.Equal("title", Application.loadedLevelName);
@@ -46,6 +47,13 @@ public class MenuTests : IDisposable
 	[Fact]
 	public void J2_continue_runs_the_exit_animation_then_loads_loading_scene_holding_stage_select_and_escape_quits()
 	{
+		Boot("title");
+		EngineHost.Touch(EngineHost.Finger(110, 100, TouchPhase.Began));
+		for (int i = 0; i < 50; i++) { EngineHost.Step(); EngineHost.Touch(EngineHost.Finger(110, 100, TouchPhase.Stationary)); }
+		EngineHost.Touch(EngineHost.Finger(110, 100, TouchPhase.Ended));
+		EngineHost.Run(3);
+		Assert.Equal("title", Application.loadedLevelName);
+
 		Boot("title");
 		Tap(110, 100);
 		EngineHost.Run(0.5f);
@@ -70,6 +78,7 @@ public class MenuTests : IDisposable
 		Boot("title");
 		Held().openStage("Stage_2", 1, 1500);
 		Boot("title");
+		EngineHost.FrameTime(0.01f); // 100 frames a second: every other frame runs no physics step
 		Tap(110, 200);
 		Assert.NotNull(GameObject.Find("warning_background"));
 		Assert.Equal(0f, Time.timeScale);
@@ -128,10 +137,20 @@ public class MenuTests : IDisposable
 		Assert.Equal("loading_scene", Application.loadedLevelName);
 		Assert.Equal("Stage_1", Held().getLoadingScene());
 		Boot("stage_select");
+		scroll_select_stage list = StageBuilder.Find<scroll_select_stage>("scroll_view");
+		EngineHost.Stroke(Program.Stroke("left"));
+		Assert.Equal(1, list.GetScrollPosition());
+		EngineHost.Stroke(Program.Stroke("right"));
+		Assert.Equal(0, list.GetScrollPosition());
 		share_data before = Held();
 		Tap(-500, 200);
 		Assert.Equal("title", Application.loadedLevelName);
 		Assert.NotSame(before, Held());
+		Boot("stage_select");
+		EngineHost.FrameTime(0.01f);
+		EngineHost.PressKey(KeyCode.Escape);
+		EngineHost.Step();
+		Assert.Equal("title", Application.loadedLevelName);
 	}
 
 	[Fact]

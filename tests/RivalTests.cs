@@ -59,6 +59,8 @@ public class RivalTests
 		Assert.True(StageTests.RunUntil(() => StageTests.Runner().getCurrentAnimation().name == "type6_before_success", 10));
 		Assert.NotNull(StageTests.ShownGesture());
 		Assert.Equal(0.125f, Time.timeScale);
+		// each gesture of the row has its own time: the second one drawn near the end of its time, after the first's
+		if (draw) { EngineHost.Stroke(Program.Stroke(StageTests.ShownGesture())); EngineHost.Run(3.8f); }
 		while (draw && StageTests.ShownGesture() != null) EngineHost.Stroke(Program.Stroke(StageTests.ShownGesture()));
 		Assert.True(StageTests.RunUntil(() => StageTests.Runner().getCurrentAnimation().name == branch, 10));
 		Assert.Equal(1f, Time.timeScale);

@@ -49,6 +49,7 @@ public class SmallJobTests
 		Assert.NotNull(GameObject.Find("/UI/gesture_array"));
 		Assert.Null(GameObject.Find("/pause/pause_select_buttons"));
 
+		EngineHost.FrameTime(0.01f); // 100 frames a second: Escape on a frame that runs no physics step
 		EngineHost.PressKey(KeyCode.Escape);
 		EngineHost.Step();
 		Assert.Equal(0f, Time.timeScale);
@@ -190,7 +191,8 @@ public class SmallJobTests
 		uv_animation run = Sheet<uv_animation>();
 		uv_animation_up effect = Sheet<uv_animation_up>();
 		GameObject icon = new GameObject("icon");
-		icon.AddComponent<MeshRenderer>().sharedMaterial = new Material { mainTexture = new Texture2D(200, 100) };
+		Material sheet = new Material { mainTexture = new Texture2D(200, 100) };
+		icon.AddComponent<MeshRenderer>().sharedMaterial = sheet;
 		uv_object part = icon.AddComponent<uv_object>();
 		part.tiling_count = 1;
 		part.width = part.left = 2;
@@ -210,6 +212,7 @@ public class SmallJobTests
 		Assert.Equal(40.0, icon.transform.localScale.x, 3);
 		Assert.Equal(30.0, icon.transform.localScale.y, 3);
 		Assert.Equal(0.1, icon.renderer.sharedMaterial.GetTextureOffset("_MainTex").x, 3);
+		Assert.Equal(Vector2.zero, sheet.GetTextureOffset("_MainTex")); // the material the icons share is left as it is
 		Assert.True(sparks.active);
 		sparks.particleEmitter.particleCount = 0;
 		stone.SendMessage("endAction");

@@ -15,8 +15,8 @@ public class enemy_success_rend : MonoBehaviour {
         if(update_time<Time.fixedTime-update_save_time){
             update_save_time = Time.fixedTime;    
             if(Mathf.Abs(character_position.transform.position.x-transform.position.x)<only_success_distance){
-                if(!mode_two_on)gameObject.SendMessage("setSuccessProbability",1);
-                else gameObject.SendMessage("setSuccessProbability",0);
+                if(!mode_two_on)gameObject.SendMessage("setSuccessProbability",1f);
+                else gameObject.SendMessage("setSuccessProbability",0f);
             }else{
                 gameObject.SendMessage("restoreProbability");
             }

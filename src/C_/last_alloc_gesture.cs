@@ -79,7 +79,7 @@ public class last_alloc_gesture : MonoBehaviour {
 			if(always_success[current_control_number]){
 				if(time_for_always_success+always_success_time < Time.fixedTime)nextGesture();
 			}
-			if(basic_time < Time.fixedTime){
+			if(is_active && basic_time < Time.fixedTime){
 				DestroyImmediate(actived_GUI_texture.gameObject);
 				if(null != actived_next_GUI_texture)DestroyImmediate(actived_next_GUI_texture.gameObject);
                 if(32==character_state.getState())hurdle_script.choiceHurdle("FirstFail");

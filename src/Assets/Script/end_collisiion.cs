@@ -118,6 +118,7 @@ public class end_collisiion : MonoBehaviour
 						resp2.executeAdditionalAction(speedControlState._STOP_MOVE);
 						GameObject effect_ = GameObject.Find("effect_manager");
 						effect_.SendMessage("gameOver", 1);
+						show_gesture_judgment = false;
 					}
 					else
 					{

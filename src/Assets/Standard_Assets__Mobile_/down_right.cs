@@ -17,7 +17,7 @@ public class down_right : MonoBehaviour {
 		this.nowGameObject = GameObject.Find (game_object_name);
 	}
 	
-	public virtual void  FixedUpdate (){
+	public virtual void  Update (){
 		
 		if(1 == Input.touchCount){
 			Touch get_touch = Input.GetTouch(0);

@@ -18,7 +18,7 @@ public class kiyok : MonoBehaviour {
 	}
 	
 	
-	public virtual void  FixedUpdate (){
+	public virtual void  Update (){
 		
 		if(1 == Input.touchCount){
 			Touch get_touch = Input.GetTouch(0);

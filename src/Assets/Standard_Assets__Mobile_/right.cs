@@ -50,9 +50,9 @@ public class right : MonoBehaviour {
 						this.success_denieun = false;
 					}
 					
-				}else if(!first_x && success_denieun){
+				}else if(first_x && success_denieun){
 					
-					if((first_position.x + 60 < get_touch.position.x ) || (first_position.x - 60 > get_touch.position.x ) || (first_position.y + 30 < get_touch.position.y) ){
+					if((first_position.y - 60 > get_touch.position.y ) || (first_position.y + 60 < get_touch.position.y ) || (first_position.x - 30 > get_touch.position.x) ){
 						success_denieun = false; 
 					}
 					

@@ -18,7 +18,7 @@ public class up_right : MonoBehaviour {
 	}
 	
 	
-	public virtual void  FixedUpdate (){
+	public virtual void  Update (){
 		
 		if(1 == Input.touchCount){
 			Touch get_touch = Input.GetTouch(0);
@@ -57,7 +57,7 @@ public class up_right : MonoBehaviour {
 					if(first_position.x + 30 < get_touch.position.x ){
 						first_x = true;
 						first_position = get_touch.position;
-					}else if(first_position.x - 5 <= get_touch.position.x ){
+					}else if(first_position.x + 5 >= get_touch.position.x ){
 						if(first_position.x - 30 > get_touch.position.x){
 							success_denieun = false;
 						}

@@ -48,8 +48,8 @@ public class increase_touch_button : MonoBehaviour{
     
     
     //안드로이드 이벤트
-    public virtual void FixedUpdate(){
-    
+    public virtual void Update(){
+    	if(Time.timeScale == 0) return; //시간이 멈춘 동안(일시정지)은 받지 않는다
         //this.first_judgment == true는 처음 시작지점 도달시 초기화
     	if(false == this.last_contrller_judgment && false == this.first_judgment){
         	

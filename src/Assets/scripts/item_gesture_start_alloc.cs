@@ -30,7 +30,7 @@ public class item_gesture_start_alloc : MonoBehaviour{
     
     public virtual void type3HurdleGestureStartDistance( float pluss_distance  ){
         //오브젝트 정가운데가 기준이기 때문에 만큼 x값에 추가하여 이동
-        transform.Translate(transform.position.x+ pluss_distance,0,0);
+        transform.Translate(pluss_distance,0,0);
     }
     
     

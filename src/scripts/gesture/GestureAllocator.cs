@@ -144,7 +144,7 @@ public class GestureAllocator : MonoBehaviour {
 			}
 			
 			//判定時間内かどうか
-			if(basic_time <= Time.fixedTime){
+			if(is_active && basic_time <= Time.fixedTime){
 				
 				//判定をfalseにしてGUITextureを消していく
 				//ここで判定は失敗なので消す
@@ -316,6 +316,7 @@ public class GestureAllocator : MonoBehaviour {
   		
   		//判定を開始する
 		is_active = true;
+		flag_fail = false;
 		
 		basic_time = Time.fixedTime + controls[current_control_number];
   							

@@ -14,7 +14,7 @@ public class dekiyok : MonoBehaviour {
 		nowGameObject = GameObject.Find(game_object_name);
 	}
 
-	void  FixedUpdate (){
+	void  Update (){
 		
 		
 		if(Input.touchCount == 1) {

@@ -69,7 +69,7 @@ public class point : MonoBehaviour {
 				earned_point_script.gameObject.transform.position = print_position;
 				point_print_judgment = false;
 			}else{
-				earned_point_script.gameObject.transform.Translate(point_earned_print_move_speed_x * Time.fixedTime,point_earned_print_move_speed_y *  Time.fixedTime, 0);
+				earned_point_script.gameObject.transform.Translate(point_earned_print_move_speed_x * Time.fixedDeltaTime,point_earned_print_move_speed_y *  Time.fixedDeltaTime, 0);
 			}
 		}
 	}

@@ -7,7 +7,7 @@ public class ui_controller : MonoBehaviour {
 
 	bool hold_on_ui=false;
 	GameObject effect_object=null;
-	void FixedUpdate(){
+	void Update(){
 		if(hold_on_ui){
 			if(Input.touchCount>0){
 				Touch touch=Input.GetTouch(0);

@@ -14,7 +14,7 @@ public class item_setting_text :MonoBehaviour {
 	}
 	
 	public void Start () {
-		
+		main_texture_define = (Texture2D)renderer.material.mainTexture;
 	}
 	
 	// アイテムが利用する際の詳細を表示する

@@ -55,6 +55,7 @@ public class h :MonoBehaviour {
 				
 					// 次の画面の設定
 					scene_count++;
+					renderer.material.mainTexture = fadeOutTexture[scene_count];
 					
 				}
 			}

@@ -20,8 +20,8 @@ public class play_action :MonoBehaviour {
 	}
 	
 	// ユーザがプレイボタンを叩くとき、Sceneを変更してくれるスクリプト
-	public void FixedUpdate () {
-		
+	public void Update () {
+		if(Time.timeScale == 0) return; //時間が止まっている間(警告表示中)は受け付けない
 		if(Input.GetKeyDown(KeyCode.Escape)){
 			Application.Quit();
 		}

@@ -307,15 +307,15 @@ public class enemyActionManager : MonoBehaviour {
 	public void actionType5AfterSuccess() {
 		reservated_action = null;
 		current_state = 28;
-		setAnimationSpeed(10);
 		changeTextureSet("type6_after_success");
+		setAnimationSpeed(10);
 	}
 	
 	public void actionType5AfterFail() {
 		reservated_action = null;
 		current_state = 29;
-		setAnimationSpeed(10);
 		changeTextureSet("type6_after_cancel");
+		setAnimationSpeed(10);
 	}
 	
 	public void actionType5BeforeSuccess() {

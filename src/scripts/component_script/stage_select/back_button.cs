@@ -6,7 +6,7 @@ public class back_button : MonoBehaviour {
 
 	public GameObject sound_manager;
 
-	void FixedUpdate () {
+	void Update () {
 		//キーボードによる戻る
 		if(Input.GetKeyDown(KeyCode.Escape)){
 			sound_manager.SendMessage("NextSceneSound");

@@ -90,9 +90,9 @@ public class select_check : MonoBehaviour{
 								Application.LoadLevel("loading_scene");
 							}
 							
-							Destroy(_object);
 							
 					}
+					Destroy(_object);
 					
 				}
 				

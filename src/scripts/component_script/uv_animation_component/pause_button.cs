@@ -12,8 +12,8 @@ public class pause_button : MonoBehaviour
 		
 	}
 
-	void FixedUpdate(){
-		
+	void Update(){
+		if(Time.timeScale == 0) return; //時間が止まっている間は受け付けない
 		if(Input.GetKeyDown(KeyCode.Escape)){
 			GameObject sound_manager = GameObject.Find("/sound_manager");
 			sound_manager.SendMessage("selectButton");							

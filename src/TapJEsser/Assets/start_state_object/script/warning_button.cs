@@ -35,9 +35,9 @@ public class warning_button : MonoBehaviour {
 					first_touch = true ; 
 				}
 				
-			} else if( tap.phase == TouchPhase.Ended) {
+			} else if( tap.phase == TouchPhase.Ended || tap.phase == TouchPhase.Canceled) {
 				
-				if (Physics.Raycast(ray, out hit , 1200) && hit.collider.name == gameObject.name && first_touch == true ) { 
+				if (tap.phase == TouchPhase.Ended && Physics.Raycast(ray, out hit , 1200) && hit.collider.name == gameObject.name && first_touch == true ) { 
 					
 					gameObject.SendMessageUpwards("selectButton",cansle_or_ok) ;
 					

@@ -7,7 +7,7 @@ public class hold_button : MonoBehaviour
     bool isHold;
     bool start;
 
-    public virtual void FixedUpdate()
+    public virtual void Update()
     {
         isHold = false;
         if (Input.touchCount > 0)

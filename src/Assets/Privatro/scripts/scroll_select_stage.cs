@@ -76,7 +76,7 @@ public class scroll_select_stage : MonoBehaviour {
 			if(POSITION[0]-150<(-touch_position.x+transform.localPosition.x) && POSITION[POSITION.Length-1]+150>(-touch_position.x+transform.localPosition.x))
 				transform.Translate(-touch_position.x,0,0);
 			
-			float x_check=touch_position.x-old_x;
+			float x_check=-touch_position.x;
 			
 			if(x_check<0){
 				if(POSITION[scroll_position]-100>transform.localPosition.x && 0<scroll_position)

@@ -22,7 +22,7 @@ public class uv_object : MonoBehaviour
 
     public virtual void Start()
     {
-	    current_material = renderer.sharedMaterial;
+	    current_material = renderer.material;
 	    const float size = 0.1f;
 
 	    float normal_size = size / tiling_count;

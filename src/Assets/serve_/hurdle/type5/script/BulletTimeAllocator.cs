@@ -188,6 +188,7 @@ onGestureEnd();
 } else {
 time_for_always_success = UnityEngine.Time.time;
 basic_time = ((UnityEngine.Time.time + ((gesture_time / gestures.Length) / 2)));
+time_manager_script.GestureActivity((((gesture_time / gestures.Length) / 2)));
 time_manager_script.NextGesutreEffect();
 actived_GUI_texture = ((GameObject)(UnityEngine.Object.Instantiate(gestures[current_gesture_number], new UnityEngine.Vector3(now_gui_position_x, now_gui_position_y, 130), UnityEngine.Quaternion.identity)));
 actived_GUI_texture.transform.parent = (gesture_array.transform);

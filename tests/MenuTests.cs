@@ -78,7 +78,6 @@ public class MenuTests : IDisposable
 		Boot("title");
 		Held().openStage("Stage_2", 1, 1500);
 		Boot("title");
-		EngineHost.FrameTime(0.01f); // 100 frames a second: every other frame runs no physics step
 		Tap(110, 200);
 		Assert.NotNull(GameObject.Find("warning_background"));
 		Assert.Equal(0f, Time.timeScale);

@@ -18,7 +18,7 @@ public class ClearTests
 	static float Y(string path) { return GameObject.Find(path).transform.position.y; }
 
 	[Fact]
-	public void J20_at_time_up_the_game_over_panel_shows_and_its_buttons_retry_or_go_to_stage_select()
+	public void at_time_up_the_game_over_panel_shows_and_its_buttons_retry_or_go_to_stage_select()
 	{
 		foreach (bool retry in new[] { true, false })
 		{
@@ -55,7 +55,7 @@ public class ClearTests
 	}
 
 	[Fact]
-	public void J23_a_clear_flashes_talks_drops_the_score_board_tallies_saves_the_best_and_goes_on()
+	public void a_clear_flashes_talks_drops_the_score_board_tallies_saves_the_best_and_goes_on()
 	{
 		string data = StageTests.Data();
 		Clear(data);

@@ -27,7 +27,7 @@ public class GestureTests
 	}
 
 	[Fact]
-	public void J9_up_and_down_left_strokes_reach_their_allocator_and_the_wrong_way_does_not()
+	public void up_and_down_left_strokes_reach_their_allocator_and_the_wrong_way_does_not()
 	{
 		gesture_receiver allocator = Allocator();
 		Recogniser<up>();
@@ -53,7 +53,7 @@ public class GestureTests
 	// every recogniser the gesture rows use: its own stroke passes, the same stroke drawn backwards does not; also on a
 	// phone at 100 frames a second, where every other frame runs no physics step
 	[Fact]
-	public void J9_each_of_the_ten_recognisers_takes_its_own_stroke_and_not_the_stroke_drawn_backwards()
+	public void each_of_the_ten_recognisers_takes_its_own_stroke_and_not_the_stroke_drawn_backwards()
 	{
 		foreach (float frame in new[] { 0.02f, 0.01f })
 		foreach (string gesture in StageBuilder.Gestures)

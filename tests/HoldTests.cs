@@ -63,7 +63,7 @@ public class HoldTests
 	[Theory]
 	[InlineData(true)]
 	[InlineData(false)]
-	public void J11_hold_warns_then_holding_through_scores_and_letting_go_drops_the_pouches_and_ends_the_game(bool hold_through)
+	public void hold_warns_then_holding_through_scores_and_letting_go_drops_the_pouches_and_ends_the_game(bool hold_through)
 	{
 		GameOverSpy spy = Build();
 		float[] spans = { 2600, hold_through ? 5450 : 5000 };
@@ -103,7 +103,7 @@ public class HoldTests
 	// on a phone at 100 frames a second (every other frame runs no physics step): a finger put on the hold button
 	// shows its effect, and lifting it takes the effect away
 	[Fact]
-	public void J11_the_finger_on_the_hold_button_shows_its_effect_until_it_lifts()
+	public void the_finger_on_the_hold_button_shows_its_effect_until_it_lifts()
 	{
 		Build();
 		gesture_change_texture warning = StageBuilder.Find<gesture_change_texture>("/UI/gesture_array/hold_warning");
@@ -125,7 +125,7 @@ public class HoldTests
 	[InlineData(true, true)]
 	[InlineData(true, false)]
 	[InlineData(false, false)]
-	public void J12_line_holding_slides_down_to_the_floor_below_and_scores_letting_go_ends_the_game(bool climb, bool hold_through)
+	public void line_holding_slides_down_to_the_floor_below_and_scores_letting_go_ends_the_game(bool climb, bool hold_through)
 	{
 		GameOverSpy spy = Build();
 		if (!climb)
@@ -163,7 +163,7 @@ public class HoldTests
 	[Theory]
 	[InlineData(true)]
 	[InlineData(false)]
-	public void J13_infiltration_holding_on_entry_and_through_scores_letting_go_ends_the_game(bool hold_through)
+	public void infiltration_holding_on_entry_and_through_scores_letting_go_ends_the_game(bool hold_through)
 	{
 		GameOverSpy spy = Build();
 		float[] spans = { 2600, hold_through ? 3950 : 3600 };
@@ -175,7 +175,7 @@ public class HoldTests
 	}
 
 	[Fact]
-	public void J14_each_tap_in_the_zone_speeds_the_runner_up_capped_and_decaying_and_scores_the_end_removes_the_button()
+	public void each_tap_in_the_zone_speeds_the_runner_up_capped_and_decaying_and_scores_the_end_removes_the_button()
 	{
 		Build();
 		char_move run = StageBuilder.Find<char_move>("CharacterManager");

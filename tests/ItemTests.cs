@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// J15 on Stage_3 (an ice hurdle, then an item hurdle): items picked up by their gesture row, the inventory, the effects
+// Items on Stage_3 (an ice hurdle, then an item hurdle): items picked up by their gesture row, the inventory, the effects
 public class ItemTests
 {
 	static float X(string path) { return GameObject.Find(path).transform.position.x; }
@@ -22,7 +22,7 @@ public class ItemTests
 	}
 
 	[Fact]
-	public void J15_an_item_picked_up_by_its_gesture_row_is_used_from_the_inventory()
+	public void an_item_picked_up_by_its_gesture_row_is_used_from_the_inventory()
 	{
 		StageBuilder.Build("Stage_3", StageTests.Data(), false);
 		Assert.NotNull(GameObject.Find("/hurdle/item/item/item_1(Clone)")); // item_random's pick: the rival stops
@@ -52,7 +52,7 @@ public class ItemTests
 
 	// each item as its pick-up sets it (item_inventory_texture.settingItem), used from the inventory, for its 2 s
 	[Fact]
-	public void J15_each_item_effect_runs_for_its_time_then_ends()
+	public void each_item_effect_runs_for_its_time_then_ends()
 	{
 		StageBuilder.Build("Stage_3", StageTests.Data(), false);
 		item_inventory_texture inventory = StageBuilder.Find<item_inventory_texture>("texture");

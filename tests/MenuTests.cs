@@ -30,7 +30,7 @@ public class MenuTests : IDisposable
 	}
 
 	[Fact]
-	public void J1_the_logo_fades_in_and_out_for_each_logo_then_loads_title_with_the_ad_hidden()
+	public void the_logo_fades_in_and_out_for_each_logo_then_loads_title_with_the_ad_hidden()
 	{
 		Boot("logo");
 		h fade = StageBuilder.Find<h>("logo");
@@ -45,7 +45,7 @@ public class MenuTests : IDisposable
 	}
 
 	[Fact]
-	public void J2_continue_runs_the_exit_animation_then_loads_loading_scene_holding_stage_select_and_escape_quits()
+	public void continue_runs_the_exit_animation_then_loads_loading_scene_holding_stage_select_and_escape_quits()
 	{
 		Boot("title");
 		EngineHost.Touch(EngineHost.Finger(110, 100, TouchPhase.Began));
@@ -73,7 +73,7 @@ public class MenuTests : IDisposable
 	}
 
 	[Fact]
-	public void J2_J6_new_game_over_a_save_warns_cancel_reloads_title_ok_resets_the_progress_and_goes_on()
+	public void new_game_over_a_save_warns_cancel_reloads_title_ok_resets_the_progress_and_goes_on()
 	{
 		Boot("title");
 		Held().openStage("Stage_2", 1, 1500);
@@ -99,7 +99,7 @@ public class MenuTests : IDisposable
 	}
 
 	[Fact]
-	public void J3_the_title_button_opens_the_credits_and_a_touch_there_goes_to_title()
+	public void the_title_button_opens_the_credits_and_a_touch_there_goes_to_title()
 	{
 		Boot("title");
 		Tap(110, 300);
@@ -109,7 +109,7 @@ public class MenuTests : IDisposable
 	}
 
 	[Fact]
-	public void J4_loading_shows_the_korean_screen_and_tip_on_a_korean_system_and_loads_the_scene_held()
+	public void loading_shows_the_korean_screen_and_tip_on_a_korean_system_and_loads_the_scene_held()
 	{
 		Boot("loading_scene");
 		EngineHost.SetLanguage(SystemLanguage.Korean);
@@ -125,7 +125,7 @@ public class MenuTests : IDisposable
 	}
 
 	[Fact]
-	public void J5_touching_the_centred_open_stage_then_play_loads_it_through_loading_scene_and_back_loads_title()
+	public void touching_the_centred_open_stage_then_play_loads_it_through_loading_scene_and_back_loads_title()
 	{
 		Boot("stage_select");
 		EngineHost.Step();
@@ -153,7 +153,7 @@ public class MenuTests : IDisposable
 	}
 
 	[Fact]
-	public void J6_a_new_best_survives_a_restart_stage_select_shows_its_stars_the_next_stage_open_and_a_closed_one_locked()
+	public void a_new_best_survives_a_restart_stage_select_shows_its_stars_the_next_stage_open_and_a_closed_one_locked()
 	{
 		Boot("title");
 		Held().openStage("Stage_2", 1, 1500);
@@ -171,7 +171,7 @@ public class MenuTests : IDisposable
 
 	// the save's rules: a first run has no save and only Stage_1 open; a best on the last stage is kept and opens nothing past it
 	[Fact]
-	public void J6_a_first_run_opens_only_Stage_1_and_a_best_on_Stage_20_is_kept()
+	public void a_first_run_opens_only_Stage_1_and_a_best_on_Stage_20_is_kept()
 	{
 		Boot("title");
 		Assert.False(Held().getFirstStartCheck());

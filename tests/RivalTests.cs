@@ -9,13 +9,13 @@ public class RivalTests
 	static enemyActionManager Rival() { return StageBuilder.Find<enemyActionManager>("enemy_character"); }
 	static float RivalX() { return GameObject.Find("enemy_character").transform.position.x; }
 
-	// J16: the rival rolls each hurdle by its chance (0 here); near the runner (enemy_success_rend) it is helped to 1 and
+	// the rival rolls each hurdle by its chance (0 here); near the runner (enemy_success_rend) it is helped to 1 and
 	// clears each one, else it fails each one; each reaction plays with its speed changes. The table's rival points are
-	// taken in their C_ version (enemy_hurdle_type3_*). The distance shows the gap, with the rival's swinging marker.
+	// taken by enemy_hurdle_type3_*. The distance shows the gap, with the rival's swinging marker.
 	[Theory]
 	[InlineData(3000f, "type6_before_success: 370|type6_after_success: 370 400|type1_jump: 370 374|type2_jump_success: 400 377 370|type5_jump_success: 400 0 440|type3_jump_success: 400 0 370|type3_run: 370|type4_jump: 400")]
 	[InlineData(0f, "type6_before_cancel: 370 300|type6_after_cancel: 370 400|type1_jump_cancel: 400 0 370|type2_jump_cancel: 400 7 410 0|type5_jump_fail: 400 220 0 378|type3_jump_cancel: 400 0 8 370|type3_run: 370|type4_fail_jump: 400 0 370")]
-	public void J16_the_rival_rolls_each_hurdle_reacts_and_its_distance_shows(float help, string reactions)
+	public void the_rival_rolls_each_hurdle_reacts_and_its_distance_shows(float help, string reactions)
 	{
 		StageBuilder.Build("Stage_4", StageTests.Data(), false);
 		StageBuilder.Find<enemy_gesture>("enemy_character").success_probability = 0;
@@ -43,13 +43,13 @@ public class RivalTests
 
 	static bool Spawned(string effect) { return Array.Exists(EngineHost.Objects(), o => o.name == effect + "(Clone)"); }
 
-	// J17: the first row drawn, the runner flips the table (type6_before_success) and time slows for the second row;
+	// the first row drawn, the runner flips the table (type6_before_success) and time slows for the second row;
 	// drawn in time: its points and the success branch, too late: the fail branch; time returns to normal. The rival
 	// (chance 0.5, no help) took one branch of its own, once.
 	[Theory]
 	[InlineData(true, "type6_after_success", 700, "bulletTime_after_effect")]
 	[InlineData(false, "type6_after_cancel", 200, "bulletTime_after_fail_effect")]
-	public void J17_the_table_slows_time_for_its_second_row_and_each_takes_its_branch(bool draw, string branch, int points, string effect)
+	public void the_table_slows_time_for_its_second_row_and_each_takes_its_branch(bool draw, string branch, int points, string effect)
 	{
 		StageBuilder.Build("Stage_4", StageTests.Data(), false);
 		StageBuilder.Find<enemy_gesture>("enemy_character").success_probability = 0.5f;
@@ -83,9 +83,9 @@ public class RivalTests
 
 	static bool Both(string animation) { return StageTests.Runner().getCurrentAnimation().name == animation && Rival().getCurrentAnimation().name == animation; }
 
-	// J18: the rows left to run out, the rival stays ahead of the runner all the way and reaching `run` is game over
+	// the rows left to run out, the rival stays ahead of the runner all the way and reaching `run` is game over
 	[Fact]
-	public void J18_rows_left_to_run_out_the_rival_stays_ahead_and_reaching_run_ends_the_game()
+	public void rows_left_to_run_out_the_rival_stays_ahead_and_reaching_run_ends_the_game()
 	{
 		StageBuilder.Build("Stage_4", StageTests.Data(), false);
 		EngineHost.Step();
@@ -95,13 +95,13 @@ public class RivalTests
 		Assert.Empty(EngineHost.Errors);
 	}
 
-	// J18: every row drawn, the runner catches the rival before `run` (Stage_4's rival starts nearer and runs slower): the
+	// every row drawn, the runner catches the rival before `run` (Stage_4's rival starts nearer and runs slower): the
 	// race stops in slowed time and the last gestures show. The first round left to run out fails and the rival runs off;
 	// it may not pass `run`: game over. Else the first round drawn gives its points and the last round drawn the last success.
 	[Theory]
 	[InlineData(false)]
 	[InlineData(true)]
-	public void J18_the_final_chase_plays_its_rounds_or_the_rival_escapes(bool escape)
+	public void the_final_chase_plays_its_rounds_or_the_rival_escapes(bool escape)
 	{
 		StageBuilder.Build("Stage_4", StageTests.Data(), false);
 		Assert.True(StageTests.RunUntil(() =>

@@ -31,7 +31,7 @@ public class SmallJobTests
 	}
 
 	[Fact]
-	public void J21_pause_button_or_escape_stops_time_and_hides_the_gestures_resume_restores_them()
+	public void pause_button_or_escape_stops_time_and_hides_the_gestures_resume_restores_them()
 	{
 		StageBuilder.Build("Stage_1", StageTests.Data(), false);
 		total_play_time_script countdown = StageBuilder.Find<total_play_time_script>("/UI/time_manager");
@@ -61,7 +61,7 @@ public class SmallJobTests
 	static Material Look(character_temp_messenger speaker, string part) { return speaker.transform.FindChild(part).renderer.material; }
 
 	[Fact]
-	public void J22_story_talk_shows_a_line_a_touch_swaps_speaker_the_end_restores_time_and_music_the_last_talk_and_skip()
+	public void story_talk_shows_a_line_a_touch_swaps_speaker_the_end_restores_time_and_music_the_last_talk_and_skip()
 	{
 		StageBuilder.Build("Stage_1", StageTests.Data(), true);
 		EngineHost.SetLanguage(SystemLanguage.Korean);
@@ -100,7 +100,7 @@ public class SmallJobTests
 	static string[] Played(GameObject go) { return go.GetComponent<AudioSource>().played.ConvertAll(c => c.name).ToArray(); }
 
 	[Fact]
-	public void J24_sound_cues_play_their_clips_the_hold_warning_loops_pauses_and_ends()
+	public void sound_cues_play_their_clips_the_hold_warning_loops_pauses_and_ends()
 	{
 		EngineHost.Reset();
 		game_sound_effect sound = SoundManager();
@@ -168,7 +168,7 @@ public class SmallJobTests
 	}
 
 	[Fact]
-	public void J25_touch_and_restart_button_load_intro_sprites_animate_and_place_particles_hide_action_stop_halts()
+	public void touch_and_restart_button_load_intro_sprites_animate_and_place_particles_hide_action_stop_halts()
 	{
 		EngineHost.Reset();
 		new GameObject("demo").AddComponent<changeScene>();

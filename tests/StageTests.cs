@@ -37,7 +37,7 @@ public class StageTests
 	static float X(string path) { return GameObject.Find(path).transform.position.x; }
 
 	[Fact]
-	public void J7_hurdles_stand_where_the_list_puts_them_and_count_the_points_not_passed()
+	public void hurdles_stand_where_the_list_puts_them_and_count_the_points_not_passed()
 	{
 		StageBuilder.Build("Stage_1", Data(), false);
 		hurdle_stage_setting course = StageBuilder.Find<hurdle_stage_setting>("/hurdle");
@@ -50,7 +50,7 @@ public class StageTests
 	}
 
 	[Fact]
-	public void J8_the_runner_runs_the_backgrounds_scroll_and_a_reaction_returns_to_the_run()
+	public void the_runner_runs_the_backgrounds_scroll_and_a_reaction_returns_to_the_run()
 	{
 		StageBuilder.Build("Stage_1", Data(), false);
 		Material sky = GameObject.Find("sky").renderer.material;
@@ -73,7 +73,7 @@ public class StageTests
 	[Theory]
 	[InlineData(true, new[] { "type1_jump", "type2_jump_success", "type5_jump_success", "type3_jump_success" }, new[] { 100, 300, 600, 1000 })]
 	[InlineData(false, new[] { "type1_jump_cancel", "type2_jump_cancel", "type5_jump_fail", "type3_jump_cancel" }, new[] { 0, 0, 0, 0 })]
-	public void J10_gesture_hurdles_give_points_and_the_success_reaction_or_the_fail_reaction(bool draw, string[] reactions, int[] points)
+	public void gesture_hurdles_give_points_and_the_success_reaction_or_the_fail_reaction(bool draw, string[] reactions, int[] points)
 	{
 		StageBuilder.Build("Stage_1", Data(), false);
 		for (int i = 0; i < 4; i++)
@@ -94,7 +94,7 @@ public class StageTests
 	}
 
 	[Fact]
-	public void J19_the_countdown_starts_when_the_item_box_has_shown_and_at_zero_the_game_is_over()
+	public void the_countdown_starts_when_the_item_box_has_shown_and_at_zero_the_game_is_over()
 	{
 		StageBuilder.Build("Stage_1", Data(), false);
 		total_play_time_script clock = StageBuilder.Find<total_play_time_script>("/UI/time_manager");

@@ -7,7 +7,7 @@ public class character_speed_control : MonoBehaviour{
     private BackgroundManager background;
     private CharacterActionManager player;
     public int[] frame_per_speed; // 플레이어속도 프레임별 변경값 저장 배열
-    private System.Object isControl = null;//속도 조절 완료여부 검사 boolean
+    private bool isControl = false;//속도 조절 완료여부 검사 boolean
 
     private uv_animation player_ani;
     
@@ -15,8 +15,8 @@ public class character_speed_control : MonoBehaviour{
         GameObject current_character = GameObject.Find("character");
         this.player =  (CharacterActionManager)  current_character.GetComponent( typeof(CharacterActionManager));//현재 애니매이션 정보를 받기위해
 
-        GameObject add_character_speed = GameObject.Find("background_manager");//현재 캐릭터 애니매이션 위치를 받아오기 위해
-        this.background = (BackgroundManager) add_character_speed. GetComponent (typeof(BackgroundManager));
+        GameObject background_manager = GameObject.Find("background_manager");//현재 캐릭터 애니매이션 위치를 받아오기 위해
+        this.background = (BackgroundManager) background_manager. GetComponent (typeof(BackgroundManager));
         
         GameObject character_manager = GameObject.Find("CharacterManager");//히어들의 속도를 받아오기 위해 
         this.player_speed = (char_move) character_manager.GetComponent(typeof(char_move));
@@ -31,7 +31,7 @@ public class character_speed_control : MonoBehaviour{
     }
     public virtual void FixedUpdate(){
         //플레이어 속도 변경
-        if(Boo.Lang.Runtime.RuntimeServices.ToBool(isControl)){
+        if(isControl){
             SpeedControl();
         }
     }

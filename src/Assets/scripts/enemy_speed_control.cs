@@ -6,7 +6,7 @@ public class enemy_speed_control : MonoBehaviour{
     private enemyActionManager enemyCharacter;
     private uv_animation enemy_ani;
     public int[] frame_per_speed; // 적속도 프레임별 변경값 저장 배열
-    private System.Object isControl = null;//속도 조절 완료여부 검사 boolean
+    private bool isControl = false;//속도 조절 완료여부 검사 boolean
 
     private uv_animation player_ani;
     
@@ -28,7 +28,7 @@ public class enemy_speed_control : MonoBehaviour{
     }
     public virtual void FixedUpdate(){
         //플레이어 속도 변경
-        if(Boo.Lang.Runtime.RuntimeServices.ToBool(isControl)){
+        if(isControl){
             SpeedControl();
         }
     }

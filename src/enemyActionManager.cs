@@ -137,7 +137,7 @@ public class enemyActionManager : MonoBehaviour {
 		last_action_queue = new Queue();
 		
 		enemy_speed_script = (enemy_move)gameObject.GetComponent(typeof(enemy_move));
-		current_state = 0;
+		current_state = (int)StateType.STATE_RUN;
 		first_position = transform.position;
 		first_scale = transform.localScale;
 		hurdle_type = 0;
@@ -157,7 +157,7 @@ public class enemyActionManager : MonoBehaviour {
 			animation_objects[i].active = false;
 		}
 				
-		current_state = 0;
+		current_state = (int)StateType.STATE_RUN;
 		current_animation_object = animation_objects[0];
 		changeTextureSet("run");
 		setAnimationSpeed((int)run_state_speed);
@@ -190,12 +190,12 @@ public class enemyActionManager : MonoBehaviour {
 			string res_name = "character_enemy/"+name;
 		
 			GameObject game_object_animation = (GameObject)Instantiate(Resources.Load(res_name, typeof(GameObject)));
-		Vector3 th_position = game_object_animation.transform.position;
+		Vector3 prefab_position = game_object_animation.transform.position;
 	
 		game_object_animation.active = false;
 		game_object_animation.transform.parent = transform;
 		
-		game_object_animation.transform.localPosition = th_position;
+		game_object_animation.transform.localPosition = prefab_position;
 		
 		game_object_animation.name = name;
 		
@@ -213,7 +213,7 @@ public class enemyActionManager : MonoBehaviour {
 	
 	public void actionType1JumpFail() {
 		
-		current_state = 4;
+		current_state = (int)StateType.STATE_TYPE1_CANCEL;
 		changeTextureSet("type1_jump_cancel");
 		setAnimationSpeed((int)ani_speed_ch_type1_cancel);
 		
@@ -221,28 +221,28 @@ public class enemyActionManager : MonoBehaviour {
 	
 	public void actionType1JumpSuccess() {
 		
-		current_state = 1;
+		current_state = (int)StateType.STATE_TYPE1_JUMP;
 		changeTextureSet("type1_jump");
 		setAnimationSpeed((int)ani_speed_ch_type1_jump);
 	}
 	
 	public void actionType5JumpFail() {
 		
-		current_state = 20;
+		current_state = (int)StateType.STATE_TYPE5_JUMP_FAIL;
 		changeTextureSet("type5_jump_fail");
 		setAnimationSpeed((int)ani_speed_type5_jump_fail);
 	}
 	
 	public void actionType5JumpSuccess() {
 		
-		current_state = 18;
+		current_state = (int)StateType.STATE_TYPE5_JUMP_SUCCESS;
 		changeTextureSet("type5_jump_success");
 		setAnimationSpeed((int)ani_speed_ch_type5_jump_success);
 	}
 	
 	public void actionType2Cancel() {
 		
-		current_state = 5;
+		current_state = (int)StateType.STATE_TYPE2_JUMP_FAIL;
 		changeTextureSet("type2_jump_cancel");
 		setAnimationSpeed((int)ani_speed_ch_type2_jump_cancel);
 		
@@ -250,7 +250,7 @@ public class enemyActionManager : MonoBehaviour {
 	
 	public void actionType2Jump() {
 		
-		current_state = 7;
+		current_state = (int)StateType.STATE_TYPE2_JUMP_SUCCESS;
 		changeTextureSet("type2_jump_success");
 		setAnimationSpeed((int)ani_speed_ch_type2_jump_success);
 		
@@ -258,7 +258,7 @@ public class enemyActionManager : MonoBehaviour {
 	
 	public void actionType3Cancel() {
 		
-		current_state = 11;
+		current_state = (int)StateType.STATE_TYPE3_JUMP_FAIL;
 		changeTextureSet("type3_jump_cancel");
 		setAnimationSpeed((int)ani_speed_ch_type3_jump_cancel);
 		reservated_action = new AdditionalStateDelegate(type3AfterRun);
@@ -266,7 +266,7 @@ public class enemyActionManager : MonoBehaviour {
 	}
 	public void actionType3Success() {
 		
-		current_state = 9;
+		current_state = (int)StateType.STATE_TYPE3_JUMP;
 		changeTextureSet("type3_jump_success");
 		setAnimationSpeed((int)ani_speed_ch_type3_jump_success);
 		reservated_action = new AdditionalStateDelegate(type3AfterRun);
@@ -275,7 +275,7 @@ public class enemyActionManager : MonoBehaviour {
 	public void type3AfterRun() {
 		
 		changeTextureSet("type3_run");
-		current_state = 35; 
+		current_state = (int)StateType._LIKE_TIME3_RUN; 
 		setAnimationSpeed((int)ani_speed_ch_type3_jump_success);
 		reservated_action = null;
 		
@@ -283,14 +283,14 @@ public class enemyActionManager : MonoBehaviour {
 	
 	public void actionUpFloorEnd() {
 	
-		current_state = 13;
+		current_state = (int)StateType.STATE_TYPE4_JUMP;
 		transform.position =  new Vector3(transform.position.x,transform.position.y-254,transform.position.z);
 		changeTextureSet("type4_jump");
 		setAnimationSpeed((int)ani_speed_ch_type4_jump);
 	}
 	
 	public void actionUpFloorFailEnd() {
-		current_state = 15;
+		current_state = (int)StateType.STATE_TYPE4_FAIL_JUMP;
 		transform.position =  new Vector3(transform.position.x,transform.position.y-254,transform.position.z);
 		changeTextureSet("type4_fail_jump");
 		setAnimationSpeed((int)ani_speed_ch_type4_fail_jump);
@@ -298,7 +298,7 @@ public class enemyActionManager : MonoBehaviour {
 	}
 	public void actionType5BeforeCancel() {
 		
-		current_state = 25;
+		current_state = (int)StateType.STATE_TYPE5_BEFORE_JUMP_FAIL;
 		changeTextureSet("type6_before_cancel");
 		
 		
@@ -306,21 +306,21 @@ public class enemyActionManager : MonoBehaviour {
 	
 	public void actionType5AfterSuccess() {
 		reservated_action = null;
-		current_state = 28;
+		current_state = (int)StateType.STATE_TYPE5_AFTER_JUMP_SUCCESS;
 		changeTextureSet("type6_after_success");
 		setAnimationSpeed(10);
 	}
 	
 	public void actionType5AfterFail() {
 		reservated_action = null;
-		current_state = 29;
+		current_state = (int)StateType.STATE_TYPE5_AFTER_JUMP_FAIL;
 		changeTextureSet("type6_after_cancel");
 		setAnimationSpeed(10);
 	}
 	
 	public void actionType5BeforeSuccess() {
 		
-		current_state = 22;
+		current_state = (int)StateType.STATE_TYPE5_BEFORE_JUMP_SUCCESS;
 		changeTextureSet("type6_before_success");
 		
 	}
@@ -329,7 +329,7 @@ public class enemyActionManager : MonoBehaviour {
 		reservated_action = null;
 		runActionChange(3);
 		
-		current_state = 17;
+		current_state = (int)StateType.STATE_LINE_ANIMATION;
 		changeTextureSet("hold_line");
 		setAnimationSpeed(10);
 	}
@@ -338,7 +338,7 @@ public class enemyActionManager : MonoBehaviour {
 		reservated_action = null;
 		runActionChange(0);
 		changeTextureSet("run");
-		current_state = 0;
+		current_state = (int)StateType.STATE_RUN;
 		hurdle_type = 0;
 		additional_action = new  AdditionalStateDelegate(runSoundAction);
 		enemy_speed_script.restoreSpeed();
@@ -347,7 +347,7 @@ public class enemyActionManager : MonoBehaviour {
 	
 	public void missionFirstSuccess() {
 		
-		current_state = 33;
+		current_state = (int)StateType.STATE_MISSION_FIRST_CONTROLL;
 		changeTextureSet("last_action_mid");
 		setAnimationSpeed(10);
 		
@@ -359,7 +359,7 @@ public class enemyActionManager : MonoBehaviour {
 	
 	public void missionFirstFail() {
 		
-		current_state = 33;
+		current_state = (int)StateType.STATE_MISSION_FIRST_CONTROLL;
 		changeTextureSet("last_action_mid");
 		setAnimationSpeed(10);
 		
@@ -372,7 +372,7 @@ public class enemyActionManager : MonoBehaviour {
 	public void missionLastControll() {
 		
 		runActionChange(1);
-		current_state = 32;
+		current_state = (int)StateType.STATE_MISSION_LAST_CONTROLL;
 		setAnimationSpeed(10);
 
 		
@@ -383,7 +383,7 @@ public class enemyActionManager : MonoBehaviour {
 		runActionChange(0);
 		activity = true;
 		enemy_speed_script.setSpeed(0);
-		current_state = 30;
+		current_state = (int)StateType.STATE_MISSION_SUCCESS;
 		changeTextureSet("last_action_success");
 		setAnimationSpeed(10);
 	}
@@ -393,7 +393,7 @@ public class enemyActionManager : MonoBehaviour {
 		runActionChange(0);
 		activity = true;
 		enemy_speed_script.setSpeed(0);
-		current_state = 30;
+		current_state = (int)StateType.STATE_MISSION_SUCCESS;
 		changeTextureSet("last_action_success");
 		setAnimationSpeed(10);
 	}
@@ -402,7 +402,7 @@ public class enemyActionManager : MonoBehaviour {
 		activity = true;
 		runActionChange(0);
 		enemy_speed_script.setSpeed(0);
-		current_state = 31;
+		current_state = (int)StateType.STATE_MISSION_FAIL;
 		additional_action = new  AdditionalStateDelegate(missionFailSpeedControl);
 		
 		changeTextureSet("last_action_fail");
@@ -419,30 +419,30 @@ public class enemyActionManager : MonoBehaviour {
 	
 	public void changeState() {
 		//각 상태에 맞는 행동으로 처리
-		if(13 == current_state) {
-			current_state = 14;
-		} else if(9 == current_state) {
-			current_state = 10;
-		} else if(15 == current_state) {
-			current_state = 16;
-		} else if(11 == current_state) {
-			current_state = 12;
-		} else if(5 == current_state) {
-			current_state = 6;
-		} else if(7 == current_state) {
-			current_state = 8;
-		} else if(18 == current_state) {
-			current_state = 19;
-		} else if(20 == current_state) {
-			current_state = 21;
-		} else if(22 == current_state) {
-			current_state = 23;
-		} else if(25 == current_state) {
-			current_state = 26;
-		} else if(1 == current_state) {
-			current_state = 2;
-		} else if(4 == current_state) {
-			current_state = 3;
+		if((int)StateType.STATE_TYPE4_JUMP == current_state) {
+			current_state = (int)StateType.STATE_TYPE4_JUMPPING;
+		} else if((int)StateType.STATE_TYPE3_JUMP == current_state) {
+			current_state = (int)StateType.STATE_TYPE3_JUMPPING;
+		} else if((int)StateType.STATE_TYPE4_FAIL_JUMP == current_state) {
+			current_state = (int)StateType.STATE_TYPE4_FAIL_JUMPPING;
+		} else if((int)StateType.STATE_TYPE3_JUMP_FAIL == current_state) {
+			current_state = (int)StateType.STATE_TYPE3_JUMP_FAILING;
+		} else if((int)StateType.STATE_TYPE2_JUMP_FAIL == current_state) {
+			current_state = (int)StateType.STATE_TYPE2_JUMP_FAILING;
+		} else if((int)StateType.STATE_TYPE2_JUMP_SUCCESS == current_state) {
+			current_state = (int)StateType.STATE_TYPE2_JUMP_SUCCESSING;
+		} else if((int)StateType.STATE_TYPE5_JUMP_SUCCESS == current_state) {
+			current_state = (int)StateType.STATE_TYPE5_JUMP_SUCCESSING;
+		} else if((int)StateType.STATE_TYPE5_JUMP_FAIL == current_state) {
+			current_state = (int)StateType.STATE_TYPE5_JUMP_FAILING;
+		} else if((int)StateType.STATE_TYPE5_BEFORE_JUMP_SUCCESS == current_state) {
+			current_state = (int)StateType.STATE_TYPE5_BEFORE_JUMP_SUCCESSING;
+		} else if((int)StateType.STATE_TYPE5_BEFORE_JUMP_FAIL == current_state) {
+			current_state = (int)StateType.STATE_TYPE5_BEFORE_JUMP_FAILING;
+		} else if((int)StateType.STATE_TYPE1_JUMP == current_state) {
+			current_state = (int)StateType.STATE_TYPE1_JUMPING;
+		} else if((int)StateType.STATE_TYPE1_CANCEL == current_state) {
+			current_state = (int)StateType.STATE_TYPE1_FAILING;
 		}
 		
 	}
@@ -538,15 +538,14 @@ public class enemyActionManager : MonoBehaviour {
 		
 			
 			if(last_action_queue.Count != 0) {
-				AdditionalStateDelegate out_action = new AdditionalStateDelegate(dummy_function);
-				out_action = (AdditionalStateDelegate)last_action_queue.Dequeue();
+				AdditionalStateDelegate out_action = (AdditionalStateDelegate)last_action_queue.Dequeue();
 				
 				out_action();
 				
 			} else {
 				
 				if(reservated_action == null) {
-					if(30 != current_state) {
+					if((int)StateType.STATE_MISSION_SUCCESS != current_state) {
 						runingAction();
 					} else {
 						activity = false;
@@ -562,10 +561,10 @@ public class enemyActionManager : MonoBehaviour {
 	}
 	
 	public void runState() {
-		if(current_state == 35){
+		if(current_state == (int)StateType._LIKE_TIME3_RUN){
 			transform.localPosition =  new Vector3(transform.localPosition.x,transform.localPosition.y+254,transform.localPosition.z);
 		}
-		current_state = 0;
+		current_state = (int)StateType.STATE_RUN;
 		hurdle_type = 0;
 		
 		additional_action = new  AdditionalStateDelegate(runSoundAction);
@@ -584,13 +583,13 @@ public class enemyActionManager : MonoBehaviour {
 	public void lastAction() {
 		setAnimationSpeed(20);
 		changeTextureSet("run");
-		current_state = 32;
+		current_state = (int)StateType.STATE_MISSION_LAST_CONTROLL;
 	}
 	
 	public void lineAction() {
 		setAnimationSpeed(10);
 		changeTextureSet("hold_line");
-		current_state = 17;
+		current_state = (int)StateType.STATE_LINE_ANIMATION;
 		
 	}
 	
@@ -622,7 +621,7 @@ public class enemyActionManager : MonoBehaviour {
 	public void holdAction() {
 		setAnimationSpeed(20);
 		changeTextureSet("run");
-		current_state = 36;
+		current_state = (int)StateType.STATE_HOLD;
 	}
 	
 	public void restoreRunAction() {
@@ -632,14 +631,14 @@ public class enemyActionManager : MonoBehaviour {
 	
 	public void hurdleHold() {
 		runActionChange(2);
-		current_state = 36;
+		current_state = (int)StateType.STATE_HOLD;
 	}
 	
 	public void hurdleHoldEnd() {
 		reservated_action = null;
 		runActionChange(0);
 		changeTextureSet("run");
-		current_state = 0;
+		current_state = (int)StateType.STATE_RUN;
 		hurdle_type = 0;
 		additional_action = new  AdditionalStateDelegate(runSoundAction);
 		enemy_speed_script.restoreSpeed();
@@ -708,15 +707,15 @@ public class enemyActionManager : MonoBehaviour {
 	
 	public void type1FailWallSpeedControl() {
 		
-		if(21 == current_state && current_animation_count == decrease_frame_type1_wall_jump_failing) {
+		if((int)StateType.STATE_TYPE5_JUMP_FAILING == current_state && current_animation_count == decrease_frame_type1_wall_jump_failing) {
 			enemy_speed_script.setSpeed(decrease_speed_type1_wall_fail_jump);
 			
-		} else if(21 == current_state && current_animation_count == restore_frame_type1_wall_fail_jump_speed) {
+		} else if((int)StateType.STATE_TYPE5_JUMP_FAILING == current_state && current_animation_count == restore_frame_type1_wall_fail_jump_speed) {
 			
 			enemy_speed_script.restoreSpeed();
 			enemy_speed_script.setSpeed(increase_speed_type1_wall_fail_jump+enemy_speed_script.getEnemyCurrentSpeed());
 			
-		} else if(21 == current_state && current_animation_count == type1_fail_wall_rand_frame) {
+		} else if((int)StateType.STATE_TYPE5_JUMP_FAILING == current_state && current_animation_count == type1_fail_wall_rand_frame) {
 
 			audio.PlayOneShot(type2_rend_sound);
 			
@@ -728,11 +727,11 @@ public class enemyActionManager : MonoBehaviour {
 		
 		
 		
-		if(19 == current_state && current_animation_count == restore_frame_type1_wall_success_jump_speed) {
+		if((int)StateType.STATE_TYPE5_JUMP_SUCCESSING == current_state && current_animation_count == restore_frame_type1_wall_success_jump_speed) {
 			enemy_speed_script.restoreSpeed();
 			enemy_speed_script.setSpeed(increase_speed_type1_wall_success_jump+enemy_speed_script.getEnemyCurrentSpeed());
 			
-		} else if(19 == current_state && current_animation_count == type1_success_wall_rand_frame) {
+		} else if((int)StateType.STATE_TYPE5_JUMP_SUCCESSING == current_state && current_animation_count == type1_success_wall_rand_frame) {
 		
 			audio.PlayOneShot(type2_rend_sound);
 		}
@@ -742,18 +741,18 @@ public class enemyActionManager : MonoBehaviour {
 	
 	public void type1FailObstacleSpeedControl() {
 		
-		if(6 == current_state && current_animation_count == restore_frame_type1_obstacle_fail_jump_speed) {
+		if((int)StateType.STATE_TYPE2_JUMP_FAILING == current_state && current_animation_count == restore_frame_type1_obstacle_fail_jump_speed) {
 			
 			enemy_speed_script.restoreSpeed();
 			enemy_speed_script.setSpeed(increase_speed_type1_obstacle_fail_jump+enemy_speed_script.getEnemyCurrentSpeed());
 			
-		} else if(6 == current_state && current_animation_count == decrease_frame_type1_obstacle_fail_jump) {
+		} else if((int)StateType.STATE_TYPE2_JUMP_FAILING == current_state && current_animation_count == decrease_frame_type1_obstacle_fail_jump) {
 			
 		
 			enemy_speed_script.setSpeed(decrease_speed_type1_obstacle_fail_jump);
 			
 			
-		} else if(6 == current_state && current_animation_count == type1_fail_obstacle_rand_frame) {
+		} else if((int)StateType.STATE_TYPE2_JUMP_FAILING == current_state && current_animation_count == type1_fail_obstacle_rand_frame) {
 
 			audio.PlayOneShot(type2_rend_sound);
 		}
@@ -762,15 +761,15 @@ public class enemyActionManager : MonoBehaviour {
 	
 	public void type1SuccessObstacleSpeedControl() {
 		
-		if(8 == current_state && current_animation_count == increase_frame_type1_obstacle_success_jump) {
+		if((int)StateType.STATE_TYPE2_JUMP_SUCCESSING == current_state && current_animation_count == increase_frame_type1_obstacle_success_jump) {
 			
 			enemy_speed_script.setSpeed(increase_speed_type1_obstacle_success_jump+enemy_speed_script.getEnemyCurrentSpeed());
 			
-		} else if(8 == current_state && current_animation_count == restore_frame_type1_obstacle_success_jump_speed) {
+		} else if((int)StateType.STATE_TYPE2_JUMP_SUCCESSING == current_state && current_animation_count == restore_frame_type1_obstacle_success_jump_speed) {
 
 			enemy_speed_script.restoreSpeed();
 	
-		} else if(8 == current_state && current_animation_count == type1_success_obstacle_rand_frame) {
+		} else if((int)StateType.STATE_TYPE2_JUMP_SUCCESSING == current_state && current_animation_count == type1_success_obstacle_rand_frame) {
 
 			audio.PlayOneShot(type2_rend_sound);
 			
@@ -780,11 +779,11 @@ public class enemyActionManager : MonoBehaviour {
 	
 	public void type2FailUpFloorSpeedControl() {
 		
-		if(12 == current_state && current_animation_count == restore_frame_type2_upfoor_fail_jump_speed) {
+		if((int)StateType.STATE_TYPE3_JUMP_FAILING == current_state && current_animation_count == restore_frame_type2_upfoor_fail_jump_speed) {
 			
 			enemy_speed_script.restoreSpeed();
 		
-		} else if(12 == current_state && current_animation_count == decrease_frame_type2_upfoor_fail_jump) {
+		} else if((int)StateType.STATE_TYPE3_JUMP_FAILING == current_state && current_animation_count == decrease_frame_type2_upfoor_fail_jump) {
 			
 			enemy_speed_script.setSpeed(decrease_speed_type2_upfoor_fail_jump);
 			
@@ -794,7 +793,7 @@ public class enemyActionManager : MonoBehaviour {
 	
 	public void type2SuccessUpFloorSpeedControl() {
 		
-		if(10 == current_state && current_animation_count == restore_frame_type2_upfoor_success_jump_speed) {
+		if((int)StateType.STATE_TYPE3_JUMPPING == current_state && current_animation_count == restore_frame_type2_upfoor_success_jump_speed) {
 			
 			enemy_speed_script.restoreSpeed();
 		
@@ -804,11 +803,11 @@ public class enemyActionManager : MonoBehaviour {
 	
 	public void type1FailIceSpeedControl() {
 		
-		if(3 == current_state && current_animation_count == type1_fail_ice_jump_speed_control_frame) {
+		if((int)StateType.STATE_TYPE1_FAILING == current_state && current_animation_count == type1_fail_ice_jump_speed_control_frame) {
 			
 			enemy_speed_script.setSpeed(0);
 		
-		} else if(3 == current_state && current_animation_count == type1_fail_ice_jump_restore_speed_control_frame) {
+		} else if((int)StateType.STATE_TYPE1_FAILING == current_state && current_animation_count == type1_fail_ice_jump_restore_speed_control_frame) {
 			
 			enemy_speed_script.restoreSpeed();
 			
@@ -819,7 +818,7 @@ public class enemyActionManager : MonoBehaviour {
 	
 	public void type1SuccessIceSpeedControl() {
 		
-		if(2 == current_state && current_animation_count == type1_success_ice_jump_speed_control_frame) {
+		if((int)StateType.STATE_TYPE1_JUMPING == current_state && current_animation_count == type1_success_ice_jump_speed_control_frame) {
 			
 			enemy_speed_script.setSpeed(increase_speed_type1_jump_success+enemy_speed_script.getEnemyCurrentSpeed());
 			
@@ -829,12 +828,12 @@ public class enemyActionManager : MonoBehaviour {
 	
 	public void missionFailSpeedControl() {
 		
-		if(31 == current_state && current_animation_count == 3) {
+		if((int)StateType.STATE_MISSION_FAIL == current_state && current_animation_count == 3) {
 			
 			enemy_speed_script.restoreSpeed();
 			setAnimationSpeed((int)ani_speed_ch_type5_after_cancel);
 		
-		} else if(31 == current_state && current_animation_count == 8) {
+		} else if((int)StateType.STATE_MISSION_FAIL == current_state && current_animation_count == 8) {
 			
 			enemy_speed_script.restoreSpeed();
 			setAnimationSpeed((int)ani_speed_ch_type5_after_cancel);
@@ -845,7 +844,7 @@ public class enemyActionManager : MonoBehaviour {
 	
 	public void upFloorEndSpeedControl() {
 		
-		if(14 == current_state && current_animation_count == type2_upfloor_rand_frame) {
+		if((int)StateType.STATE_TYPE4_JUMPPING == current_state && current_animation_count == type2_upfloor_rand_frame) {
 
 			audio.PlayOneShot(type2_rend_sound);
 			
@@ -854,10 +853,10 @@ public class enemyActionManager : MonoBehaviour {
 	}
 	
 	public void type2EndFailUpFloorSpeedControl() {
-		if(16 == current_state && current_animation_count == stop_frame_type2_downfoor_fail_jump ) {
+		if((int)StateType.STATE_TYPE4_FAIL_JUMPPING == current_state && current_animation_count == stop_frame_type2_downfoor_fail_jump ) {
 			enemy_speed_script.setSpeed(0);
 			
-		} else if(16 == current_state && current_animation_count == restore_frame_type2_downfoor_fail_jump) {
+		} else if((int)StateType.STATE_TYPE4_FAIL_JUMPPING == current_state && current_animation_count == restore_frame_type2_downfoor_fail_jump) {
 			
 			enemy_speed_script.restoreSpeed();
 			

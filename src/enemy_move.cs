@@ -13,8 +13,8 @@ public class enemy_move : MonoBehaviour {
 	bool last_action_on;
 	bool ex_on;
 	bool enemy_item;
-	char_move character_temp_script;
-	enemyActionManager character_state_script;
+	char_move character_move_script;
+	enemyActionManager enemy_action_script;
 	float move_distance;
 	//最後の成功時使用
 	bool enemy_endpoint;
@@ -23,26 +23,26 @@ public class enemy_move : MonoBehaviour {
 		default_enemy_speed = enemy_speed;
 		item_enemy_speed_pluss_change_speed = default_enemy_speed;
 		character_object = GameObject.Find("CharacterManager");
-		character_temp_script = (char_move)character_object.GetComponent(typeof(char_move));
-		character_state_script = (enemyActionManager)gameObject.GetComponent(typeof(enemyActionManager));
+		character_move_script = (char_move)character_object.GetComponent(typeof(char_move));
+		enemy_action_script = (enemyActionManager)gameObject.GetComponent(typeof(enemyActionManager));
 	}
 	public void actionLastSpeed(){
 		last_action_on = true;
-		setSpeed(character_temp_script.getDefaultSpeed());
+		setSpeed(character_move_script.getDefaultSpeed());
 	}
 	public void actionLastSpeedEnd(){
 		last_action_on = false;
 		ex_on = false;
 	}
 	public void EndPointSpeedControll(){
-		if(!mod_tow)end_point_speed += character_temp_script.getDefaultSpeed();
+		if(!mod_tow)end_point_speed += character_move_script.getDefaultSpeed();
 		setSpeed(end_point_speed);
 		enemy_endpoint = true;
 	}
 	public void exceptionSpeedUp(){
 		last_action_on = true;
 		ex_on = true;
-		setSpeed(character_temp_script.getDefaultSpeed()+exception_speed_up);
+		setSpeed(character_move_script.getDefaultSpeed()+exception_speed_up);
 	}
 	void FixedUpdate () {
 		if(update_judgment){
@@ -69,8 +69,8 @@ public class enemy_move : MonoBehaviour {
 	public void restoreSpeed(){
 		//いきなり値を戻せば大丈夫のはず
 		if(!last_action_on)enemy_speed = item_enemy_speed_pluss_change_speed;
-		else if(!ex_on)enemy_speed = character_temp_script.getDefaultSpeed();
-		else enemy_speed = character_temp_script.getDefaultSpeed()+exception_speed_up;
+		else if(!ex_on)enemy_speed = character_move_script.getDefaultSpeed();
+		else enemy_speed = character_move_script.getDefaultSpeed()+exception_speed_up;
 		//最後は見つからない
 		if(enemy_endpoint)enemy_speed = end_point_speed;
 	}
@@ -82,7 +82,7 @@ public class enemy_move : MonoBehaviour {
 	}
 	public void itemRestoreSpeed(){
 		enemy_item = false;
-		if(32==character_state_script.getState() || 30==character_state_script.getState())setSpeed(0);
+		if((int)StateType.STATE_MISSION_LAST_CONTROLL==enemy_action_script.getState() || (int)StateType.STATE_MISSION_SUCCESS==enemy_action_script.getState())setSpeed(0);
 		else setSpeed(default_enemy_speed);
 		item_enemy_speed_pluss_change_speed = default_enemy_speed;
 	}

@@ -33,8 +33,8 @@ public class last_alloc_gesture : MonoBehaviour {
 		gameObject.name = gameObject.name+"_"+GetInstanceID();
 		GameObject time_manager = GameObject.Find("gesture_manager");
 		last_alloc_gesture script_this = (last_alloc_gesture)gameObject.GetComponent(typeof(last_alloc_gesture));
-		gesture_random judgment = (gesture_random)time_manager.GetComponent(typeof(gesture_random));
-		for(int i=0;i<gestures.Length;i++)gestures[i] = judgment.randomGesture();
+		gesture_random gesture_randomizer = (gesture_random)time_manager.GetComponent(typeof(gesture_random));
+		for(int i=0;i<gestures.Length;i++)gestures[i] = gesture_randomizer.randomGesture();
 		time_manager_script = (gesture_manager)time_manager.GetComponent(typeof(gesture_manager));
 		time_manager_script.getCurrentGesturePosition(script_this);
 		time_manager_script.getNextPosition(script_this);
@@ -64,12 +64,12 @@ public class last_alloc_gesture : MonoBehaviour {
 		next_gui_size_y = size_.y;
 	}
 	public bool checkLastGestureAtCurrentControl(int gesture_number){
-		bool pretendent = false;
+		bool is_last_gesture = false;
 		if(0 < gesture_number && gestureNumberInControl[gesture_number] != gestureNumberInControl[(gesture_number-1)]){
 			current_control_first_gesture_number = gesture_number;
-			pretendent = true;
+			is_last_gesture = true;
 		}
-		return pretendent;
+		return is_last_gesture;
 	}
 	public void gestureSuccessActivity(){
 		for(int i=0;i < always_success.Length;i++)always_success[i] = true;
@@ -82,7 +82,7 @@ public class last_alloc_gesture : MonoBehaviour {
 			if(is_active && basic_time < Time.fixedTime){
 				DestroyImmediate(actived_GUI_texture.gameObject);
 				if(null != actived_next_GUI_texture)DestroyImmediate(actived_next_GUI_texture.gameObject);
-                if(32==character_state.getState())hurdle_script.choiceHurdle("FirstFail");
+                if((int)StateType.STATE_MISSION_LAST_CONTROLL==character_state.getState())hurdle_script.choiceHurdle("FirstFail");
 				else hurdle_script.choiceHurdle("fail");
                 time_manager_script.GestureDisable();
                 is_active = false;
@@ -106,7 +106,7 @@ public class last_alloc_gesture : MonoBehaviour {
 			time_manager_script.GestureDisable();
 			is_active = false;
 		}else if(checkLastGestureAtCurrentControl(current_gesture_number)){
-			if(32==character_state.getState()){
+			if((int)StateType.STATE_MISSION_LAST_CONTROLL==character_state.getState()){
 				hurdle_script.pointSave((controls[current_control_number]-(Time.fixedTime-start_time))*(base_controls_point[current_control_number]/controls[current_control_number]));
 				hurdle_script.choiceHurdle("FirstSuccess");
 				time_manager_script.GestureDisable();
@@ -129,8 +129,8 @@ public class last_alloc_gesture : MonoBehaviour {
 			if(current_gesture_number < gestures.Length && gestureNumberInControl[(current_gesture_number-1)] == gestureNumberInControl[(current_gesture_number)]){
 				actived_next_GUI_texture = (GameObject)Instantiate(gestures[current_gesture_number],new Vector3(next_gui_position_x,next_gui_position_y,130),Quaternion.identity);
 				actived_next_GUI_texture.transform.localScale += new Vector3(next_gui_size_x,next_gui_size_y,0);
-				Behaviour halo = (Behaviour)actived_next_GUI_texture.GetComponent(gestures[current_gesture_number].name);
-				halo.enabled = false;
+				Behaviour gesture_script = (Behaviour)actived_next_GUI_texture.GetComponent(gestures[current_gesture_number].name);
+				gesture_script.enabled = false;
 			}
 		}
 	}
@@ -152,8 +152,8 @@ public class last_alloc_gesture : MonoBehaviour {
 			//++でいいはず
 			//サイズは子のプレハブの大きさを1の時の大きさで合わせると算定しやすい
 			actived_next_GUI_texture.transform.localScale += new Vector3(next_gui_size_x,next_gui_size_y,0);
-			Behaviour halo = (Behaviour)actived_next_GUI_texture.GetComponent(gestures[current_gesture_number].name);
-			halo.enabled = false;
+			Behaviour gesture_script = (Behaviour)actived_next_GUI_texture.GetComponent(gestures[current_gesture_number].name);
+			gesture_script.enabled = false;
 		}
 			start_time = Time.fixedTime;
 		time_for_always_success = Time.fixedTime;

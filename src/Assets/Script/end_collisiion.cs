@@ -9,7 +9,7 @@ public class end_collisiion : MonoBehaviour
 	private bool gesture_activity;
 	private GameObject gesture_manager;
 	private GameObject character_;
-	private select_item item_box_judgment;
+	private select_item item_select_script;
 	private CharacterActionManager character_script_action_manager;
 	private enemyActionManager character_enemy_script;
 	private Action start_end_function;
@@ -33,10 +33,8 @@ public class end_collisiion : MonoBehaviour
 		gesture_manager = GameObject.Find("gesture_manager");
 		character_ = GameObject.Find("character");
 		character_script_action_manager = (CharacterActionManager)character_.GetComponent(typeof(CharacterActionManager));
-		GameObject object_ = GameObject.Find("enemy_character");
-		character_enemy_script = (enemyActionManager)object_.GetComponent(typeof(enemyActionManager));
-		GameObject object__1 = GameObject.Find("item_inventory_select");
-		item_box_judgment = (select_item)object__1.GetComponent(typeof(select_item));
+		character_enemy_script = (enemyActionManager)GameObject.Find("enemy_character").GetComponent(typeof(enemyActionManager));
+		item_select_script = (select_item)GameObject.Find("item_inventory_select").GetComponent(typeof(select_item));
 		start_end_function = emptyFunction;
 	}
 	public virtual void emptyFunction()
@@ -48,21 +46,20 @@ public class end_collisiion : MonoBehaviour
 	}
 	public virtual void actionFunction()
 	{
-		if (character_enemy_script.getState() == 0)
+		if (character_enemy_script.getState() == (int)StateType.STATE_RUN)
 		{
 			if (setting_speed)
 			{
-				GameObject object_ = GameObject.Find("/CharacterManager");
-				GameObject object__1 = GameObject.Find("/UI/item_effect");
-				object__1.SendMessage("ItemCansle");
-				object_.SendMessage("restoreItemSpeed");
-				object_.SendMessage("increaseSpeedReset");
-				object_.SendMessage("restoreSpeed");
+				GameObject character_manager = GameObject.Find("/CharacterManager");
+				GameObject.Find("/UI/item_effect").SendMessage("ItemCansle");
+				character_manager.SendMessage("restoreItemSpeed");
+				character_manager.SendMessage("increaseSpeedReset");
+				character_manager.SendMessage("restoreSpeed");
 				this.gameObject.SendMessageUpwards("actionLastSpeed");
 				setting_speed = false;
 			}
 			gesture_manager.SendMessage("gestureActivity", this.gameObject);
-			if (character_script_action_manager.getState() == 0 && !gesture_activity && !item_box_judgment.getState())
+			if (character_script_action_manager.getState() == (int)StateType.STATE_RUN && !gesture_activity && !item_select_script.getState())
 			{
 				GameObject.Find("/hurdle").SendMessage("stopClear");
 				GameObject.Find("/pause/pause_button").active = false;
@@ -85,14 +82,14 @@ public class end_collisiion : MonoBehaviour
 			if (collision.gameObject.tag == "Player")
 			{
 				char_run_action = true;
-				if (character_script_action_manager.getState() != 31 && character_enemy_script.getState() == 0 || character_enemy_script.getState() == 36)
+				if (character_script_action_manager.getState() != (int)StateType.STATE_MISSION_FAIL && character_enemy_script.getState() == (int)StateType.STATE_RUN || character_enemy_script.getState() == (int)StateType.STATE_HOLD)
 				{
-					if (character_script_action_manager.getState() == 0 || character_script_action_manager.getState() == 36)
+					if (character_script_action_manager.getState() == (int)StateType.STATE_RUN || character_script_action_manager.getState() == (int)StateType.STATE_HOLD)
 					{
-						GameObject object_ = GameObject.Find("/CharacterManager");
-						object_.SendMessage("restoreSpeed");
-						object_.SendMessage("restoreItemSpeed");
-						object_.SendMessage("increaseSpeedReset");
+						GameObject character_manager = GameObject.Find("/CharacterManager");
+						character_manager.SendMessage("restoreSpeed");
+						character_manager.SendMessage("restoreItemSpeed");
+						character_manager.SendMessage("increaseSpeedReset");
 						this.gameObject.SendMessageUpwards("actionLastSpeed");
 						gesture_manager.SendMessage("gestureActivity", this.gameObject);
 						if (!gesture_activity)
@@ -113,18 +110,17 @@ public class end_collisiion : MonoBehaviour
 						resp.changeAction(hurdleType._HOLD_BUTTEN_FAIL);
 						resp.executeAdditionalAction(speedControlState._STOP_MOVE);
 						GameObject enemy = gameObject.transform.parent.gameObject;
-						ResponseControllerEnemy resp2 = (ResponseControllerEnemy)enemy.GetComponent(typeof(ResponseControllerEnemy));
-						resp2.changeAction(hurdleType._HOLD_BUTTEN_FAIL);
-						resp2.executeAdditionalAction(speedControlState._STOP_MOVE);
-						GameObject effect_ = GameObject.Find("effect_manager");
-						effect_.SendMessage("gameOver", 1);
+						ResponseControllerEnemy enemy_resp = (ResponseControllerEnemy)enemy.GetComponent(typeof(ResponseControllerEnemy));
+						enemy_resp.changeAction(hurdleType._HOLD_BUTTEN_FAIL);
+						enemy_resp.executeAdditionalAction(speedControlState._STOP_MOVE);
+						GameObject.Find("effect_manager").SendMessage("gameOver", 1);
 						show_gesture_judgment = false;
 					}
 					else
 					{
-						if (character_script_action_manager.getState() != 31 && character_enemy_script.getState() == 0 || character_enemy_script.getState() == 36)
+						if (character_script_action_manager.getState() != (int)StateType.STATE_MISSION_FAIL && character_enemy_script.getState() == (int)StateType.STATE_RUN || character_enemy_script.getState() == (int)StateType.STATE_HOLD)
 						{
-							if (character_script_action_manager.getState() == 0 || character_script_action_manager.getState() == 36)
+							if (character_script_action_manager.getState() == (int)StateType.STATE_RUN || character_script_action_manager.getState() == (int)StateType.STATE_HOLD)
 							{
 								this.gameObject.SendMessageUpwards("exceptionSpeedUp");
 							}
@@ -141,12 +137,12 @@ public class end_collisiion : MonoBehaviour
 			if (collision.gameObject.tag == "Player")
 			{
 				char_run_action = true;
-				if (character_script_action_manager.getState() != 31 && character_enemy_script.getState() == 0 && character_script_action_manager.getState() == 0)
+				if (character_script_action_manager.getState() != (int)StateType.STATE_MISSION_FAIL && character_enemy_script.getState() == (int)StateType.STATE_RUN && character_script_action_manager.getState() == (int)StateType.STATE_RUN)
 				{
-					GameObject object_ = GameObject.Find("/CharacterManager");
-					object_.SendMessage("restoreSpeed");
-					object_.SendMessage("restoreItemSpeed");
-					object_.SendMessage("increaseSpeedReset");
+					GameObject character_manager = GameObject.Find("/CharacterManager");
+					character_manager.SendMessage("restoreSpeed");
+					character_manager.SendMessage("restoreItemSpeed");
+					character_manager.SendMessage("increaseSpeedReset");
 					gesture_manager.SendMessage("gestureActivity", this.gameObject);
 					this.gameObject.SendMessageUpwards("actionLastSpeed");
 					if (!gesture_activity)
@@ -166,18 +162,17 @@ public class end_collisiion : MonoBehaviour
 						resp.changeAction(hurdleType._HOLD_BUTTEN_FAIL);
 						resp.executeAdditionalAction(speedControlState._STOP_MOVE);
 						GameObject enemy = gameObject.transform.parent.gameObject;
-						ResponseControllerEnemy resp2 = (ResponseControllerEnemy)enemy.GetComponent(typeof(ResponseControllerEnemy));
-						resp2.changeAction(hurdleType._HOLD_BUTTEN_FAIL);
-						resp2.executeAdditionalAction(speedControlState._STOP_MOVE);
-						GameObject effect_ = GameObject.Find("effect_manager");
-						effect_.SendMessage("gameOver", 1);
+						ResponseControllerEnemy enemy_resp = (ResponseControllerEnemy)enemy.GetComponent(typeof(ResponseControllerEnemy));
+						enemy_resp.changeAction(hurdleType._HOLD_BUTTEN_FAIL);
+						enemy_resp.executeAdditionalAction(speedControlState._STOP_MOVE);
+						GameObject.Find("effect_manager").SendMessage("gameOver", 1);
 						show_gesture_judgment = false;
 					}
 					else
 					{
-						if (character_script_action_manager.getState() != 31 && character_enemy_script.getState() == 0 || character_enemy_script.getState() == 36)
+						if (character_script_action_manager.getState() != (int)StateType.STATE_MISSION_FAIL && character_enemy_script.getState() == (int)StateType.STATE_RUN || character_enemy_script.getState() == (int)StateType.STATE_HOLD)
 						{
-							if (character_script_action_manager.getState() == 0 || character_script_action_manager.getState() == 36)
+							if (character_script_action_manager.getState() == (int)StateType.STATE_RUN || character_script_action_manager.getState() == (int)StateType.STATE_HOLD)
 							{
 								this.gameObject.SendMessageUpwards("exceptionSpeedUp");
 								show_gesture_judgment = false;
@@ -196,7 +191,7 @@ public class end_collisiion : MonoBehaviour
 			this.gameObject.SendMessageUpwards("actionLastSpeedEnd");
 			if (char_run_action)
 			{
-				if (character_script_action_manager.getState() == 0 && character_enemy_script.getState() == 0)
+				if (character_script_action_manager.getState() == (int)StateType.STATE_RUN && character_enemy_script.getState() == (int)StateType.STATE_RUN)
 				{
 					this.gameObject.SendMessageUpwards("restoreSpeed");
 				}
@@ -204,7 +199,7 @@ public class end_collisiion : MonoBehaviour
 			}
 			if (exception_on)
 			{
-				if (character_script_action_manager.getState() == 0 && character_enemy_script.getState() == 0)
+				if (character_script_action_manager.getState() == (int)StateType.STATE_RUN && character_enemy_script.getState() == (int)StateType.STATE_RUN)
 				{
 					this.gameObject.SendMessageUpwards("restoreSpeed");
 				}

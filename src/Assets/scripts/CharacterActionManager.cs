@@ -252,14 +252,14 @@ public class CharacterActionManager : MonoBehaviour{
 		GameObject background_manager = GameObject.Find("background_manager");
 		move_script = (BackgroundManager)background_manager.GetComponent(typeof(BackgroundManager));
 		
-		GameObject char_speed = GameObject.Find("CharacterManager");
-		char_moving_speed = char_speed.GetComponent(typeof(char_move)) as char_move;
+		GameObject character_manager = GameObject.Find("CharacterManager");
+		char_moving_speed = character_manager.GetComponent(typeof(char_move)) as char_move;
 		ratio_animation = run_state_speed/char_moving_speed.getDefaultSpeed();
 		
 		
 		effect_manager_ = GameObject.Find ("effect_manager");
 		
-		current_state = 0;
+		current_state = (int)StateType.STATE_RUN;
 		first_position = transform.position;
 		first_scale = transform.localScale;
 		hurdle_type =0;
@@ -282,12 +282,12 @@ public class CharacterActionManager : MonoBehaviour{
 		
 		transform.gameObject.active = true;
 		
-		Transform find_child_game_object = transform.gameObject.transform.FindChild("end_mode_collider");
+		Transform find_child_game_object = transform.FindChild("end_mode_collider");
 		if(find_child_game_object != null)
 			find_child_game_object.gameObject.active = true;
 		
 		
-		current_state = 0;
+		current_state = (int)StateType.STATE_RUN;
 		current_animation_object = animation_objects[0];
 		changeTextureSet("run");
 		setAnimationSpeed((int)run_state_speed);      
@@ -347,168 +347,168 @@ public class CharacterActionManager : MonoBehaviour{
 	public virtual void EffectSet(int index){
 		GameObject game_object = null;
 		Transform game_object_transform = null;
-		if(0 == index){
+		if((int)EffectType.ICE_EFFECT == index){
 			game_object = (GameObject)Object.Instantiate(jump_ice_effect, new Vector3(0,0,0), Quaternion.identity);
 			game_object_transform = game_object.transform;
 			
 			game_object_transform.parent = gameObject.transform;	
 			game_object_transform.localPosition	= new Vector3(35.74489f, 3.207153f, 11.69543f);	
-		}else if(1 == index){
+		}else if((int)EffectType.ICE_EFFECT_SECOND == index){
 			game_object = (GameObject)Object.Instantiate(jump_ice_second_effect, new Vector3(0,0,0), Quaternion.identity);
 			game_object_transform = game_object.transform;
 			
 			game_object_transform.parent = gameObject.transform;	
 			game_object_transform.localPosition	= new Vector3(-20.59033f, 1.070496f, 11.69543f);	
-		}else if(2 == index){
+		}else if((int)EffectType.ICE_EFFECT_FAIL == index){
 			game_object = (GameObject)Object.Instantiate(jump_ice_fail_effect, new Vector3(0,0,0), Quaternion.identity);
 			game_object_transform = game_object.transform;
 			
 			game_object_transform.parent = gameObject.transform;
 			game_object_transform.localPosition	= new Vector3(-36.10388f, 4.049068f, 11.69543f);	
-		}else if(3 == index){
+		}else if((int)EffectType.ICE_EFFECT_SECOND_FAIL == index){
 			game_object = (GameObject)Object.Instantiate(jump_ice_fail_second_effect, new Vector3(0,0,0), Quaternion.identity);
 			game_object_transform = game_object.transform;
 		
 			game_object_transform.parent = gameObject.transform;
 			game_object_transform.localPosition	= new Vector3(20.4516f, 1.070496f, 11.69543f); 
-		}else if(31==index)	{
+		}else if((int)EffectType.LAST_EFFECT==index)	{
 			game_object = (GameObject)Object.Instantiate(last_suc_effect, new Vector3(0,0,0), Quaternion.identity);
 			game_object_transform = game_object.transform;
 		
 			game_object_transform.parent = gameObject.transform;
 			game_object_transform.localPosition	= new Vector3(-51.904f ,105.7479f,11.69543f);
-		}else if(index == 4){
+		}else if(index == (int)EffectType.OBSTACLE_EFFECT){
 			game_object = (GameObject)Object.Instantiate(jump_obstacle_effect, new Vector3(0,0,0), Quaternion.identity);
 			game_object_transform = game_object.transform;
 			game_object_transform.parent = gameObject.transform;
 			
 			game_object_transform.localPosition	= new Vector3(-4.161987f ,11.96069f,11.69543f);
-		}else if(index == 5){
+		}else if(index == (int)EffectType.OBSTACLE_EFFECT_SECOND){
 			game_object = (GameObject)Object.Instantiate(jump_obstacle_second_effect, new Vector3(0,0,0), Quaternion.identity);
 			game_object_transform = game_object.transform;			
 			game_object_transform.parent = gameObject.transform;
 			game_object_transform.localPosition	= new Vector3(-5.115112f ,11.96069f,11.69543f);
-		}else if(index == 6){
+		}else if(index == (int)EffectType.OBSTACLE_EFFECT_FAIL){
 			game_object = (GameObject)Object.Instantiate(jump_obstacle_fail_effect, new Vector3(0,0,0), Quaternion.identity);
 			game_object_transform = game_object.transform;			
 			game_object_transform.parent = gameObject.transform;
 			game_object_transform.localPosition	= new Vector3(-17.12439f ,7.593609f,11.69543f);
-		}else if(index == 7){
+		}else if(index == (int)EffectType.OBSTACLE_EFFECT_FAIL_SECOND){
 			game_object = (GameObject)Object.Instantiate(jump_obstacle_fail_second_effect, new Vector3(0,0,0), Quaternion.identity);
 			game_object_transform = game_object.transform;			
 			game_object_transform.parent = gameObject.transform;
 			game_object_transform.localPosition	= new Vector3(-19.99646f ,11.96069f,11.69543f);
-		}else if(index == 8){
+		}else if(index == (int)EffectType.WALL_EFFECT){
 			game_object = (GameObject)Object.Instantiate(jump_wall_effect, new Vector3(0,0,0), Quaternion.identity);
 			game_object_transform = game_object.transform;			
 			game_object_transform.parent = gameObject.transform;
 			game_object_transform.localPosition	= new Vector3(1.383179f,11.96069f,11.69543f);
-		}else if(index == 9){
+		}else if(index == (int)EffectType.WALL_SECOND_EFFECT){
 			game_object = (GameObject)Object.Instantiate(jump_wall_second_effect, new Vector3(0,0,0), Quaternion.identity);
 			game_object_transform = game_object.transform;			
 			game_object_transform.parent = gameObject.transform;
 			game_object_transform.localPosition	= new Vector3(-1.592407f,11.96069f,11.69543f);
-		}else if(index == 10){
+		}else if(index == (int)EffectType.WALL_FAIL_EFFECT){
 			game_object = (GameObject)Object.Instantiate(jump_wall_fail_effect, new Vector3(0,0,0), Quaternion.identity);
 			game_object_transform = game_object.transform;			
 			game_object_transform.parent = gameObject.transform;
 			game_object_transform.localPosition	= new Vector3(20.4516f,11.96069f,11.69543f);
-		}else if(index == 11){
+		}else if(index == (int)EffectType.WALL_FAIL_SECOND_EFFECT){
 			game_object = (GameObject)Object.Instantiate(jump_wall_fail_second_effect, new Vector3(0,0,0), Quaternion.identity);
 			game_object_transform = game_object.transform;			
 			game_object_transform.parent = gameObject.transform;
 			game_object_transform.localPosition	= new Vector3(20.4516f,11.96069f,11.69543f);
-		}else if(index == 12){
+		}else if(index == (int)EffectType.UPFLOOR_EFFECT){
 			game_object = (GameObject)Object.Instantiate(jump_upfloor_effect, new Vector3(0,0,0), Quaternion.identity);
 			game_object_transform = game_object.transform;			
 			game_object_transform.parent = gameObject.transform;
 			game_object_transform.localPosition	= new Vector3(-2.303467f,11.96069f,11.69543f);
-		}else if(index == 13){
+		}else if(index == (int)EffectType.UPFLOOR_SECOND_EFFECT){
 			game_object = (GameObject)Object.Instantiate(jump_upfloor_second_effect, new Vector3(0,0,0), Quaternion.identity);
 			game_object_transform = game_object.transform;			
 			game_object_transform.parent = gameObject.transform;
 			game_object_transform.localPosition	= new Vector3(-5.973755f,123.1675f,11.69543f);
-		}else if(index == 14){
+		}else if(index == (int)EffectType.UPFLOOR_FAIL_EFFECT){
 			game_object = (GameObject)Object.Instantiate(jump_upfloor_fail_effect, new Vector3(0,0,0), Quaternion.identity);
 			game_object_transform = game_object.transform;			
 			game_object_transform.parent = gameObject.transform;
 			game_object_transform.localPosition	= new Vector3(-2.303467f,11.96069f,11.69543f);
-		}else if(index == 15){
+		}else if(index == (int)EffectType.UPFLOOR_FAIL_SECOND_EFFECT){
 			game_object = (GameObject)Object.Instantiate(jump_upfloor_fail_second_effect, new Vector3(0,0,0), Quaternion.identity);
 			game_object_transform = game_object.transform;			
 			game_object_transform.parent = gameObject.transform;
 			game_object_transform.localPosition	= new Vector3(-5.973755f,123.1675f,11.69543f);
-		}else if(index == 16){
+		}else if(index == (int)EffectType.DOWNFLOOR_EFFECT){
 			game_object = (GameObject)Object.Instantiate(jump_downfloor_effect, new Vector3(0,0,0), Quaternion.identity);
 			game_object_transform = game_object.transform;			
 			game_object_transform.parent = gameObject.transform;
 			game_object_transform.localPosition	= new Vector3(20.4516f,11.96069f,11.69543f);
-		}else if(index == 17){
+		}else if(index == (int)EffectType.DOWNFLOOR_SECOND_EFFECT){
 			game_object = (GameObject)Object.Instantiate(jump_downfloor_second_effect, new Vector3(0,0,0), Quaternion.identity);
 			game_object_transform = game_object.transform;			
 			game_object_transform.parent = gameObject.transform;
 			game_object_transform.localPosition	= new Vector3(20.4516f,11.96069f,11.69543f);
-		}else if(index == 18){
+		}else if(index == (int)EffectType.DOWNFLOOR_FAIL_EFFECT){
 			game_object = (GameObject)Object.Instantiate(jump_downfloor_fail_effect, new Vector3(0,0,0), Quaternion.identity);
 			game_object_transform = game_object.transform;			
 			game_object_transform.parent = gameObject.transform;
 			game_object_transform.localPosition	= new Vector3(-8.119629f ,158.1367f,11.69543f);
-		}else if(index == 19){
+		}else if(index == (int)EffectType.DOWNFLOOR_FAIL_SECOND_EFFECT){
 			game_object = (GameObject)Object.Instantiate(jump_downfloor_fail_second_effect, new Vector3(0,0,0), Quaternion.identity);
 			game_object_transform = game_object.transform;			
 			game_object_transform.parent = gameObject.transform;
 			game_object_transform.localPosition	= new Vector3(-8.523926f ,6.692318f,11.69543f);
-		}else if(index == 20){
+		}else if(index == (int)EffectType.BEFORE_BULL_EFFECT){
 			game_object = (GameObject)Object.Instantiate(bulletTime_before_effect, new Vector3(0,0,0), Quaternion.identity);
 			game_object_transform = game_object.transform;			
 			game_object_transform.parent = gameObject.transform;
 			game_object_transform.localPosition	= new Vector3(20.4516f,11.96069f,0f);
-		}else if(index == 21){
+		}else if(index == (int)EffectType.BEFORE_BULL_TWO_EFFECT){
 			game_object = (GameObject)Object.Instantiate(bulletTime_before_two_effect, new Vector3(0,0,0), Quaternion.identity);
 			game_object_transform = game_object.transform;			
 			game_object_transform.parent = gameObject.transform;
 			game_object_transform.localPosition	= new Vector3(20.4516f,11.96069f,0f);
-		}else if(index == 22){
+		}else if(index == (int)EffectType.BEFORE_BULL_THREE_EFFECT){
 			game_object = (GameObject)Object.Instantiate(bulletTime_before_three_effect, new Vector3(0,0,0), Quaternion.identity);
 			game_object_transform = game_object.transform;			
 			game_object_transform.parent = gameObject.transform;
 			game_object_transform.localPosition	= new Vector3(20.4516f,11.96069f,0f);
-		}else if(index == 23){
+		}else if(index == (int)EffectType.BEFORE_BULL_FOUR_EFFECT){
 			game_object = (GameObject)Object.Instantiate(bulletTime_before_four_effect, new Vector3(0,0,0), Quaternion.identity);
 			game_object_transform = game_object.transform;			
 			game_object_transform.parent = gameObject.transform;
 			game_object_transform.localPosition	= new Vector3(20.4516f,11.96069f,0f);
-		}else if(index == 24){
+		}else if(index == (int)EffectType.BEFORE_BULL_FAIL_EFFECT){
 			game_object = (GameObject)Object.Instantiate(bulletTime_before_fail_effect, new Vector3(0,0,0), Quaternion.identity);
 			game_object_transform = game_object.transform;			
 			game_object_transform.parent = gameObject.transform;
 			game_object_transform.localPosition	= new Vector3(20.4516f,11.96069f,0f);
-		}else if(index == 25){
+		}else if(index == (int)EffectType.BEFORE_BULL_FAIL_TWO_EFFECT){
 			game_object = (GameObject)Object.Instantiate(bulletTime_before_fail_two_effect, new Vector3(0,0,0), Quaternion.identity);
 			game_object_transform = game_object.transform;			
 			game_object_transform.parent = gameObject.transform;
 			game_object_transform.localPosition	= new Vector3(20.4516f,11.96069f,0f);
-		}else if(index == 26){
+		}else if(index == (int)EffectType.BEFORE_BULL_FAIL_THREE_EFFECT){
 			game_object = (GameObject)Object.Instantiate(bulletTime_before_fail_three_effect, new Vector3(0,0,0), Quaternion.identity);
 			game_object_transform = game_object.transform;			
 			game_object_transform.parent = gameObject.transform;
 			game_object_transform.localPosition	= new Vector3(20.4516f,11.96069f,0f);
-		}else if(index == 27){
+		}else if(index == (int)EffectType.AFTER_BULL_EFFECT){
 			game_object = (GameObject)Object.Instantiate(bulletTime_after_effect, new Vector3(0,0,0), Quaternion.identity);
 			game_object_transform = game_object.transform;			
 			game_object_transform.parent = gameObject.transform;
 			game_object_transform.localPosition	= new Vector3(20.4516f,11.96069f,0f);
-		}else if(index == 28){
+		}else if(index == (int)EffectType.AFTER_BULL_EFFECT_SECOND){
 			game_object = (GameObject)Object.Instantiate(bulletTime_after_second_effect, new Vector3(0,0,0), Quaternion.identity);
 			game_object_transform = game_object.transform;			
 			game_object_transform.parent = gameObject.transform;
 			game_object_transform.localPosition	= new Vector3(20.4516f,11.96069f,0f);
-		}else if(index == 29){
+		}else if(index == (int)EffectType.AFTER_FAIL_BULL_EFFECT){
 			game_object = (GameObject)Object.Instantiate(bulletTime_after_fail_effect, new Vector3(0,0,0), Quaternion.identity);
 			game_object_transform = game_object.transform;			
 			game_object_transform.parent = gameObject.transform;
 			game_object_transform.localPosition	= new Vector3(20.4516f,11.96069f,0f);
-		}else if(index == 30){
+		}else if(index == (int)EffectType.AFTER_FAIL_BULL_EFFECT_SECOND){
 			game_object = (GameObject)Object.Instantiate(bulletTime_after_fail_second_effect, new Vector3(0,0,0), Quaternion.identity);
 			game_object_transform = game_object.transform;			
 			game_object_transform.parent = gameObject.transform;
@@ -521,7 +521,7 @@ public class CharacterActionManager : MonoBehaviour{
 	 * @brief 얼음에서 실패했을 때의 동작
 	*/
 	public virtual void actionType1JumpFail(){
-		current_state = 4;				
+		current_state = (int)StateType.STATE_TYPE1_CANCEL;				
 		changeTextureSet("type1_jump_cancel");
 	    Instantiate (type1_fail_ice_effect_object,new Vector3(transform.position.x+1,transform.position.y-2,transform.position.z),Quaternion.identity);
 		setAnimationSpeed((int)ani_speed_ch_type1_cancel);		
@@ -532,7 +532,7 @@ public class CharacterActionManager : MonoBehaviour{
 	 * @brief 얼음에서 성공했을 때의 동작.
 	*/
 	public virtual void actionType1JumpSuccess(){
-		current_state = 1;
+		current_state = (int)StateType.STATE_TYPE1_JUMP;
 		
 		changeTextureSet("type1_jump");	
 		setAnimationSpeed((int)ani_speed_ch_type1_jump);
@@ -543,7 +543,7 @@ public class CharacterActionManager : MonoBehaviour{
 	 * @brief 바닥에서 실패했을 동작.
 	*/		
 	public virtual void actionType5JumpFail(){
-		current_state = 20;
+		current_state = (int)StateType.STATE_TYPE5_JUMP_FAIL;
 		
 		changeTextureSet("type5_jump_fail");
 		setAnimationSpeed((int)ani_speed_type5_jump_fail);
@@ -554,7 +554,7 @@ public class CharacterActionManager : MonoBehaviour{
 	 * @brief 바닥에서 성공했을 때의 동작.
 	 */
 	public virtual void actionType5JumpSuccess(){
-		current_state = 18;
+		current_state = (int)StateType.STATE_TYPE5_JUMP_SUCCESS;
 		
 		changeTextureSet("type5_jump_success");
 		setAnimationSpeed((int)ani_speed_ch_type5_jump_success);
@@ -566,7 +566,7 @@ public class CharacterActionManager : MonoBehaviour{
 	 * @brief 실패했을 때의 윗바닥, 아랫바닥에 대한 상황 
 	*/
 	public virtual void actionType2Cancel(){
-		current_state = 5;
+		current_state = (int)StateType.STATE_TYPE2_JUMP_FAIL;
 		
 		changeTextureSet("type2_jump_cancel");	
 		setAnimationSpeed((int)ani_speed_ch_type2_jump_cancel);
@@ -577,7 +577,7 @@ public class CharacterActionManager : MonoBehaviour{
 	 * @brief 성고했을 때의 윗바닥, 아랫바닥에 대한 상황이다.
 	*/
 	public virtual void actionType2Jump(){
-		current_state = 7;
+		current_state = (int)StateType.STATE_TYPE2_JUMP_SUCCESS;
 		
 		changeTextureSet("type2_jump_success");
 		setAnimationSpeed((int)ani_speed_ch_type2_jump_success);
@@ -588,7 +588,7 @@ public class CharacterActionManager : MonoBehaviour{
 	 * @brief 불릿타임 모드에 대한 실패 상황
 	*/
 	public virtual void actionType3Cancel(){
-		current_state = 11;
+		current_state = (int)StateType.STATE_TYPE3_JUMP_FAIL;
 		
 		changeTextureSet("type3_jump_cancel");		
 		setAnimationSpeed((int)ani_speed_ch_type3_jump_cancel);
@@ -602,7 +602,7 @@ public class CharacterActionManager : MonoBehaviour{
 	 * @brief 불릿타임 모드에 대한 성공 상황 
 	*/
 	public virtual void actionType3Success(){
-		current_state = 9;
+		current_state = (int)StateType.STATE_TYPE3_JUMP;
 		
 		changeTextureSet("type3_jump_success");
 		setAnimationSpeed((int)ani_speed_ch_type3_jump_success);
@@ -616,7 +616,7 @@ public class CharacterActionManager : MonoBehaviour{
 	 * @brief 윗바닥에 대한 수직 상승이 끝났을 때의 상황.
 	*/
 	public virtual void actionUpFloorEnd(){
-		current_state = 13;
+		current_state = (int)StateType.STATE_TYPE4_JUMP;
 		
 		Vector3 positon_vector = transform.position;
 		positon_vector.y -= 254;
@@ -632,7 +632,7 @@ public class CharacterActionManager : MonoBehaviour{
 	 * @brief 벽, 장애물에서 윗바닥에 대한 수직 상승이 끝났을 때의 상황.
 	*/
 	public virtual void actionUpFloorFailEnd(){
-		current_state = 15;
+		current_state = (int)StateType.STATE_TYPE4_FAIL_JUMP;
 		
 		
 		Vector3 positon_vector = transform.position;
@@ -647,7 +647,7 @@ public class CharacterActionManager : MonoBehaviour{
 	public virtual void missionLastControll(){
 		runActionChange(1);
 		
-		current_state = 32;
+		current_state = (int)StateType.STATE_MISSION_LAST_CONTROLL;
 		setAnimationSpeed(10);
 	}
 	
@@ -658,7 +658,7 @@ public class CharacterActionManager : MonoBehaviour{
 	public virtual void type3AfterRun(){
 		changeTextureSet("type3_run");
 		
-		current_state = 35;
+		current_state = (int)StateType._LIKE_TIME3_RUN;
 		
 		
 		setAnimationSpeed((int)ani_speed_ch_type3_jump_success);
@@ -668,7 +668,7 @@ public class CharacterActionManager : MonoBehaviour{
 	}
 	
 	public virtual void actionType5BeforeCancel(){
-		current_state = 25;
+		current_state = (int)StateType.STATE_TYPE5_BEFORE_JUMP_FAIL;
 		
 		additional_action = bullettimeFrameCheck;
 		changeTextureSet("type6_before_cancel");
@@ -676,7 +676,7 @@ public class CharacterActionManager : MonoBehaviour{
 	
 	public virtual void actionType5AfterSuccess(){
 		reservated_action = null;
-		current_state = 28;
+		current_state = (int)StateType.STATE_TYPE5_AFTER_JUMP_SUCCESS;
 		
 		additional_action = bullettimeFrameCheck;
 		
@@ -686,7 +686,7 @@ public class CharacterActionManager : MonoBehaviour{
 	
 	public virtual void actionType5AfterFail(){
 		reservated_action = null;
-		current_state = 29;
+		current_state = (int)StateType.STATE_TYPE5_AFTER_JUMP_FAIL;
 		
 		additional_action = bullettimeFrameCheck;
 		
@@ -695,56 +695,56 @@ public class CharacterActionManager : MonoBehaviour{
 	}
 	
 	public virtual void actionType5BeforeSuccess(){
-		current_state = 22;
+		current_state = (int)StateType.STATE_TYPE5_BEFORE_JUMP_SUCCESS;
 		
 		additional_action = bullettimeFrameCheck;
 		changeTextureSet("type6_before_success");
 	}
 		
 	public virtual void bullettimeFrameCheck(){
-		if(23 == current_state && current_animation_count == type3_bullet_before_success_effect_one){
-			EffectSet(20);	
-		}else if(23 == current_state && current_animation_count == type3_bullet_before_success_effect_two){
-			EffectSet(21);	
-		}else if(23 == current_state && current_animation_count == type3_bullet_before_success_effect_three){
-			EffectSet(22);	
-		}else if(23 == current_state && current_animation_count == type3_bullet_before_success_effect_four){
-			EffectSet(23);	
-		}else if(26 == current_state && current_animation_count == type3_bullet_before_fail_effect_one){
-			EffectSet(24);	
-		}else if(26 == current_state && current_animation_count == type3_bullet_before_fail_effect_two){
-			EffectSet(25);	
-		}else if(26 == current_state && current_animation_count == type3_bullet_before_fail_effect_three){
-			EffectSet(26);	
-		}else if(29 == current_state && current_animation_count == type3_bullet_after_fail_effect_one){
-			EffectSet(29);	
-		}else if(29 == current_state && current_animation_count == type3_bullet_after_fail_effect_two){
-			EffectSet(30);	
-		}else if(28 == current_state && current_animation_count == type3_bullet_after_success_effect_one){
-			EffectSet(27);	
-		}else if(28 == current_state && current_animation_count == type3_bullet_after_success_effect_two){
-			EffectSet(28);	
+		if((int)StateType.STATE_TYPE5_BEFORE_JUMP_SUCCESSING == current_state && current_animation_count == type3_bullet_before_success_effect_one){
+			EffectSet((int)EffectType.BEFORE_BULL_EFFECT);	
+		}else if((int)StateType.STATE_TYPE5_BEFORE_JUMP_SUCCESSING == current_state && current_animation_count == type3_bullet_before_success_effect_two){
+			EffectSet((int)EffectType.BEFORE_BULL_TWO_EFFECT);	
+		}else if((int)StateType.STATE_TYPE5_BEFORE_JUMP_SUCCESSING == current_state && current_animation_count == type3_bullet_before_success_effect_three){
+			EffectSet((int)EffectType.BEFORE_BULL_THREE_EFFECT);	
+		}else if((int)StateType.STATE_TYPE5_BEFORE_JUMP_SUCCESSING == current_state && current_animation_count == type3_bullet_before_success_effect_four){
+			EffectSet((int)EffectType.BEFORE_BULL_FOUR_EFFECT);	
+		}else if((int)StateType.STATE_TYPE5_BEFORE_JUMP_FAILING == current_state && current_animation_count == type3_bullet_before_fail_effect_one){
+			EffectSet((int)EffectType.BEFORE_BULL_FAIL_EFFECT);	
+		}else if((int)StateType.STATE_TYPE5_BEFORE_JUMP_FAILING == current_state && current_animation_count == type3_bullet_before_fail_effect_two){
+			EffectSet((int)EffectType.BEFORE_BULL_FAIL_TWO_EFFECT);	
+		}else if((int)StateType.STATE_TYPE5_BEFORE_JUMP_FAILING == current_state && current_animation_count == type3_bullet_before_fail_effect_three){
+			EffectSet((int)EffectType.BEFORE_BULL_FAIL_THREE_EFFECT);	
+		}else if((int)StateType.STATE_TYPE5_AFTER_JUMP_FAIL == current_state && current_animation_count == type3_bullet_after_fail_effect_one){
+			EffectSet((int)EffectType.AFTER_FAIL_BULL_EFFECT);	
+		}else if((int)StateType.STATE_TYPE5_AFTER_JUMP_FAIL == current_state && current_animation_count == type3_bullet_after_fail_effect_two){
+			EffectSet((int)EffectType.AFTER_FAIL_BULL_EFFECT_SECOND);	
+		}else if((int)StateType.STATE_TYPE5_AFTER_JUMP_SUCCESS == current_state && current_animation_count == type3_bullet_after_success_effect_one){
+			EffectSet((int)EffectType.AFTER_BULL_EFFECT);	
+		}else if((int)StateType.STATE_TYPE5_AFTER_JUMP_SUCCESS == current_state && current_animation_count == type3_bullet_after_success_effect_two){
+			EffectSet((int)EffectType.AFTER_BULL_EFFECT_SECOND);	
 		}
 	}
 	
 	public virtual void hurdleLine(){
 		reservated_action = null;
 		runActionChange(3);
-		current_state = 17;
+		current_state = (int)StateType.STATE_LINE_ANIMATION;
 		changeTextureSet("hold_line");
 		setAnimationSpeed(10);
 	}
 	
 	public virtual void hurdleHold(){
 		runActionChange(2);
-		current_state = 36;
+		current_state = (int)StateType.STATE_HOLD;
 	}
 	
 	public virtual void hurdleHoldEnd(){
 		reservated_action = null;
 		runActionChange(0);
 		changeTextureSet("run");
-		current_state = 0;
+		current_state = (int)StateType.STATE_RUN;
 		hurdle_type =0;
 		additional_action = runSoundAction;
 		
@@ -757,7 +757,7 @@ public class CharacterActionManager : MonoBehaviour{
 		reservated_action = null;
 		runActionChange(0);
 		changeTextureSet("run");
-		current_state = 0;
+		current_state = (int)StateType.STATE_RUN;
 		hurdle_type =0;
 		additional_action = runSoundAction;
 		
@@ -768,7 +768,7 @@ public class CharacterActionManager : MonoBehaviour{
 	}
 	
 	public virtual void missionFirstSuccess(){
-		current_state = 33;
+		current_state = (int)StateType.STATE_MISSION_FIRST_CONTROLL;
 		
 		changeTextureSet("last_action_mid");
 		runActionChange(0);
@@ -789,7 +789,7 @@ public class CharacterActionManager : MonoBehaviour{
 		
 		move_script.setSpeed(0);
 		
-		current_state = 30;
+		current_state = (int)StateType.STATE_MISSION_SUCCESS;
 		changeTextureSet("last_action_success");
 		
 		additional_action =lastSuccessFrameCheck;
@@ -808,7 +808,7 @@ public class CharacterActionManager : MonoBehaviour{
 		
 		move_script.setSpeed(0);
 		
-		current_state = 30;
+		current_state = (int)StateType.STATE_MISSION_SUCCESS;
 		changeTextureSet("last_action_success");
 		
 		additional_action =missionSuccessEffectControl;
@@ -817,7 +817,7 @@ public class CharacterActionManager : MonoBehaviour{
 	}
 	
 	public virtual void missionFirstFail(){
-		current_state = 33;
+		current_state = (int)StateType.STATE_MISSION_FIRST_CONTROLL;
 		
 		changeTextureSet("last_action_mid");
 		setAnimationSpeed(10);
@@ -826,7 +826,7 @@ public class CharacterActionManager : MonoBehaviour{
 	}
 	
 	public virtual void itemSuccess(){
-		current_state = 34;
+		current_state = (int)StateType.STATE_ITEM_SUCCESS;
 		changeTextureSet("type2_jump_success");
 		setAnimationSpeed(10);
 	}
@@ -837,7 +837,7 @@ public class CharacterActionManager : MonoBehaviour{
 		move_script.setSpeed(0);
 		
 		activity = true;
-		current_state = 31;
+		current_state = (int)StateType.STATE_MISSION_FAIL;
 		changeTextureSet("last_action_fail");
 		
 		
@@ -854,30 +854,30 @@ public class CharacterActionManager : MonoBehaviour{
 	 * @brief 상태를 바꾸는 함수 
 	*/
 	public virtual void changeState(){
-		if(13 == current_state){
-			current_state = 14;
-		}else if(9 == current_state){
-			current_state = 10;
-		}else if(15 == current_state){
-			current_state =16;
-		}else if(11 == current_state){
-			current_state =12;
-		}else if(5 == current_state){
-			current_state = 6;
-		}else if(7 == current_state){
-			current_state = 8;
-		}else if(18 == current_state){
-			current_state = 19;
-		}else if(20 == current_state){
-			current_state = 21;
-		}else if(22 == current_state){
-			current_state = 23;
-		}else if(25 == current_state){
-			current_state = 26;
-		}else if(1 == current_state){
-			current_state = 2;
-		}else if(4 == current_state){
-			current_state = 3;
+		if((int)StateType.STATE_TYPE4_JUMP == current_state){
+			current_state = (int)StateType.STATE_TYPE4_JUMPPING;
+		}else if((int)StateType.STATE_TYPE3_JUMP == current_state){
+			current_state = (int)StateType.STATE_TYPE3_JUMPPING;
+		}else if((int)StateType.STATE_TYPE4_FAIL_JUMP == current_state){
+			current_state =(int)StateType.STATE_TYPE4_FAIL_JUMPPING;
+		}else if((int)StateType.STATE_TYPE3_JUMP_FAIL == current_state){
+			current_state =(int)StateType.STATE_TYPE3_JUMP_FAILING;
+		}else if((int)StateType.STATE_TYPE2_JUMP_FAIL == current_state){
+			current_state = (int)StateType.STATE_TYPE2_JUMP_FAILING;
+		}else if((int)StateType.STATE_TYPE2_JUMP_SUCCESS == current_state){
+			current_state = (int)StateType.STATE_TYPE2_JUMP_SUCCESSING;
+		}else if((int)StateType.STATE_TYPE5_JUMP_SUCCESS == current_state){
+			current_state = (int)StateType.STATE_TYPE5_JUMP_SUCCESSING;
+		}else if((int)StateType.STATE_TYPE5_JUMP_FAIL == current_state){
+			current_state = (int)StateType.STATE_TYPE5_JUMP_FAILING;
+		}else if((int)StateType.STATE_TYPE5_BEFORE_JUMP_SUCCESS == current_state){
+			current_state = (int)StateType.STATE_TYPE5_BEFORE_JUMP_SUCCESSING;
+		}else if((int)StateType.STATE_TYPE5_BEFORE_JUMP_FAIL == current_state){
+			current_state = (int)StateType.STATE_TYPE5_BEFORE_JUMP_FAILING;
+		}else if((int)StateType.STATE_TYPE1_JUMP == current_state){
+			current_state = (int)StateType.STATE_TYPE1_JUMPING;
+		}else if((int)StateType.STATE_TYPE1_CANCEL == current_state){
+			current_state = (int)StateType.STATE_TYPE1_FAILING;
 		}
 	}
 	
@@ -979,12 +979,12 @@ public class CharacterActionManager : MonoBehaviour{
 				
 				float current_animation_speed = animation_speed;
 				
-				if(current_state==0){
+				if(current_state==(int)StateType.STATE_RUN){
 					current_animation_speed += char_move.total_increase_speed*ratio_animation;	
 				}
 				 
 						
-				current_animation_object.setSpeed((float)current_animation_speed);
+				current_animation_object.setSpeed(current_animation_speed);
 			}else if(true == activity && current_animation_object.getAnimationEnd() == true){
 				if(last_action_queue.Count !=0){
 					System.Action action = dummy_function;
@@ -994,7 +994,7 @@ public class CharacterActionManager : MonoBehaviour{
 					if(null==reservated_action)			
 					{
 							
-						if(30 !=current_state)
+						if((int)StateType.STATE_MISSION_SUCCESS !=current_state)
 						{
 							runingAction();		
 						}else{
@@ -1007,11 +1007,11 @@ public class CharacterActionManager : MonoBehaviour{
 					}
 					
 					float current_animation_speed = animation_speed;					
-					if(current_state==0){
+					if(current_state==(int)StateType.STATE_RUN){
 						current_animation_speed += char_move.total_increase_speed*ratio_animation;	
 					}
 					
-					current_animation_object.setSpeed((float)current_animation_speed);
+					current_animation_object.setSpeed(current_animation_speed);
 				}
 			}
 		}
@@ -1024,7 +1024,7 @@ public class CharacterActionManager : MonoBehaviour{
 	public virtual void lastAction(){
 		setAnimationSpeed(20);
 		changeTextureSet("run");
-		current_state = 32;
+		current_state = (int)StateType.STATE_MISSION_LAST_CONTROLL;
 	}
 	
 	/**
@@ -1034,7 +1034,7 @@ public class CharacterActionManager : MonoBehaviour{
 	public virtual void lineAction(){
 		setAnimationSpeed(10);
 		changeTextureSet("hold_line");
-		current_state = 17;
+		current_state = (int)StateType.STATE_LINE_ANIMATION;
 	}
 	
 	/**
@@ -1044,7 +1044,7 @@ public class CharacterActionManager : MonoBehaviour{
 	public virtual void holdAction(){
 		setAnimationSpeed(20);
 		changeTextureSet("run");
-		current_state = 36;
+		current_state = (int)StateType.STATE_HOLD;
 	}
 	
 	
@@ -1069,13 +1069,13 @@ public class CharacterActionManager : MonoBehaviour{
 	 * @brief 캐릭터를 달리는 상태로 되돌린다.
 	*/
 	public virtual void runState(){
-		if(35 == current_state){
+		if((int)StateType._LIKE_TIME3_RUN == current_state){
 			Vector3 positon_vector = transform.localPosition;
 			positon_vector.y += 254;
 			transform.localPosition = positon_vector;		
 		}
 		
-		current_state = 0;
+		current_state = (int)StateType.STATE_RUN;
 		hurdle_type = 0;
 		additional_action = runSoundAction;
 		
@@ -1179,30 +1179,30 @@ public class CharacterActionManager : MonoBehaviour{
 	 * @brief 벽에서 실패했을 때 속도와 관련된 제어
 	*/
 	public virtual void type1FailWallSpeedControl(){
-		if(21 == current_state && current_animation_count== decrease_frame_type1_wall_jump_failing){
+		if((int)StateType.STATE_TYPE5_JUMP_FAILING == current_state && current_animation_count== decrease_frame_type1_wall_jump_failing){
 			move_script.restoreSpeed();
 			move_script.setSpeed(move_script.getCharacterCurrentSpeed()-decrease_speed_type1_wall_fail_jump);		
-		}else if(21 == current_state && current_animation_count== restore_frame_type1_wall_fail_jump_speed){
+		}else if((int)StateType.STATE_TYPE5_JUMP_FAILING == current_state && current_animation_count== restore_frame_type1_wall_fail_jump_speed){
 			move_script.restoreSpeed();
 			move_script.setSpeed(increase_speed_type1_wall_fail_jump+move_script.getCharacterCurrentSpeed());		
 		}
 		
-		if(21 == current_state && current_animation_count== type1_fail_wall_camera_up_frame){
+		if((int)StateType.STATE_TYPE5_JUMP_FAILING == current_state && current_animation_count== type1_fail_wall_camera_up_frame){
 			camera_view.ViewUp(type1_fail_wall_camera_max_position_y,type1_fail_wall_camera_move_speed);
-		}else if(21 == current_state && current_animation_count== type1_fail_wall_camera_down_frame){
+		}else if((int)StateType.STATE_TYPE5_JUMP_FAILING == current_state && current_animation_count== type1_fail_wall_camera_down_frame){
 			camera_view.ViewDown(type1_fail_wall_camera_move_speed);
 		}
 		
-		if( 21 == current_state && current_animation_count==type1_fail_before_wall_rand_frame){
+		if( (int)StateType.STATE_TYPE5_JUMP_FAILING == current_state && current_animation_count==type1_fail_before_wall_rand_frame){
 			audio.PlayOneShot(ice_fail_sound);	
-		}else if(21 == current_state && current_animation_count==type1_fail_wall_rand_frame){
+		}else if((int)StateType.STATE_TYPE5_JUMP_FAILING == current_state && current_animation_count==type1_fail_wall_rand_frame){
 			audio.PlayOneShot(jump2_sound);	
 		}
 		
-		if(21 == current_state && current_animation_count==type1_effect_fail_wall_frame){
-			EffectSet(10);	
-		}else if(21 == current_state && current_animation_count==type1_effect_fail_second_wall_frame){
-			EffectSet(11);	
+		if((int)StateType.STATE_TYPE5_JUMP_FAILING == current_state && current_animation_count==type1_effect_fail_wall_frame){
+			EffectSet((int)EffectType.WALL_FAIL_EFFECT);	
+		}else if((int)StateType.STATE_TYPE5_JUMP_FAILING == current_state && current_animation_count==type1_effect_fail_second_wall_frame){
+			EffectSet((int)EffectType.WALL_FAIL_SECOND_EFFECT);	
 		}	
 	}
 	
@@ -1211,28 +1211,28 @@ public class CharacterActionManager : MonoBehaviour{
 	 * @brief 벽에서 성공했을 때 속도와 관련된 설정
 	 */
 	public virtual void type1SuccessWallSpeedControl(){
-		if(19 == current_state && current_animation_count == restore_frame_type1_wall_success_jump_speed){
+		if((int)StateType.STATE_TYPE5_JUMP_SUCCESSING == current_state && current_animation_count == restore_frame_type1_wall_success_jump_speed){
 			move_script.restoreSpeed();
 			move_script.setSpeed(increase_speed_type1_wall_success_jump+move_script.getCharacterCurrentSpeed() );	
 		}
 		
-		if(19 == current_state && current_animation_count==type1_success_wall_camera_up_frame){
+		if((int)StateType.STATE_TYPE5_JUMP_SUCCESSING == current_state && current_animation_count==type1_success_wall_camera_up_frame){
 			camera_view.ViewUp(type1_success_wall_camera_max_position_y,type1_success_wall_camera_move_speed);
-		}else if(19 == current_state && current_animation_count==type1_success_wall_camera_down_frame){
+		}else if((int)StateType.STATE_TYPE5_JUMP_SUCCESSING == current_state && current_animation_count==type1_success_wall_camera_down_frame){
 			camera_view.ViewDown(type1_success_wall_camera_move_speed);
 		}
 		
-		if(19 == current_state && current_animation_count==type1_success_before_wall_rand_frame){
+		if((int)StateType.STATE_TYPE5_JUMP_SUCCESSING == current_state && current_animation_count==type1_success_before_wall_rand_frame){
 			audio.PlayOneShot(jump1_sound);	
-		}else if(19 == current_state && current_animation_count==type1_success_wall_rand_frame){
+		}else if((int)StateType.STATE_TYPE5_JUMP_SUCCESSING == current_state && current_animation_count==type1_success_wall_rand_frame){
 			audio.PlayOneShot(jump2_sound);	
 		}
 		
 		
-		if(19 == current_state &&current_animation_count==type1_effect_suc_wall_frame){
-			EffectSet(8);	
-		}else if(19 == current_state &&current_animation_count==type1_effect_suc_second_wall_frame){
-			EffectSet(9);	
+		if((int)StateType.STATE_TYPE5_JUMP_SUCCESSING == current_state &&current_animation_count==type1_effect_suc_wall_frame){
+			EffectSet((int)EffectType.WALL_EFFECT);	
+		}else if((int)StateType.STATE_TYPE5_JUMP_SUCCESSING == current_state &&current_animation_count==type1_effect_suc_second_wall_frame){
+			EffectSet((int)EffectType.WALL_SECOND_EFFECT);	
 		}	
 	}
 	
@@ -1241,30 +1241,30 @@ public class CharacterActionManager : MonoBehaviour{
 	 * @brief 장애물에서 실패했을 때의 스피드에 대한 컨트롤
 	 */
 	 public virtual void type1FailObstacleSpeedControl(){
-		if(6 == current_state && current_animation_count==restore_frame_type1_obstacle_fail_jump_speed){	
+		if((int)StateType.STATE_TYPE2_JUMP_FAILING == current_state && current_animation_count==restore_frame_type1_obstacle_fail_jump_speed){	
 			move_script.restoreSpeed();
 			move_script.setSpeed(increase_speed_type1_obstacle_fail_jump + move_script.getCharacterCurrentSpeed());		
-		}else if(6 == current_state && current_animation_count== decrease_frame_type1_obstacle_fail_jump){
+		}else if((int)StateType.STATE_TYPE2_JUMP_FAILING == current_state && current_animation_count== decrease_frame_type1_obstacle_fail_jump){
 			move_script.restoreSpeed();
 			move_script.setSpeed(move_script.getCharacterCurrentSpeed()-decrease_speed_type1_obstacle_fail_jump);		
 		}
 		
-		if(6 == current_state && current_animation_count==type1_fail_obstacle_camera_up_frame){
+		if((int)StateType.STATE_TYPE2_JUMP_FAILING == current_state && current_animation_count==type1_fail_obstacle_camera_up_frame){
 			camera_view.ViewUp(type1_fail_obstacle_camera_max_position_y,type1_fail_obstacle_camera_move_speed);
-		}else if(6 == current_state && current_animation_count==type1_fail_obstacle_camera_down_frame){
+		}else if((int)StateType.STATE_TYPE2_JUMP_FAILING == current_state && current_animation_count==type1_fail_obstacle_camera_down_frame){
 			camera_view.ViewDown(type1_fail_obstacle_camera_down_move_speed);
 		}
 		
-		if(6 == current_state && current_animation_count==type1_fail_before_obstacle_rand_frame){
+		if((int)StateType.STATE_TYPE2_JUMP_FAILING == current_state && current_animation_count==type1_fail_before_obstacle_rand_frame){
 			audio.PlayOneShot(ice_fail_sound);	
-		}else if(6 == current_state && current_animation_count==type1_fail_obstacle_rand_frame){
+		}else if((int)StateType.STATE_TYPE2_JUMP_FAILING == current_state && current_animation_count==type1_fail_obstacle_rand_frame){
 			audio.PlayOneShot(jump2_sound);	
 		}	
 		
-		if(6 == current_state && current_animation_count==type1_effect_fail_obstacle_frame){
-			EffectSet(6);	
-		}else if(6 == current_state && current_animation_count==type1_effect_fail_second_obstacle_frame){
-			EffectSet(7);	
+		if((int)StateType.STATE_TYPE2_JUMP_FAILING == current_state && current_animation_count==type1_effect_fail_obstacle_frame){
+			EffectSet((int)EffectType.OBSTACLE_EFFECT_FAIL);	
+		}else if((int)StateType.STATE_TYPE2_JUMP_FAILING == current_state && current_animation_count==type1_effect_fail_second_obstacle_frame){
+			EffectSet((int)EffectType.OBSTACLE_EFFECT_FAIL_SECOND);	
 		}		
 	}
 	
@@ -1273,28 +1273,28 @@ public class CharacterActionManager : MonoBehaviour{
 	 * @brief 장애물 성공했을 때의 스피드에 대한 컨트롤
 	 */
 	public virtual void type1SuccessObstacleSpeedControl(){
-		if(8 == current_state && current_animation_count== increase_frame_type1_obstacle_success_jump){
+		if((int)StateType.STATE_TYPE2_JUMP_SUCCESSING == current_state && current_animation_count== increase_frame_type1_obstacle_success_jump){
 			move_script.setSpeed(increase_speed_type1_obstacle_success_jump+ move_script.getCharacterCurrentSpeed());	
-		}else if(8 == current_state && current_animation_count==restore_frame_type1_obstacle_success_jump_speed){
+		}else if((int)StateType.STATE_TYPE2_JUMP_SUCCESSING == current_state && current_animation_count==restore_frame_type1_obstacle_success_jump_speed){
 			move_script.restoreSpeed();	
 		}
 		
-		if(8 == current_state && current_animation_count==type1_success_obstacle_camera_up_frame){
+		if((int)StateType.STATE_TYPE2_JUMP_SUCCESSING == current_state && current_animation_count==type1_success_obstacle_camera_up_frame){
 			camera_view.ViewUp(type1_success_obstacle_camera_max_position_y,type1_success_obstacle_camera_move_speed);
-		}else if(8 == current_state && current_animation_count==type1_success_obstacle_camera_down_frame){
+		}else if((int)StateType.STATE_TYPE2_JUMP_SUCCESSING == current_state && current_animation_count==type1_success_obstacle_camera_down_frame){
 			camera_view.ViewDown(type1_success_obstacle_camera_move_speed);
 		}
 		
-		if(8 == current_state && current_animation_count==type1_success_before_obstacle_rand_frame){
+		if((int)StateType.STATE_TYPE2_JUMP_SUCCESSING == current_state && current_animation_count==type1_success_before_obstacle_rand_frame){
 			audio.PlayOneShot(jump1_sound);	
-		}else if(8 == current_state && current_animation_count==type1_success_obstacle_rand_frame){
+		}else if((int)StateType.STATE_TYPE2_JUMP_SUCCESSING == current_state && current_animation_count==type1_success_obstacle_rand_frame){
 			audio.PlayOneShot(jump2_sound);	
 		}	
 		
-		if(8 == current_state && current_animation_count==type1_effect_suc_obstacle_frame){
-			EffectSet(4);	
-		}else if(8 == current_state && current_animation_count==type1_effect_suc_second_obstacle_frame){
-			EffectSet(5);	
+		if((int)StateType.STATE_TYPE2_JUMP_SUCCESSING == current_state && current_animation_count==type1_effect_suc_obstacle_frame){
+			EffectSet((int)EffectType.OBSTACLE_EFFECT);	
+		}else if((int)StateType.STATE_TYPE2_JUMP_SUCCESSING == current_state && current_animation_count==type1_effect_suc_second_obstacle_frame){
+			EffectSet((int)EffectType.OBSTACLE_EFFECT_SECOND);	
 		}
 	}
 	
@@ -1303,23 +1303,23 @@ public class CharacterActionManager : MonoBehaviour{
 	 * @brief 윗바닥에 올라갔다가 실패했을 때의 스피드에 대한 컨트롤
 	 */
 	public virtual void type2FailUpFloorSpeedControl(){
-		if(12 == current_state && current_animation_count == restore_frame_type2_upfoor_fail_jump_speed){
+		if((int)StateType.STATE_TYPE3_JUMP_FAILING == current_state && current_animation_count == restore_frame_type2_upfoor_fail_jump_speed){
 			move_script.restoreSpeed();
-		}else if(12 == current_state && current_animation_count == decrease_frame_type2_upfoor_fail_jump ){
+		}else if((int)StateType.STATE_TYPE3_JUMP_FAILING == current_state && current_animation_count == decrease_frame_type2_upfoor_fail_jump ){
 			move_script.restoreSpeed();
 			move_script.setSpeed(move_script.getCharacterCurrentSpeed()-decrease_speed_type2_upfoor_fail_jump);		
 		}	
         
-		if(12 == current_state && current_animation_count== type2_upfloor_fail_frame)
+		if((int)StateType.STATE_TYPE3_JUMP_FAILING == current_state && current_animation_count== type2_upfloor_fail_frame)
 			audio.PlayOneShot(jump1_sound);
 		
-		if(12 == current_state && current_animation_count== type2_fail_upfloor_camera_up_frame)
+		if((int)StateType.STATE_TYPE3_JUMP_FAILING == current_state && current_animation_count== type2_fail_upfloor_camera_up_frame)
 			camera_view.ViewUp(type2_upfloor_camera_max_position_y, type2_upfloor_camera_move_speed);
 		
-		if(12 == current_state && current_animation_count == type2_effect_fail_upfloor_frame){
-			EffectSet(14);	
-		}else if(12 == current_state && current_animation_count == type2_effect_fail_second_upfloor_frame){
-			EffectSet(15);	
+		if((int)StateType.STATE_TYPE3_JUMP_FAILING == current_state && current_animation_count == type2_effect_fail_upfloor_frame){
+			EffectSet((int)EffectType.UPFLOOR_FAIL_EFFECT);	
+		}else if((int)StateType.STATE_TYPE3_JUMP_FAILING == current_state && current_animation_count == type2_effect_fail_second_upfloor_frame){
+			EffectSet((int)EffectType.UPFLOOR_FAIL_SECOND_EFFECT);	
 		}		
 	}
 	
@@ -1328,20 +1328,20 @@ public class CharacterActionManager : MonoBehaviour{
 	 * @brief 윗바닥에 올라갔다가 성공했을 상황에서 스피드에 대한 컨트롤
 	*/
 	public virtual void type2SuccessUpFloorSpeedControl(){
-		if(10 == current_state && current_animation_count== restore_frame_type2_upfoor_success_jump_speed)
+		if((int)StateType.STATE_TYPE3_JUMPPING == current_state && current_animation_count== restore_frame_type2_upfoor_success_jump_speed)
 			move_script.restoreSpeed();
 		
-		if(10 == current_state && current_animation_count==type2_success_upfloor_camera_up_frame)
+		if((int)StateType.STATE_TYPE3_JUMPPING == current_state && current_animation_count==type2_success_upfloor_camera_up_frame)
 			camera_view.ViewUp(type2_upfloor_camera_max_position_y, type2_upfloor_camera_move_speed);
 		
-		if(10 == current_state && current_animation_count==type2_upfloor_success_frame){
+		if((int)StateType.STATE_TYPE3_JUMPPING == current_state && current_animation_count==type2_upfloor_success_frame){
 			audio.PlayOneShot(jump1_sound);		
 		}
 		
-		if(10 == current_state && current_animation_count == type2_effect_suc_upfloor_frame){
-			EffectSet(12);	
-		}else if(10 == current_state && current_animation_count == type2_effect_suc_second_upfloor_frame){
-			EffectSet(13);	
+		if((int)StateType.STATE_TYPE3_JUMPPING == current_state && current_animation_count == type2_effect_suc_upfloor_frame){
+			EffectSet((int)EffectType.UPFLOOR_EFFECT);	
+		}else if((int)StateType.STATE_TYPE3_JUMPPING == current_state && current_animation_count == type2_effect_suc_second_upfloor_frame){
+			EffectSet((int)EffectType.UPFLOOR_SECOND_EFFECT);	
 		}	
 	} 
 	
@@ -1350,20 +1350,20 @@ public class CharacterActionManager : MonoBehaviour{
 	 * @brief floor차원에 갔다가 다시 내려오는 부분에 대한 스피드 컨트롤
 	*/
 	public virtual void upFloorEndSpeedControl(){
-		if(14 == current_state && current_animation_count == type2_upfloor_camera_down_frame){
+		if((int)StateType.STATE_TYPE4_JUMPPING == current_state && current_animation_count == type2_upfloor_camera_down_frame){
 			camera_view.ViewDown(type2_upfloor_camera_down_move_speed);		
 		}
 
         
         
-		if(14 == current_state && current_animation_count==type2_downfloor_success_rand_frame){
+		if((int)StateType.STATE_TYPE4_JUMPPING == current_state && current_animation_count==type2_downfloor_success_rand_frame){
 			audio.PlayOneShot(jump2_sound);	
 		}
 		
-		if(14 == current_state && current_animation_count == type2_effect_suc_downfloor_frame){
-			EffectSet(16);	
-		}else if(14 == current_state && current_animation_count == type2_effect_suc_second_downfloor_frame){
-			EffectSet(17);	
+		if((int)StateType.STATE_TYPE4_JUMPPING == current_state && current_animation_count == type2_effect_suc_downfloor_frame){
+			EffectSet((int)EffectType.DOWNFLOOR_EFFECT);	
+		}else if((int)StateType.STATE_TYPE4_JUMPPING == current_state && current_animation_count == type2_effect_suc_second_downfloor_frame){
+			EffectSet((int)EffectType.DOWNFLOOR_SECOND_EFFECT);	
 		}
 	}
 	
@@ -1372,22 +1372,22 @@ public class CharacterActionManager : MonoBehaviour{
 	 * @brief 윗바닥으로 올라갔다가 실패했을 때 스피드에 대한 컨트롤
 	*/
 	public virtual void type2EndFailUpFloorSpeedControl(){
-		if(16 == current_state && current_animation_count == type2_upfloor_camera_down_frame){
+		if((int)StateType.STATE_TYPE4_FAIL_JUMPPING == current_state && current_animation_count == type2_upfloor_camera_down_frame){
 			camera_view.ViewDown(type2_upfloor_camera_down_move_speed);		
-		}else if(16 == current_state && current_animation_count == stop_frame_type2_downfoor_fail_jump){
+		}else if((int)StateType.STATE_TYPE4_FAIL_JUMPPING == current_state && current_animation_count == stop_frame_type2_downfoor_fail_jump){
 			move_script.setSpeed(0);
-		}else if(16 == current_state && current_animation_count == restore_frame_type2_downfoor_fail_jump){
+		}else if((int)StateType.STATE_TYPE4_FAIL_JUMPPING == current_state && current_animation_count == restore_frame_type2_downfoor_fail_jump){
 			move_script.restoreSpeed();		
 		}	
 		
-		if(16 == current_state && current_animation_count==type2_downfloor_fail_rand_frame){
+		if((int)StateType.STATE_TYPE4_FAIL_JUMPPING == current_state && current_animation_count==type2_downfloor_fail_rand_frame){
 			audio.PlayOneShot(jump2_sound);	
 		}
 		
-		if(16 == current_state && current_animation_count == type2_effect_fail_downlfoor_frame){
-			EffectSet(18);	
-		}else if(16 == current_state && current_animation_count == type2_effect_fail_second_downlfoor_frame){
-			EffectSet(19);	
+		if((int)StateType.STATE_TYPE4_FAIL_JUMPPING == current_state && current_animation_count == type2_effect_fail_downlfoor_frame){
+			EffectSet((int)EffectType.DOWNFLOOR_FAIL_EFFECT);	
+		}else if((int)StateType.STATE_TYPE4_FAIL_JUMPPING == current_state && current_animation_count == type2_effect_fail_second_downlfoor_frame){
+			EffectSet((int)EffectType.DOWNFLOOR_FAIL_SECOND_EFFECT);	
 		}
 	}
 	
@@ -1396,31 +1396,31 @@ public class CharacterActionManager : MonoBehaviour{
 	 * @brief 얼음판에서 실패했을 때 스피드에 대한 컨트롤 
 	 */
 	public virtual void type1FailIceSpeedControl(){
-		if(3 == current_state && current_animation_count == type1_fail_ice_jump_speed_control_frame){
+		if((int)StateType.STATE_TYPE1_FAILING == current_state && current_animation_count == type1_fail_ice_jump_speed_control_frame){
 			move_script.restoreSpeed();
 			move_script.setSpeed(0);	
-		}else if( 3 == current_state && current_animation_count == type1_fail_ice_jump_restore_speed_control_frame){ //복구 
+		}else if( (int)StateType.STATE_TYPE1_FAILING == current_state && current_animation_count == type1_fail_ice_jump_restore_speed_control_frame){ //복구 
 			move_script.restoreSpeed();
 		}
 		
-		if(3 == current_state && current_animation_count==type1_fail_ice_before_frame){
+		if((int)StateType.STATE_TYPE1_FAILING == current_state && current_animation_count==type1_fail_ice_before_frame){
 			audio.PlayOneShot(ice_fail_sound);	
-		}else if(3 == current_state && current_animation_count==type1_fail_ice_frame){
+		}else if((int)StateType.STATE_TYPE1_FAILING == current_state && current_animation_count==type1_fail_ice_frame){
 			audio.PlayOneShot(jump2_sound);	
 		}
 		
-		if(3 == current_state && current_animation_count==type1_effect_ice_fail_effect_frame){
-			EffectSet(2);	
-		}else if(3 == current_state && current_animation_count==type1_effect_ice_fail_second_effect_frame){
-			EffectSet(3);	
+		if((int)StateType.STATE_TYPE1_FAILING == current_state && current_animation_count==type1_effect_ice_fail_effect_frame){
+			EffectSet((int)EffectType.ICE_EFFECT_FAIL);	
+		}else if((int)StateType.STATE_TYPE1_FAILING == current_state && current_animation_count==type1_effect_ice_fail_second_effect_frame){
+			EffectSet((int)EffectType.ICE_EFFECT_SECOND_FAIL);	
 		}
 	}
 	
 	
 	public virtual void lastSuccessFrameCheck(){
-		if(30 == current_state && current_animation_count==type1_effect_suc_last_frame){
+		if((int)StateType.STATE_MISSION_SUCCESS == current_state && current_animation_count==type1_effect_suc_last_frame){
 			sound_manager.SendMessage("LastEffectSound");	
-			EffectSet(31);
+			EffectSet((int)EffectType.LAST_EFFECT);
 		}
 	}
 	
@@ -1429,20 +1429,20 @@ public class CharacterActionManager : MonoBehaviour{
 	 * @brief 얼음판에서 성공했을 때 스피드에 대한 컨트롤
 	 */
 	public virtual void type1SuccessIceSpeedControl(){
-		if(2 == current_state && current_animation_count == type1_success_ice_jump_speed_control_frame){
+		if((int)StateType.STATE_TYPE1_JUMPING == current_state && current_animation_count == type1_success_ice_jump_speed_control_frame){
 			move_script.setSpeed(increase_speed_type1_jump_success + move_script.getCharacterCurrentSpeed());
 		}
 		
-		if(2 == current_state && current_animation_count == type1_ice_before_frame){
+		if((int)StateType.STATE_TYPE1_JUMPING == current_state && current_animation_count == type1_ice_before_frame){
 			audio.PlayOneShot(jump1_sound);	
-		}else if(2 == current_state && current_animation_count == type1_ice_frame){
+		}else if((int)StateType.STATE_TYPE1_JUMPING == current_state && current_animation_count == type1_ice_frame){
 			audio.PlayOneShot(jump2_sound);	
 		}
 		
-		if(2 == current_state && current_animation_count == type1_effect_ice_suc_effect_frame){
-			EffectSet(0);	
-		}else if(2 == current_state && current_animation_count == type2_effect_ice_suc_second_effect_frame){
-			EffectSet(1);	
+		if((int)StateType.STATE_TYPE1_JUMPING == current_state && current_animation_count == type1_effect_ice_suc_effect_frame){
+			EffectSet((int)EffectType.ICE_EFFECT);	
+		}else if((int)StateType.STATE_TYPE1_JUMPING == current_state && current_animation_count == type2_effect_ice_suc_second_effect_frame){
+			EffectSet((int)EffectType.ICE_EFFECT_SECOND);	
 		}
 	}
 	
@@ -1451,12 +1451,12 @@ public class CharacterActionManager : MonoBehaviour{
 	 * @brief 미션을 성공했을 때의 광선 효과 설정, 사운드 이펙트 설정등...
 	 */
 	public virtual void missionSuccessEffectControl(){
-		if(30 == current_state && current_animation_count== game_success_frame){	//광선효과는 모두 이부분을 참조해서 설정하면된다.
+		if((int)StateType.STATE_MISSION_SUCCESS == current_state && current_animation_count== game_success_frame){	//광선효과는 모두 이부분을 참조해서 설정하면된다.
 			effect_manager_.SendMessage("AcivityFlash");
 		}
-		if(30 == current_state && current_animation_count==type1_effect_suc_last_frame){	
+		if((int)StateType.STATE_MISSION_SUCCESS == current_state && current_animation_count==type1_effect_suc_last_frame){	
 			sound_manager.SendMessage("LastEffectSound");	
-			EffectSet(31);
+			EffectSet((int)EffectType.LAST_EFFECT);
 		}
 	}
 	
@@ -1466,7 +1466,7 @@ public class CharacterActionManager : MonoBehaviour{
 	 * 겍체가 성공했을 때의 가상으로 설정되는 조정 기능이다.
 	 */
 	public virtual void missionSuccessControl(){
-		if(30 == current_state && current_animation_count == 3){	
+		if((int)StateType.STATE_MISSION_SUCCESS == current_state && current_animation_count == 3){	
 		}
 	}
 	

@@ -19,12 +19,12 @@ public class increase_touch_button : MonoBehaviour{
     public virtual void Start(){
     
         
-        GameObject change_speed = GameObject.Find("CharacterManager");
-        this.action_speed_increase = (char_move) change_speed.GetComponent(typeof(char_move));
+        GameObject character_manager = GameObject.Find("CharacterManager");
+        this.action_speed_increase = (char_move) character_manager.GetComponent(typeof(char_move));
         
         
-        GameObject get_state = GameObject.Find("character");
-        this.character_state =  (CharacterActionManager)  get_state.GetComponent( typeof(CharacterActionManager));
+        GameObject character_object = GameObject.Find("character");
+        this.character_state =  (CharacterActionManager)  character_object.GetComponent( typeof(CharacterActionManager));
         
         //초기치 수집
         this.first_position = gameObject.transform.position.x;
@@ -66,9 +66,9 @@ public class increase_touch_button : MonoBehaviour{
             if(true == this.ui_on){ //시작지점에서 버튼이 활성화시킬 시점
                 if(true == this.gesture_manager_object.gestureActivity()){//직히기 시간 완료시
                     //버튼을 화면 밖으로 이동시켜 비활성화된 것처럼 보이게 함
-                    Vector3 vector = gameObject.transform.position;
-                    vector.x = -1000;
-                    gameObject.transform.position = vector;
+                    Vector3 button_position = gameObject.transform.position;
+                    button_position.x = -1000;
+                    gameObject.transform.position = button_position;
                     
                     gameObject.SendMessage("DeleteUi");//시간이 지난후에 ui 지우기
                     this.action_speed_increase.increaseSpeedReset();//캐릭티 속도 초기화
@@ -84,17 +84,17 @@ public class increase_touch_button : MonoBehaviour{
             }
         }
         else if(false == this.first_judgment){
-        	if(0 != character_state.getState()){
+        	if((int)StateType.STATE_RUN != character_state.getState()){
         		//캐릭터 상태 변하면 다시 제어 활성화
         		this.ui_on = true;
         	}
-        	else if(0 == character_state.getState() && true == this.ui_on &&
+        	else if((int)StateType.STATE_RUN == character_state.getState() && true == this.ui_on &&
                   false == this.gesture_manager_object.gestureActivity()){
             //캐릭터가 다시 idle 상태이면 터치 스크립트 재활성화
             //비활성화 되기전 초기치의 spritesheet 좌표로 다시 이동
-            Vector3 vector = gameObject.transform.position;
-            vector.x = first_position;
-            gameObject.transform.position = vector;
+            Vector3 button_position = gameObject.transform.position;
+            button_position.x = first_position;
+            gameObject.transform.position = button_position;
             gameObject.SendMessage("uiTouch");
             
             //flag
@@ -109,10 +109,9 @@ public class increase_touch_button : MonoBehaviour{
             //게임 시작시 최초 한번 initialize를 위한 변수
             this.first_judgment = false;
             //비활성화 기능은 위의 텍스처가 움직이는 기능과 동일
-            int vector_x = -1000;
-            Vector3 vector = gameObject.transform.position;
-            vector.x = vector_x;
-            gameObject.transform.position = vector;
+            Vector3 button_position = gameObject.transform.position;
+            button_position.x = -1000;
+            gameObject.transform.position = button_position;
             
             gameObject.SendMessage("DeleteUi");
             this.action_speed_increase.increaseSpeedReset();
@@ -130,10 +129,9 @@ public class increase_touch_button : MonoBehaviour{
         this.ui_on = active;
         
         if(true == this.ui_on){
-            float vector_x = first_position;
-            Vector3 vector = gameObject.transform.position;
-            vector.x = vector_x;
-            gameObject.transform.position = vector;
+            Vector3 button_position = gameObject.transform.position;
+            button_position.x = first_position;
+            gameObject.transform.position = button_position;
             
         }
         

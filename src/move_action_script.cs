@@ -24,11 +24,11 @@ public class move_action_script : MonoBehaviour
 	{
 		if (action_activity)
 		{
-			current_action_state = 2;
+			current_action_state = (int)actionState.FIRST_ACTION;
 		}
 		else
 		{
-			current_action_state = 5;
+			current_action_state = (int)actionState.WAIT_ACTION;
 		}
 		settingInfomation();
 		moveSpeed();
@@ -48,12 +48,12 @@ public class move_action_script : MonoBehaviour
 
 	public void settingInfomation()
 	{
-		if (current_action_state == 2)
+		if (current_action_state == (int)actionState.FIRST_ACTION)
 		{
 			move_time = first_move_time_;
 			move_distance = -first_move_distans_;
 		}
-		else if (current_action_state == 3)
+		else if (current_action_state == (int)actionState.MIDDLE_ACTION)
 		{
 			if (fixed_end_position)
 			{
@@ -64,7 +64,7 @@ public class move_action_script : MonoBehaviour
 			move_time = wait_time_;
 			move_distance = 0;
 		}
-		else if (current_action_state == 4)
+		else if (current_action_state == (int)actionState.LAST_ACTION)
 		{
 			move_time = end_move_time_;
 			move_distance = -end_move_distans_;
@@ -74,7 +74,7 @@ public class move_action_script : MonoBehaviour
 	public void lastActionChange()
 	{
 		running_stop = true;
-		current_action_state = 4;
+		current_action_state = (int)actionState.LAST_ACTION;
 		settingInfomation();
 		moveSpeed();
 		start_action_time = Time.fixedTime;
@@ -84,7 +84,7 @@ public class move_action_script : MonoBehaviour
 	public void ActivityMove()
 	{
 		action_activity = true;
-		current_action_state = 2;
+		current_action_state = (int)actionState.FIRST_ACTION;
 		settingInfomation();
 		moveSpeed();
 		start_action_time = Time.fixedTime;
@@ -98,7 +98,7 @@ public class move_action_script : MonoBehaviour
 			{
 				transform.Translate(move_speed * Time.fixedDeltaTime, 0f, 0f);
 			}
-			else if (current_action_state != 4)
+			else if (current_action_state != (int)actionState.LAST_ACTION)
 			{
 				current_action_state++;
 				settingInfomation();
@@ -125,7 +125,7 @@ public class move_action_script : MonoBehaviour
 				{
 					Destroy(gameObject);
 				}
-				current_action_state = 5;
+				current_action_state = (int)actionState.WAIT_ACTION;
 				action_activity = false;
 			}
 		}

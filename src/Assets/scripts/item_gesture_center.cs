@@ -16,20 +16,16 @@ public class item_gesture_center : MonoBehaviour{
         this.gesture_script = (MonoBehaviour) this.GetComponent(this.gesture_script_name);
         //this.gameObject.name 값 보내줌
         if("up" == this.gesture_script_name){
-            up temp = (up)this.gesture_script;
-            temp.receiveGameObjectName(this.gameObject.name);
+            ((up)this.gesture_script).receiveGameObjectName(this.gameObject.name);
         }
         else if("down" == this.gesture_script_name){
-            down temp = (down)this.gesture_script;
-            temp.receiveGameObjectName(this.gameObject.name);
+            ((down)this.gesture_script).receiveGameObjectName(this.gameObject.name);
         }
         else if("left" == this.gesture_script_name){
-            left temp = (left)this.gesture_script;
-            temp.receiveGameObjectName(this.gameObject.name);
+            ((left)this.gesture_script).receiveGameObjectName(this.gameObject.name);
         }
          else if("right" == this.gesture_script_name){
-            right temp = (right)this.gesture_script;
-            temp.receiveGameObjectName(this.gameObject.name);
+            ((right)this.gesture_script).receiveGameObjectName(this.gameObject.name);
         }
         
         //평소엔 비활성화 상태로 제스쳐 액션을 무시

@@ -22,10 +22,9 @@ public class item_gesture_start_alloc : MonoBehaviour{
         
         
         //가시화 지점으로 부터 x축으로 더해준다.
-        float pluss_position = alloc_time_to_distance;
-        Vector3 vector = this.transform.localPosition;
-        vector.x = pluss_position;
-        transform.localPosition = vector;
+        Vector3 local_position = this.transform.localPosition;
+        local_position.x = alloc_time_to_distance;
+        transform.localPosition = local_position;
     }
     
     public virtual void type3HurdleGestureStartDistance( float pluss_distance  ){
@@ -42,8 +41,8 @@ public class item_gesture_start_alloc : MonoBehaviour{
             count_hurdle.SendMessage("hurdleCount");
             
             //제스처를 활성화 시킴
-            GestureAllocator index = (GestureAllocator) this.GetComponent(typeof(GestureAllocator));
-            index.showGesture(hurdle_type_number);
+            GestureAllocator gesture_allocator = (GestureAllocator) this.GetComponent(typeof(GestureAllocator));
+            gesture_allocator.showGesture(hurdle_type_number);
             
             
         }

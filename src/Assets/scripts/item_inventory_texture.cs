@@ -12,12 +12,12 @@ public class item_inventory_texture : MonoBehaviour{
     private item_setting_image[] queue_array_item;
     
     public virtual void Start(){
-        GameObject prn_texture =  GameObject.Find("/effect_manager");
-        effect_manager_script = (manager_effect)prn_texture.GetComponent (typeof(manager_effect));
+        GameObject effect_manager_object =  GameObject.Find("/effect_manager");
+        effect_manager_script = (manager_effect)effect_manager_object.GetComponent (typeof(manager_effect));
         
         
         //프리팹 인벤토리 하위에 있는 휙득 텍스처 스크립트를 배열에 할당한다.
-        Component[] input_swap_scripts = this.GetComponentsInChildren(typeof(item_setting_image))as Component[];
+        Component[] input_swap_scripts = this.GetComponentsInChildren(typeof(item_setting_image));
         this.texture_script = new item_setting_image[input_swap_scripts.Length];
         this.queue_array_item = new item_setting_image[input_swap_scripts.Length];
        
@@ -30,40 +30,40 @@ public class item_inventory_texture : MonoBehaviour{
     }
     
     //획득한 텍스처 종류로 변경
-    public virtual void settingItem( int item_setting_image  ){
+    public virtual void settingItem( int item_number  ){
         
         
-        if(0==item_setting_image){
+        if(0==item_number){
             input_image_text = item_images_text[0];
             item_id = 0;
           
         }
-        else if(1==item_setting_image){
+        else if(1==item_number){
             input_image_text = item_images_text[1];
             item_id = 1;
            
         }
-        else if(2==item_setting_image){
+        else if(2==item_number){
             input_image_text = item_images_text[2];
             item_id = 2;
             
         }
-        else if(3==item_setting_image){
+        else if(3==item_number){
             input_image_text = item_images_text[3];
             item_id = 3;
             
         }
-        else if(4==item_setting_image){
+        else if(4==item_number){
             input_image_text = item_images_text[4];
             item_id = 4;
            
         }
-        else if(5==item_setting_image){
+        else if(5==item_number){
             input_image_text = item_images_text[5];
             item_id = 5;
            
         }
-        else if(6==item_setting_image){
+        else if(6==item_number){
             input_image_text = item_images_text[6];
             item_id = 6;
         }
@@ -90,9 +90,8 @@ public class item_inventory_texture : MonoBehaviour{
     public virtual void itemFullRange(){
         
         //가장 먼저 들어온 아이템을 큐의 맨 뒤로 보냄
-        item_setting_image return_back_value = null;
         
-        return_back_value = this.queue_array_item[0];
+        item_setting_image return_back_value = this.queue_array_item[0];
        
         rangeItemEarned(this.queue_array_item[0]);
         

@@ -52,8 +52,8 @@ public class item_running_time :MonoBehaviour {
 	private BackgroundManager background_move_speed;
 	private char_move charcater_speed;
 
-	private GameObject enemy_script ;
-	private GameObject character_script ;
+	private GameObject enemy_object ;
+	private GameObject character_object ;
 
 	// 共通サイズ
 	private int item_id;
@@ -87,10 +87,10 @@ public class item_running_time :MonoBehaviour {
  
 	public void Start () {
 	
-		character_script = GameObject.Find("character");
-		character_hurdle_script = (item_hurdle_success)character_script.GetComponent(typeof(item_hurdle_success));
+		character_object = GameObject.Find("character");
+		character_hurdle_script = (item_hurdle_success)character_object.GetComponent(typeof(item_hurdle_success));
 
-		enemy_script = GameObject.Find("enemy_character");
+		enemy_object = GameObject.Find("enemy_character");
 		GameObject CharacterManager = GameObject.Find("CharacterManager");
 		charcater_speed = (char_move)CharacterManager.GetComponent(typeof(char_move));
 		GameObject background = GameObject.Find("background_manager");
@@ -110,16 +110,15 @@ public class item_running_time :MonoBehaviour {
 		if(null != item_effect_clon)
 			Destroy(item_effect_clon);
 		
-		Transform effectTransform = null;
 		item_effect_clon = (GameObject)Instantiate(effect_item,new Vector3(0,0,0),Quaternion.identity) ; // クローンの生成
-		effectTransform = item_effect_clon.transform ; // クローンの座標を利用
-		effectTransform.parent = character_script.transform ;
+		Transform effectTransform = item_effect_clon.transform ; // クローンの座標を利用
+		effectTransform.parent = character_object.transform ;
 		effectTransform.localPosition = new Vector3(0,14.95424f,3);
 
 		// エフェクトがでると共にアイテムの効果がでる
-		if(item_id == 0){
+		if(item_id == (int)itemNumber.TYPE1_ENEMY_FAIL_ITEM){
 
-			enemy_gesture enemy_gesture_script = (enemy_gesture)enemy_script.GetComponent(typeof(enemy_gesture));
+			enemy_gesture enemy_gesture_script = (enemy_gesture)enemy_object.GetComponent(typeof(enemy_gesture));
 			// 成功率を０で起これば、敵が失敗するフォーマットを作る
 			enemy_gesture_script.setSuccessProbability(0);
 			
@@ -129,18 +128,18 @@ public class item_running_time :MonoBehaviour {
 			// 現状器の失敗率をdefault値として保ち、ランニング時間を保つ
 			runing_time = runing_time_enemy_fail_item;
 
-		}else if(item_id == 1){
+		}else if(item_id == (int)itemNumber.TYPE1_ENEMY_MOVE_STOP){
 		
-			enemy_move enemy_move_script = (enemy_move)enemy_script.GetComponent(typeof(enemy_move));
+			enemy_move enemy_move_script = (enemy_move)enemy_object.GetComponent(typeof(enemy_move));
 
 			enemy_move_script.itemSpeedSetting(0);
 			retore_function = enemy_move_script.itemRestoreSpeed;
 
 			runing_time = runing_time_enemy_move_stop_item;
 
-		}else if(item_id == 2){
+		}else if(item_id == (int)itemNumber.TYPE1_ENEMY_MOVE_DECREASE){
 			
-			enemy_move enemy_move_script = (enemy_move)enemy_script.GetComponent(typeof(enemy_move));
+			enemy_move enemy_move_script = (enemy_move)enemy_object.GetComponent(typeof(enemy_move));
 			
 			float enemy_current_speed = enemy_move_script.getEnemyCurrentSpeed();
 
@@ -149,25 +148,25 @@ public class item_running_time :MonoBehaviour {
 
 			runing_time = runing_time_enemy_move_decrease_item;
 
-		}else if(item_id == 3){
+		}else if(item_id == (int)itemNumber.TYPE2_CREASE_TIME){
 			time_script.creaseTime(time_crease);
 			retore_function = dummy_function;
 			// 一回限りで使うアイテム、効果が永続的ではないので,於いておくdefault値
 			runing_time = 0;
-		}else if(item_id == 4){
-			point point_script = (point)character_script.GetComponent(typeof(point));
+		}else if(item_id == (int)itemNumber.TYPE2_CREASE_POINT){
+			point point_script = (point)character_object.GetComponent(typeof(point));
 			point_script.totalPlussPoint(point_crease);
 			retore_function = dummy_function;
 			// 一回限りで使うアイテム、効果が永続的ではないので,於いておくdefault値
 			runing_time = 0;
-		}else if(item_id == 5){
+		}else if(item_id == (int)itemNumber.TYPE1_CHARACTER_MOVE_SPEED_UP){
 			
 			charcater_speed.setItemSpeed(character_move_up_speed);
 			background_move_speed.setSpeedBackground(charcater_speed.getDefaultSpeed());
 		
 			retore_function = characterRestore;
 			runing_time = runing_time_character_move_crease_item;
-		}else if(item_id == 6) {
+		}else if(item_id == (int)itemNumber.TYPE1_CHARACTER_HURDLE_SUCCESS) {
 			
 			character_hurdle_script.hurdleSuccessOn();
 
@@ -197,7 +196,7 @@ public class item_running_time :MonoBehaviour {
 	
 		// 実行時間が終わったら、全部restore
 		
-		if(activity && !(Time.fixedTime - save_time <= runing_time)){
+		if(activity && Time.fixedTime - save_time > runing_time){
 			
 			activity = false;
 			retore_function();

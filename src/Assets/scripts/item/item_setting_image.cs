@@ -19,7 +19,7 @@ public class item_setting_image :MonoBehaviour {
 	private int item_id;
 
 	// 手入れるアイテムを上のvectorで送る
-	private item_inventory_texture upward_message;
+	private item_inventory_texture inventory_texture_script;
 	public item_setting_image(){
 		blank_judgment = true;
 	}
@@ -29,7 +29,7 @@ public class item_setting_image :MonoBehaviour {
 		text_script =(item_setting_text)GetComponentInChildren(typeof(item_setting_text));
 		main_texture_define = (Texture2D)renderer.material.mainTexture;		
 		GameObject texture_object = GameObject.Find("texture");
-		upward_message = (item_inventory_texture)texture_object.GetComponent(typeof(item_inventory_texture));
+		inventory_texture_script = (item_inventory_texture)texture_object.GetComponent(typeof(item_inventory_texture));
 	}
 	
 	public bool Blank(){
@@ -60,7 +60,7 @@ public class item_setting_image :MonoBehaviour {
 			// すべてのTextureを戻し、上のObjectにItemが渡される
 			gameObject.SendMessageUpwards("rangeItemEarned",
 				                              (item_setting_image)gameObject.GetComponent(typeof(item_setting_image)));
-			upward_message.settingItem(item_id);
+			inventory_texture_script.settingItem(item_id);
 			
 			blank_judgment = true;
 		}

@@ -60,7 +60,7 @@ public class select_item :MonoBehaviour {
 				// 自分がクリックされたら
 				
 				// 一度表示されたらまた表示されない
-				if(!activity && item_box.getState() == 5 ){ // same state
+				if(!activity && item_box.getState() == (int)actionState.WAIT_ACTION ){ // same state
 				
 					inventoryActivity();
 					
@@ -71,7 +71,7 @@ public class select_item :MonoBehaviour {
 					character_enemy_script.executeAdditionalAction(speedControlState._ITEM_INVENTORY_ACTIVITY );
 					character_script.executeAdditionalAction(speedControlState._ITEM_INVENTORY_ACTIVITY);
 				
-				}else if(item_box.getState() == 3){ // return nomal state not using item state
+				}else if(item_box.getState() == (int)actionState.MIDDLE_ACTION){ // return nomal state not using item state
 				   
 					// 最初の動作に戻る
 					item_box.lastActionChange();
@@ -81,7 +81,7 @@ public class select_item :MonoBehaviour {
 			
 		}
 		// 自分が隠した場合、状態変更
-		if(character_script_state.getState() == 0 &&
+		if(character_script_state.getState() == (int)StateType.STATE_RUN &&
 		   !gesture_script.gestureActivity() &&
 		   !item_use_script.ItemUseJudgment()){
 			

@@ -11,11 +11,11 @@ public class character_type1_hurdle_success_animation :MonoBehaviour {
 	}
 	
 	public void Start () {
-		GameObject select_item = GameObject.Find("item_inventory_select");
-		inventory_script = (select_item)select_item.GetComponent(typeof(select_item));
+		GameObject found_object = GameObject.Find("item_inventory_select");
+		inventory_script = (select_item)found_object.GetComponent(typeof(select_item));
 		
-		select_item = GameObject.Find("texture");
-		inventory_texture_script = (item_inventory_texture)select_item.GetComponent(typeof(item_inventory_texture));
+		found_object = GameObject.Find("texture");
+		inventory_texture_script = (item_inventory_texture)found_object.GetComponent(typeof(item_inventory_texture));
 	}
 	
 	/// <summary>
@@ -36,7 +36,7 @@ public class character_type1_hurdle_success_animation :MonoBehaviour {
 				collisionObjectScript.changeAction(hurdleType._ITEM_SUCCESS_);
 				
 				// floor acctive
-				inventory_texture_script.settingItem(6);
+				inventory_texture_script.settingItem((int)itemNumber.TYPE1_CHARACTER_HURDLE_SUCCESS);
 			}
 		}
 		

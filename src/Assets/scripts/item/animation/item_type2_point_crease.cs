@@ -12,11 +12,11 @@ public class item_type2_point_crease :MonoBehaviour {
 	
 	public void Start () {
 		
-		GameObject select_item = GameObject.Find("item_inventory_select");
-		inventory_script = (select_item)select_item.GetComponent(typeof(select_item));
+		GameObject found_object = GameObject.Find("item_inventory_select");
+		inventory_script = (select_item)found_object.GetComponent(typeof(select_item));
 		
-		select_item = GameObject.Find("texture");
-		inventory_texture_script = (item_inventory_texture)select_item.GetComponent(typeof(item_inventory_texture));
+		found_object = GameObject.Find("texture");
+		inventory_texture_script = (item_inventory_texture)found_object.GetComponent(typeof(item_inventory_texture));
 		
 	}
 	
@@ -38,7 +38,7 @@ public class item_type2_point_crease :MonoBehaviour {
 				collisionObjectScript.changeAction(hurdleType._ITEM_SUCCESS_);
 				
 				// floor acctive
-				inventory_texture_script.settingItem(4);
+				inventory_texture_script.settingItem((int)itemNumber.TYPE2_CREASE_POINT);
 			}
 		}
 		

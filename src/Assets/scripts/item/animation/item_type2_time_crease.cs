@@ -11,11 +11,11 @@ public class item_type2_time_crease :MonoBehaviour {
 	}
 	
 	public void Start () {
-		GameObject select_item = GameObject.Find("item_inventory_select");
-		inventory_script = (select_item)select_item.GetComponent(typeof(select_item));
+		GameObject found_object = GameObject.Find("item_inventory_select");
+		inventory_script = (select_item)found_object.GetComponent(typeof(select_item));
 		
-		select_item = GameObject.Find("texture");
-		inventory_texture_script = (item_inventory_texture)select_item.GetComponent(typeof(item_inventory_texture));
+		found_object = GameObject.Find("texture");
+		inventory_texture_script = (item_inventory_texture)found_object.GetComponent(typeof(item_inventory_texture));
 	}
 	
 	/// <summary>
@@ -37,7 +37,7 @@ public class item_type2_time_crease :MonoBehaviour {
 				
 				// floor acctive
 				inventory_script.inventoryActivity();
-				inventory_texture_script.settingItem(3);
+				inventory_texture_script.settingItem((int)itemNumber.TYPE2_CREASE_TIME);
 			}
 		}
 		

@@ -63,9 +63,9 @@ public class BackgroundManager : MonoBehaviour {
 		}
 	}
 
-	public virtual void setSpeedBackground(float speed_factor,bool end){
+	public virtual void setSpeedBackground(float speed_factor,bool keep_updating){
 		for (int i = 0; i < backgrounds.Length; i++)backgrounds[i].SendMessage("setSpeed",speed_factor);
-		up_date = end;
+		up_date = keep_updating;
 	}
 	
 	public virtual void stopBackground(){

@@ -14,8 +14,8 @@ public  class endpoint : MonoBehaviour {
 	public virtual void OnTriggerEnter (Collider collision){
 		if (collision.gameObject.name == "character") {
 			background_speed_script.setSpeed (0);
-			background_speed_script.setIncreaseSpeed ((float)0);
-			background_speed_script.setSpeedBackground ((float)0, false);
+			background_speed_script.setIncreaseSpeed (0);
+			background_speed_script.setSpeedBackground (0, false);
 			//エネミーの動きを停止
 			GameObject enemy = GameObject.Find ("/enemy_character");
 			enemy.SendMessage ("EndPointSpeedControll");

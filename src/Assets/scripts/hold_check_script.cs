@@ -26,11 +26,11 @@ public class hold_check_script : MonoBehaviour{
         GameObject gesture_object = GameObject.Find("gesture_manager");
         this.time_manager_script = (gesture_manager) gesture_object. GetComponent (typeof(gesture_manager));
         
-        GameObject background_judgment = GameObject.Find("background_manager");
-        this.background = (BackgroundManager) background_judgment.GetComponent (typeof(BackgroundManager));
+        GameObject background_manager = GameObject.Find("background_manager");
+        this.background = (BackgroundManager) background_manager.GetComponent (typeof(BackgroundManager));
         
-        GameObject cha_move = GameObject.Find("CharacterManager");
-        this.cha_player = (char_move) cha_move.GetComponent (typeof(char_move));
+        GameObject character_manager = GameObject.Find("CharacterManager");
+        this.cha_player = (char_move) character_manager.GetComponent (typeof(char_move));
         
         //적이 총의 키위치에 도달해도 멈추지 않도록 속도조절을 담당하는 스크립트
         GameObject enemy_manager =  GameObject.Find("enemy_character");

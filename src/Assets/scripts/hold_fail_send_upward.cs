@@ -18,14 +18,12 @@ public class hold_fail_send_upward : MonoBehaviour{
 	public virtual void fail(){
 
         GameObject instantiate_box = null;
-        Transform add_box_transform = null;
 
         for(int i=0;i<4;i++){
             //주머니를 캐릭터 뒤쪽에 간격을 두고 생성시킨다.
             instantiate_box = (GameObject)Instantiate(Box_object, new Vector3(this.character.transform.position.x -(100+(126*i)),260+(20*i), 100), Quaternion.identity);
             
-            add_box_transform = instantiate_box.transform;
-            add_box_transform.parent = this.gameObject.transform;
+            instantiate_box.transform.parent = this.gameObject.transform;
         }
 
     }

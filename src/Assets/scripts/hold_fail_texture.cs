@@ -6,19 +6,17 @@ using UnityEngine;
 public class hold_fail_texture : MonoBehaviour{
 
     public GameObject texture_box_effect; //주머니가 인스턴시에이션할 오브젝트
-    private bool first = false; //오브젝트 중복생성을 막기위한 변수
+    private bool effect_created = false; //오브젝트 중복생성을 막기위한 변수
        
     public virtual void OnCollisionEnter( Collision collision  ){
         
         //오브젝트를 딱 한번만 입력받도록한다
-        if(false == first && collision.gameObject.tag == "bot_collider"){
-            first = true;
+        if(false == effect_created && collision.gameObject.tag == "bot_collider"){
+            effect_created = true;
                         
-            GameObject instantiate_effect = null;
-            Transform add_effect_transform = null;
-            instantiate_effect = (GameObject)Instantiate(texture_box_effect,new Vector3(0,0, 0), Quaternion.identity);
+            GameObject instantiate_effect = (GameObject)Instantiate(texture_box_effect,new Vector3(0,0, 0), Quaternion.identity);
         
-            add_effect_transform = instantiate_effect.transform;
+            Transform add_effect_transform = instantiate_effect.transform;
             add_effect_transform.parent = this.gameObject.transform;
             add_effect_transform.localPosition = new Vector3(-0.5043335f,0f, 1); //원하는 위치에 효과가 나오길 바람
         }

@@ -10,12 +10,12 @@ public class increase_touch_ui : MonoBehaviour{
     
     public virtual void uiTouch(){
         
-        GameObject prn_temp =  GameObject.Find("/UI/gesture_array");//제스처 ui의 부모에게 입력 액션이 생기지 않도록 막음
+        GameObject gesture_array_object =  GameObject.Find("/UI/gesture_array");//제스처 ui의 부모에게 입력 액션이 생기지 않도록 막음
         
         //키입력 ui 출력하는 부분
         ui = (GameObject)Instantiate(ui_object,new Vector3(0,0, 0), Quaternion.identity);
         ui.transform.position = this.ui_object.transform.position;
-        ui.transform.parent = prn_temp.transform;
+        ui.transform.parent = gesture_array_object.transform;
         
     }
     public virtual void DeleteUi(){

@@ -12,13 +12,13 @@ public class hold_button : MonoBehaviour
         isHold = false;
         if (Input.touchCount > 0)
         {
-            Touch up = Input.GetTouch(0);
-            if ((TouchPhase.Began) == up.phase)
+            Touch touch = Input.GetTouch(0);
+            if ((TouchPhase.Began) == touch.phase)
             {
                 isHold = true;
                 start = true;
             }
-            else if ((TouchPhase.Stationary) == up.phase)
+            else if ((TouchPhase.Stationary) == touch.phase)
             {
                 if (start)
                 {
@@ -26,7 +26,7 @@ public class hold_button : MonoBehaviour
                 }
 
             }
-            else if ((TouchPhase.Moved) == up.phase)
+            else if ((TouchPhase.Moved) == touch.phase)
             {
                 if (start)
                 {
@@ -34,7 +34,7 @@ public class hold_button : MonoBehaviour
                 }
 
             }
-            else if ((TouchPhase.Ended) == up.phase)
+            else if ((TouchPhase.Ended) == touch.phase)
             {
                 start = false;
             }

@@ -20,8 +20,8 @@ public class hold_check_area : MonoBehaviour
     enemyActionManager enemy_character;
     hold_button holdButton;
     BackgroundManager background;
-    float start_character_position_y;
-    float start_enemy_position_y;
+    float character_line_direction_y;
+    float enemy_line_direction_y;
     bool isGameOver;
     enemy_move enemy_speed_script;
     float end_stop_position;
@@ -91,15 +91,15 @@ public class hold_check_area : MonoBehaviour
             pulley_character.parent = col.transform;
             pulley_character.localPosition = new Vector3(0, 244, -11);
             touch_ui_finger.SetActiveRecursively(true);
-            GameObject tempCharacterManager = GameObject.Find("/CharacterManager/Main Camera");
-            view_move_camera character_camera = (view_move_camera)tempCharacterManager.GetComponent(typeof(view_move_camera));
+            GameObject tempCamera = GameObject.Find("/CharacterManager/Main Camera");
+            view_move_camera character_camera = (view_move_camera)tempCamera.GetComponent(typeof(view_move_camera));
             background.setSpeed(speed_line_hurdle);
             ResponseController action_script = (ResponseController)col.gameObject.GetComponent(typeof(ResponseController));
             action_script.changeAction(hurdleType._HURDLE_LINE);
             Vector2 distance = new Vector2(distance_x, 254 * floor);
             distance.Normalize();
             character_camera.ViewDownLine(distance.y * speed_line_hurdle, floor);
-            start_character_position_y = distance.y;
+            character_line_direction_y = distance.y;
             end_stop_position = player_character.transform.localPosition.y - 254 * floor;
             if (!holdButton.getHoldStatus() && !always_success)
             {
@@ -120,7 +120,7 @@ public class hold_check_area : MonoBehaviour
             action_script.changeAction(hurdleType._HURDLE_LINE);
             Vector2 distance_enemy = new Vector2(distance_x, 254 * floor);
             distance_enemy.Normalize();
-            start_enemy_position_y = distance_enemy.y;
+            enemy_line_direction_y = distance_enemy.y;
             end_stop_position_enemy = enemy_character.transform.localPosition.y - 254 * floor;
         }
 
@@ -143,16 +143,15 @@ public class hold_check_area : MonoBehaviour
                 {
                     if (end_stop_position < player_character.transform.localPosition.y)
                     {
-                        float buff_y = player_character.transform.localPosition.y - start_character_position_y * -cha_player.getCurrentMoveDistance();
+                        float buff_y = player_character.transform.localPosition.y - character_line_direction_y * -cha_player.getCurrentMoveDistance();
                         Vector3 temp_position = player_character.transform.localPosition;
                         temp_position.y = buff_y;
                         player_character.transform.localPosition = temp_position;
                     }
                     else
                     {
-                        float buff_y = end_stop_position;
                         Vector3 temp_position = player_character.transform.localPosition;
-                        temp_position.y = buff_y;
+                        temp_position.y = end_stop_position;
                         player_character.transform.localPosition = temp_position;
                     }
 
@@ -165,16 +164,15 @@ public class hold_check_area : MonoBehaviour
         {
             if (end_stop_position_enemy < enemy_character.transform.localPosition.y)
             {
-                float buff_y = enemy_character.transform.localPosition.y - start_enemy_position_y * -enemy_speed_script.getCurrentMoveDistance();
+                float buff_y = enemy_character.transform.localPosition.y - enemy_line_direction_y * -enemy_speed_script.getCurrentMoveDistance();
                 Vector3 temp_position = enemy_character.transform.localPosition;
                 temp_position.y = buff_y;
                 enemy_character.transform.localPosition = temp_position;
             }
             else
             {
-                float buff_y = end_stop_position_enemy;
                 Vector3 temp_position = enemy_character.transform.localPosition;
-                temp_position.y = buff_y;
+                temp_position.y = end_stop_position_enemy;
                 enemy_character.transform.localPosition = temp_position;
             }
 
@@ -187,8 +185,8 @@ public class hold_check_area : MonoBehaviour
         if (isGameOver)
         {
             sound_manager.SendMessage("lineGameOverSound");
-            GameObject ui_test = GameObject.Find("/UI");
-            ui_test.SendMessage("OnHoldButton", false);
+            GameObject ui_object = GameObject.Find("/UI");
+            ui_object.SendMessage("OnHoldButton", false);
             gameObject.transform.parent.SendMessage("DeleteUi");
             time_manager_script.GestureDisable();
             GameObject player = GameObject.Find("character");
@@ -213,8 +211,8 @@ public class hold_check_area : MonoBehaviour
     {
         if ((col.tag).Equals("Player"))
         {
-            GameObject ui_test = GameObject.Find("/UI");
-            ui_test.SendMessage("OnHoldButton", false);
+            GameObject ui_object = GameObject.Find("/UI");
+            ui_object.SendMessage("OnHoldButton", false);
             GameObject effect = GameObject.Find("/CharacterManager/character/line_effect");
             effect.active = false;
             pulley_character.parent = this.gameObject.transform;
@@ -231,9 +229,8 @@ public class hold_check_area : MonoBehaviour
 
                 ResponseController action_script = (ResponseController)col.gameObject.GetComponent(typeof(ResponseController));
                 action_script.changeAction(hurdleType._HURDLE_LINE_END);
-                float buff_y = end_stop_position;
                 Vector3 character_end_update = player_character.transform.localPosition;
-                character_end_update.y = buff_y;
+                character_end_update.y = end_stop_position;
                 player_character.transform.localPosition = character_end_update;
                 gameObject.transform.parent.SendMessage("DeleteUi");
                 time_manager_script.GestureDisable();
@@ -245,9 +242,8 @@ public class hold_check_area : MonoBehaviour
             pulley_enemy.parent = this.gameObject.transform;
             ResponseControllerEnemy action_script = (ResponseControllerEnemy)col.gameObject.GetComponent(typeof(ResponseControllerEnemy));
             action_script.changeAction(hurdleType._HURDLE_LINE_END);
-            float buff_y = end_stop_position_enemy;
             Vector3 enemy_end_update = enemy_character.transform.localPosition;
-            enemy_end_update.y = buff_y;
+            enemy_end_update.y = end_stop_position_enemy;
             enemy_character.transform.localPosition = enemy_end_update;
         }
 

@@ -32,8 +32,8 @@ public class icon_allocate_area : MonoBehaviour
         player_character = (CharacterActionManager)player.GetComponent(typeof(CharacterActionManager));
         this.transform.Translate((hold_button_time + hold_warning_time) * cha_player.getCharacterCurrentSpeed(), 0, 0);
         end_warning.SetPosition_warring_end(hold_button_time * cha_player.getCharacterCurrentSpeed());
-        GameObject move_detect_object = GameObject.Find("/UI/gesture_array/hold_warning");
-        hold_warning = (gesture_change_texture)move_detect_object.GetComponent(typeof(gesture_change_texture));
+        GameObject hold_warning_object = GameObject.Find("/UI/gesture_array/hold_warning");
+        hold_warning = (gesture_change_texture)hold_warning_object.GetComponent(typeof(gesture_change_texture));
         GameObject tempGestureManager = GameObject.Find("/UI/gesture_manager");
         gesture_manager_object = (gesture_manager)tempGestureManager.GetComponent(typeof(gesture_manager));
     }
@@ -54,8 +54,8 @@ public class icon_allocate_area : MonoBehaviour
             GameObject tempPlayer = GameObject.Find("character");
             ResponseController action_script = (ResponseController)tempPlayer.GetComponent(typeof(ResponseController));
             gameObject.transform.parent.SendMessage("uiTouch");
-            GameObject ui_test = GameObject.Find("/UI");
-            ui_test.SendMessage("OnHoldButton", true);
+            GameObject ui_object = GameObject.Find("/UI");
+            ui_object.SendMessage("OnHoldButton", true);
             action_script.changeAction(hurdleType._HOLD_START);
             if (warning)
             {

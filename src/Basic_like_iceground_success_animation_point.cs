@@ -9,8 +9,7 @@ is_allowed = true;
 }
 public virtual void OnTriggerEnter(Collider collision) {
 if (is_allowed && (collision.gameObject.tag == "Player")) {
-ResponseController response_controller_script;
-response_controller_script = ((ResponseController)(collision.gameObject.GetComponent(typeof(ResponseController))));
+ResponseController response_controller_script = (ResponseController)collision.gameObject.GetComponent(typeof(ResponseController));
 response_controller_script.changeAction(hurdleType._LIKE_ICE_SUCCESS);
 response_controller_script.executeAdditionalAction(speedControlState._TYPE1_SUCCESS_ICE_SPEED_CONTROL);
 }

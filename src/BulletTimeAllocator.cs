@@ -57,22 +57,17 @@ Activate = false;
 public virtual void Start() {
 this.gameObject.SendMessageUpwards("getBrother", this);
 gesture_array = GameObject.Find("/UI/gesture_array");
-{
-int i = 0;
-for (; i < ani_player.Length; i++) {
+for (int i = 0; i < ani_player.Length; i++) {
 ani_player[i].gameObject.active = false;
 ani_enemy[i].gameObject.active = false;
-}
 }
 this.gameObject.name = ((this.gameObject.name + "_") + this.GetInstanceID());
 GameObject gesture_imformation;
 gesture_imformation = GameObject.Find("gesture_manager");
 time_manager_script = ((gesture_manager)(gesture_imformation.GetComponent(typeof(gesture_manager))));
-BulletTimeAllocator self_;
-self_ = this;
-time_manager_script.getCurrentGesturePosition(self_);
-time_manager_script.getNextPosition(self_);
-time_manager_script.getNextGesturSize(self_);
+time_manager_script.getCurrentGesturePosition(this);
+time_manager_script.getNextPosition(this);
+time_manager_script.getNextGesturSize(this);
 GameObject sound_setting;
 sound_setting = GameObject.Find("sound_manager");
 gesture_effect_sound = ((game_sound_effect)(sound_setting.GetComponent(typeof(game_sound_effect))));
@@ -98,15 +93,15 @@ public virtual void alsu(bool ok) {
 always_success = ok;
 }
 public virtual void Awake() {
-GameObject player_array;
-player_array = GameObject.Find("/CharacterManager/character/type6_before_cancel");
-target_player_animation[0] = ((uv_animation)(player_array.GetComponent(typeof(uv_animation))));
-player_array = GameObject.Find("/CharacterManager/character/type6_before_success");
-target_player_animation[1] = ((uv_animation)(player_array.GetComponent(typeof(uv_animation))));
-player_array = GameObject.Find("/enemy_character/type6_before_cancel");
-target_enemy_animation[0] = ((uv_animation)(player_array.GetComponent(typeof(uv_animation))));
-player_array = GameObject.Find("/enemy_character/type6_before_success");
-target_enemy_animation[1] = ((uv_animation)(player_array.GetComponent(typeof(uv_animation))));
+GameObject animation_object;
+animation_object = GameObject.Find("/CharacterManager/character/type6_before_cancel");
+target_player_animation[0] = ((uv_animation)(animation_object.GetComponent(typeof(uv_animation))));
+animation_object = GameObject.Find("/CharacterManager/character/type6_before_success");
+target_player_animation[1] = ((uv_animation)(animation_object.GetComponent(typeof(uv_animation))));
+animation_object = GameObject.Find("/enemy_character/type6_before_cancel");
+target_enemy_animation[0] = ((uv_animation)(animation_object.GetComponent(typeof(uv_animation))));
+animation_object = GameObject.Find("/enemy_character/type6_before_success");
+target_enemy_animation[1] = ((uv_animation)(animation_object.GetComponent(typeof(uv_animation))));
 timeScale = ((UnityEngine.Time.timeScale / ((gestures.Length * gesture_time) * 2)));
 }
 public virtual void OnEnable() {
@@ -126,8 +121,7 @@ next_gui_size_y = size_.y;
 }
 public virtual void Update() {
 if (first_allocator) {
-int j = 0;
-for (; j < ani_player.Length; j++) {
+for (int j = 0; j < ani_player.Length; j++) {
 ani_player[j].gameObject.active = false;
 ani_enemy[j].gameObject.active = false;
 }
@@ -151,7 +145,7 @@ time_manager_script.GestureDisable();
 }
 }
 }
-if ((((System.Object)(player_character.getCurrentAnimation().name)).Equals(target_player_animation[0].name)) || (((System.Object)(player_character.getCurrentAnimation().name)).Equals(target_player_animation[1].name))) {
+if ((player_character.getCurrentAnimation().name.Equals(target_player_animation[0].name)) || (player_character.getCurrentAnimation().name.Equals(target_player_animation[1].name))) {
 if (!initialize) {
 showGesture();
 initialize = true;
@@ -162,7 +156,7 @@ timeScaleSwitch = false;
 UnityEngine.Time.timeScale = UnityEngine.Mathf.Lerp(UnityEngine.Time.timeScale, timeScale, (UnityEngine.Time.time * 3));
 }
 } else {
-if (((((System.Object)(enemy_character.getCurrentAnimation().name)).Equals(target_enemy_animation[0].name)) || (((System.Object)(enemy_character.getCurrentAnimation().name)).Equals(target_enemy_animation[1].name))) && !ani_enemy[0].gameObject.active && !ani_enemy[1].gameObject.active) {
+if (((enemy_character.getCurrentAnimation().name.Equals(target_enemy_animation[0].name)) || (enemy_character.getCurrentAnimation().name.Equals(target_enemy_animation[1].name))) && !ani_enemy[0].gameObject.active && !ani_enemy[1].gameObject.active) {
 enemyGesture.gestureSuccessJudgment();
 if (enemyGesture.getEnemySuccess()) {
 ani_enemy[1].gameObject.active = true;

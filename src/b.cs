@@ -6,12 +6,12 @@ public class b : MonoBehaviour {
 	public virtual void  OnTriggerEnter ( Collider collision  ){
 		if(collision.gameObject.tag == "Enemy"){
 			
-			enemy_gesture this_stuff          = (enemy_gesture) collision.gameObject.GetComponent(typeof(enemy_gesture));
+			enemy_gesture enemy_gesture_script          = (enemy_gesture) collision.gameObject.GetComponent(typeof(enemy_gesture));
 			
-			if(!this_stuff.getEnemySuccess()){
-				ResponseControllerEnemy message   = (ResponseControllerEnemy) collision.gameObject.GetComponent(typeof(ResponseControllerEnemy));
-				message.changeAction(hurdleType._LIKE_UPFLOOR_FAIL_END);
-				message.executeAdditionalAction(speedControlState._TYPE2_FAIL_UPFLOOR_END_SPEED_CONTROL);
+			if(!enemy_gesture_script.getEnemySuccess()){
+				ResponseControllerEnemy response_controller   = (ResponseControllerEnemy) collision.gameObject.GetComponent(typeof(ResponseControllerEnemy));
+				response_controller.changeAction(hurdleType._LIKE_UPFLOOR_FAIL_END);
+				response_controller.executeAdditionalAction(speedControlState._TYPE2_FAIL_UPFLOOR_END_SPEED_CONTROL);
 			}
 
 		}

@@ -13,9 +13,9 @@ public class e : MonoBehaviour {
 		
 		if ( this.is_allowed && (collision.gameObject.tag == "Player")) {
 		
-			ResponseController message               = (ResponseController) collision.gameObject.GetComponent(typeof(ResponseController));
-			message.changeAction(hurdleType._LIKE_UPFLOOR_END);
-			message.executeAdditionalAction(speedControlState._TYPE3_UPFLOOR_END_SPEED_CONTROL);
+			ResponseController response_controller               = (ResponseController) collision.gameObject.GetComponent(typeof(ResponseController));
+			response_controller.changeAction(hurdleType._LIKE_UPFLOOR_END);
+			response_controller.executeAdditionalAction(speedControlState._TYPE3_UPFLOOR_END_SPEED_CONTROL);
 
 		}
 

@@ -4,8 +4,8 @@ using System;
 [System.Serializable]
 public class enemy_end_fail : MonoBehaviour {
 	bool is_allowed;
-	delegate void DelegateName();
-	DelegateName start_animation_function;
+	delegate void AnimationFunction();
+	AnimationFunction start_animation_function;
 	GameObject character_;
 	CharacterActionManager character_script_action_manager;
 	enemyActionManager character_enemy_script_action_manager;

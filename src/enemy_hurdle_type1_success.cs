@@ -5,9 +5,9 @@ public class enemy_hurdle_type1_success : MonoBehaviour {
         if(collision.gameObject.tag == "Enemy"){
 		     enemy_gesture judgment = (enemy_gesture)collision.gameObject.GetComponent(typeof(enemy_gesture));
 		     if(judgment.getEnemySuccess()){
-			     ResponseControllerEnemy judgment_state = (ResponseControllerEnemy)collision.gameObject.GetComponent(typeof(ResponseControllerEnemy));
-			     judgment_state.changeAction(hurdleType._LIKE_WALL_SUCCESS);
-			     judgment_state.executeAdditionalAction(speedControlState._TYPE1_SUCCESS_WALL_SPEED_CONTROL);
+			     ResponseControllerEnemy response_controller = (ResponseControllerEnemy)collision.gameObject.GetComponent(typeof(ResponseControllerEnemy));
+			     response_controller.changeAction(hurdleType._LIKE_WALL_SUCCESS);
+			     response_controller.executeAdditionalAction(speedControlState._TYPE1_SUCCESS_WALL_SPEED_CONTROL);
 		     }
         }
 	}

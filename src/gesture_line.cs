@@ -25,11 +25,11 @@ public class gesture_line : MonoBehaviour {
 				case TouchPhase.Began:
 				{
 
-					Ray point = Camera.main.ScreenPointToRay(get_touch.position);
-					Vector3 origin = point.GetPoint(4.0f);
+					Ray ray = Camera.main.ScreenPointToRay(get_touch.position);
+					Vector3 touch_point = ray.GetPoint(4.0f);
 					Vector3 line_position = this.gameObject.transform.position;
-					line_position.x = origin.x;
-					line_position.y = origin.y;
+					line_position.x = touch_point.x;
+					line_position.y = touch_point.y;
 					this.gameObject.transform.position = line_position;
 					line.time = 0.0f;
 
@@ -38,11 +38,11 @@ public class gesture_line : MonoBehaviour {
 				case TouchPhase.Moved:
 				{
 					line.time = 0.2f;
-					Ray point = Camera.main.ScreenPointToRay(get_touch.position); 
-					Vector3 origin = point.GetPoint(4.0f);
+					Ray ray = Camera.main.ScreenPointToRay(get_touch.position); 
+					Vector3 touch_point = ray.GetPoint(4.0f);
 					Vector3 line_position = this.gameObject.transform.position;
-					line_position.x = origin.x;
-					line_position.y = origin.y;
+					line_position.x = touch_point.x;
+					line_position.y = touch_point.y;
 					this.gameObject.transform.position = line_position;
 
 					break;

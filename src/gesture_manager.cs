@@ -38,82 +38,82 @@ public class gesture_manager : MonoBehaviour {
 
 
 	
-	public virtual void  getCurrentGesturePosition (GestureAllocator message){
+	public virtual void  getCurrentGesturePosition (GestureAllocator allocator){
 		
 		gesturePosition now_position                   = new gesturePosition();
 		now_position.x								   = this.now_gui_position_x;
 		now_position.y								   = this.now_gui_position_y;
-		message.setCurrentPosition(now_position);
+		allocator.setCurrentPosition(now_position);
 		
 	}
 	
-	public virtual void  getNextPosition (GestureAllocator message){
+	public virtual void  getNextPosition (GestureAllocator allocator){
 		gesturePosition next_position          = new gesturePosition();
 		next_position.x							      = this.next_gui_position_x;
 		next_position.y						    	  = this.next_gui_position_y;
-		message.setNextPosition(next_position);
+		allocator.setNextPosition(next_position);
 		
 	}
 	
-	public virtual void  getNextGesturSize (GestureAllocator message){
+	public virtual void  getNextGesturSize (GestureAllocator allocator){
 		
 		gestureSize size					     	  = new gestureSize();
 		size.x								     	  = this.next_gui_size_x;
 		size.y						    		      = this.next_gui_size_y;
 		
-		message.setNextSize(size);
+		allocator.setNextSize(size);
 	}
 	
-	public virtual void  getCurrentGesturePosition (last_alloc_gesture message){
+	public virtual void  getCurrentGesturePosition (last_alloc_gesture allocator){
 		
 		gesturePosition now_position      = new gesturePosition();
 		now_position.x									 = this.now_gui_position_x;
 		now_position.y									 = this.now_gui_position_y;
-		message.setCurrentPosition(now_position);
+		allocator.setCurrentPosition(now_position);
 		
 	}
 	
-	public virtual void  getNextPosition (last_alloc_gesture message){
+	public virtual void  getNextPosition (last_alloc_gesture allocator){
 		gesturePosition next_position          = new gesturePosition();
 		next_position.x										  = this.next_gui_position_x;
 		next_position.y										  = this.next_gui_position_y;
-		message.setNextPosition(next_position);
+		allocator.setNextPosition(next_position);
 		
 	}
 	
-	public virtual void  getNextGesturSize (last_alloc_gesture message){
+	public virtual void  getNextGesturSize (last_alloc_gesture allocator){
 		
 		gestureSize size							  = new gestureSize();
 		size.x                                        = this.next_gui_size_x;
 		size.y                                        = this.next_gui_size_y;
 		
-		message.setNextSize(size);
+		allocator.setNextSize(size);
 	}
 	
-	public virtual void  getCurrentGesturePosition (BulletTimeAllocator message){
+	public virtual void  getCurrentGesturePosition (BulletTimeAllocator allocator){
 		
 		gesturePosition now_position            = new gesturePosition();
 		now_position.x									     = this.now_gui_position_x;
 		now_position.y									     = this.now_gui_position_y;
-		message.setCurrentPosition(now_position);
+		allocator.setCurrentPosition(now_position);
 		
 	}
 	
-	public virtual void  getNextPosition (BulletTimeAllocator message){
+	public virtual void  getNextPosition (BulletTimeAllocator allocator){
 		gesturePosition next_position       = new gesturePosition();
 		next_position.x											 = this.next_gui_position_x;
 		next_position.y											 = this.next_gui_position_y;
-		message.setNextPosition(next_position);
+		allocator.setNextPosition(next_position);
 		
 	}
 	
-	public virtual void  getNextGesturSize (BulletTimeAllocator message){
+	public virtual void  getNextGesturSize (BulletTimeAllocator allocator){
 		
 		gestureSize size				    		   = new gestureSize();
 		size.x                                        = this.next_gui_size_x;
 		size.y                                        = this.next_gui_size_y;
 		
-		message.setNextSize(size);
+		allocator.setNextSize(size);
 	}
 
 	public virtual void  GestureActivity (float setTime){

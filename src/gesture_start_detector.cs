@@ -20,23 +20,22 @@ public class gesture_start_detector : MonoBehaviour {
 	public virtual void  Start (){
 		this.startGestureDistance();
 
-		GameObject gesture_obj=GameObject.Find("/enemy_character/end_enemy_collision");
-		this.last_control_check = (end_collisiion) gesture_obj.GetComponent(typeof(end_collisiion));
+		GameObject end_collision_object=GameObject.Find("/enemy_character/end_enemy_collision");
+		this.last_control_check = (end_collisiion) end_collision_object.GetComponent(typeof(end_collisiion));
 
 	}
 	
 	public virtual void  startGestureDistance (){
 
-		GameObject gesture_obj          = GameObject.Find("CharacterManager");
-		char_move char_move_object      = (char_move) gesture_obj.GetComponent(typeof(char_move));
+		GameObject character_manager_object = GameObject.Find("CharacterManager");
+		char_move char_move_object      = (char_move) character_manager_object.GetComponent(typeof(char_move));
 
 		this.distance_per_second        = char_move_object.getMaxSpeed();
 		
 
 		this.gameObject.SendMessage("getGestureTime",this.gameObject);
 		   
-		float gesture_size = (this.distance_per_second * this.total_gesture_time) + this.gameObject.transform.localPosition.x;
-	    float position_x = gesture_size;
+		float position_x = (this.distance_per_second * this.total_gesture_time) + this.gameObject.transform.localPosition.x;
 
 		Vector3 local_position = this.transform.localPosition;
 		local_position.x = position_x;
@@ -50,21 +49,21 @@ public class gesture_start_detector : MonoBehaviour {
 	
 		if (collision.tag.Equals ("Player")) {
 
-			item_hurdle_success this_item;
+			item_hurdle_success item_script;
 			
 			if(collision.gameObject.name == "character" && this.collsion_judgmeant && !this.last_control_check.lastGestureOn() ){
 			
-				GameObject hurdle_count = GameObject.Find("/hurdle");
-				hurdle_count.SendMessage("hurdleCount");
+				GameObject hurdle_object = GameObject.Find("/hurdle");
+				hurdle_object.SendMessage("hurdleCount");
 				this.collsion_judgmeant = false;
 
-				GestureAllocator this_stuff             = (GestureAllocator) this.gameObject.GetComponent(typeof(GestureAllocator));
-				this_stuff.showGesture(this.hurdle_type_number);
-				this_item                               = (item_hurdle_success) collision.gameObject.GetComponent(typeof(item_hurdle_success));
+				GestureAllocator gesture_allocator             = (GestureAllocator) this.gameObject.GetComponent(typeof(GestureAllocator));
+				gesture_allocator.showGesture(this.hurdle_type_number);
+				item_script                               = (item_hurdle_success) collision.gameObject.GetComponent(typeof(item_hurdle_success));
 		
 
-				if(this_item.getItemState()){
-					this_stuff.gestureSuccessActivity();
+				if(item_script.getItemState()){
+					gesture_allocator.gestureSuccessActivity();
 				}
 			}
 
@@ -81,19 +80,19 @@ public class gesture_start_detector : MonoBehaviour {
 	public virtual void  OnTriggerStay ( Collider collision  ){
 		if (collision.tag.Equals ("Player")) {
 
-			item_hurdle_success this_item;
+			item_hurdle_success item_script;
 
 			if (collision.gameObject.name == "character" && this.collsion_judgmeant && !this.last_control_check.lastGestureOn ()) {
 
 					this.collsion_judgmeant = false;
 
-					GestureAllocator this_stuff = (GestureAllocator)this.gameObject.GetComponent (typeof(GestureAllocator));
-					this_stuff.showGesture (this.hurdle_type_number);
-					this_item = (item_hurdle_success)collision.gameObject.GetComponent (typeof(item_hurdle_success));
+					GestureAllocator gesture_allocator = (GestureAllocator)this.gameObject.GetComponent (typeof(GestureAllocator));
+					gesture_allocator.showGesture (this.hurdle_type_number);
+					item_script = (item_hurdle_success)collision.gameObject.GetComponent (typeof(item_hurdle_success));
 
 
-					if (this_item.getItemState ()) {
-							this_stuff.gestureSuccessActivity ();
+					if (item_script.getItemState ()) {
+							gesture_allocator.gestureSuccessActivity ();
 					}
 			}
 								

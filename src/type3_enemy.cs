@@ -10,24 +10,18 @@ private enemy_move ene_move;
 public virtual void Start() {
 }
 public virtual int getSuccess() {
-if(isSuccess)
-return 0x1;
-return isSuccess?0x1:0x0;
+return isSuccess?1:0;
 }
 public virtual void OnTriggerEnter(Collider col) {
-if (((System.Object)(col.name)).Equals("enemy_character")) {
-GameObject enemy_managet_game_object;
+if (col.name.Equals("enemy_character")) {
 if (ene_move == null) {
-enemy_managet_game_object = GameObject.Find("enemy_character");
-ene_move = ((enemy_move)(enemy_managet_game_object.GetComponent(typeof(enemy_move))));
+ene_move = ((enemy_move)(GameObject.Find("enemy_character").GetComponent(typeof(enemy_move))));
 if (character_speed == -1) {
 character_speed = ((int)(ene_move.getEnemyCurrentSpeed()));
 }
 }
-ResponseControllerEnemy responsecontrollerenemy_script;
-responsecontrollerenemy_script = ((ResponseControllerEnemy)(col.gameObject.GetComponent(typeof(ResponseControllerEnemy))));
-responsecontrollerenemy_script.changeAction(hurdle_type);
-ene_move.setSpeed(((float)(character_speed)));
+((ResponseControllerEnemy)(col.gameObject.GetComponent(typeof(ResponseControllerEnemy)))).changeAction(hurdle_type);
+ene_move.setSpeed(character_speed);
 this.gameObject.SendMessage("SpeedControlPlay");
 }
 }

@@ -47,8 +47,7 @@ public class end_center : MonoBehaviour
 	}
 	public virtual void getScript(GestureAllocator return_script)
 	{
-		HurdleCenter script = (HurdleCenter)this.gameObject.GetComponent(typeof(HurdleCenter));
-		return_script.superScript(script);
+		return_script.superScript((HurdleCenter)this.gameObject.GetComponent(typeof(HurdleCenter)));
 	}
 	public virtual void pointSave(float point_)
 	{

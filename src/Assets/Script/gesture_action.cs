@@ -9,7 +9,7 @@ public class gesture_action : MonoBehaviour
     public float wait_time;
 
     float plus_scale;
-    bool action_type;
+    bool growing;
     float hide_scale;
     float save_time;
 
@@ -17,7 +17,7 @@ public class gesture_action : MonoBehaviour
 
     public gesture_action()
     {
-        action_type = true;
+        growing = true;
     }
 
     public void Start()
@@ -27,19 +27,19 @@ public class gesture_action : MonoBehaviour
     }
     public void FixedUpdate()
     {
-        if (action_type == true)
+        if (growing == true)
         {
             float s = plus_scale * Time.fixedDeltaTime;
             transform.localScale = transform.localScale + new Vector3(s, s * ratio, 0);
 
             if (max_size < transform.localScale.x)
             {
-                action_type = false;
+                growing = false;
                 hide_scale = transform.localScale.y / end_time;
                 save_time = Time.fixedTime;
             }
         }
-        else if (action_type == false && wait_time <= (Time.time - save_time))
+        else if (growing == false && wait_time <= (Time.time - save_time))
         {
 
             float s = hide_scale * Time.fixedDeltaTime;
@@ -52,9 +52,8 @@ public class gesture_action : MonoBehaviour
             }
             else
             {
-                float size_y = 0.0f;
                 Vector3 temp_size = transform.localScale;
-                temp_size.y = size_y;
+                temp_size.y = 0.0f;
                 transform.localScale = temp_size;
                 Destroy(this.gameObject);
             }

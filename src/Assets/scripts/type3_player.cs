@@ -9,17 +9,12 @@ public class type3_player : MonoBehaviour{
     public hurdleType hurdle_type; // hold
     public bool isSuccess; //성공여부
     
-    private BackgroundManager cha_move;
+    private BackgroundManager background;
     
     public virtual int getSuccess(){
 
         if(false == this.isSuccess){
-            if(true == this.isSuccess){
-                return 0;
-            }
-            else{
-                return 0;
-            }
+            return 0;
             
         }
         return 1;
@@ -28,10 +23,10 @@ public class type3_player : MonoBehaviour{
     public virtual void OnTriggerEnter( Collider col  ){
 
         if(col.name.Equals("character")){
-            if(null == cha_move){
-                GameObject hurdleManager = GameObject.Find("background_manager");
-                cha_move = (BackgroundManager) hurdleManager.GetComponent( typeof(BackgroundManager));
-                if(-1 == this.character_speed) this.character_speed = (int)cha_move.getCharacterCurrentSpeed();//전전 속도를 유지
+            if(null == background){
+                GameObject background_manager = GameObject.Find("background_manager");
+                background = (BackgroundManager) background_manager.GetComponent( typeof(BackgroundManager));
+                if(-1 == this.character_speed) this.character_speed = (int)background.getCharacterCurrentSpeed();//전전 속도를 유지
 
             }
             
@@ -42,7 +37,7 @@ public class type3_player : MonoBehaviour{
             player_action.changeAction(this.hurdle_type);
             
             //플레이어 속도변경
-            cha_move.setSpeed(this.character_speed);
+            background.setSpeed(this.character_speed);
             //속도 조절 다시 시작 ,SpeedControlPlay() 함수 스크립트로 명령전달
 
             gameObject.SendMessage("SpeedControlPlay");

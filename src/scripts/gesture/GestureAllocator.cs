@@ -22,7 +22,7 @@ public class GestureAllocator : MonoBehaviour {
 	
 	private GameObject actived_GUI_texture;
 	private GameObject actived_next_GUI_texture;
-	private float basic_time;
+	private float judgment_end_time;
 	
 	private int current_control_number;
 	private int current_gesture_number;
@@ -60,10 +60,10 @@ public class GestureAllocator : MonoBehaviour {
 			
 		//ランダム設定時のやり方
 		if(gesture_active_random){
-			gesture_random  script = (gesture_random )gesture_manager_obj.GetComponent(typeof(gesture_random ));
+			gesture_random  random_script = (gesture_random )gesture_manager_obj.GetComponent(typeof(gesture_random ));
 	
 			for(int i=0; i < this.gestures.Length ; i++) {
-		    	this.gestures[i] = script.randomGesture();
+		    	this.gestures[i] = random_script.randomGesture();
 		  	}
 		}//if
 		
@@ -77,12 +77,12 @@ public class GestureAllocator : MonoBehaviour {
 		gameObject.SendMessageUpwards("getScript" ,me);
   		
   		//効果音エフェクトを探す
-  		GameObject find_object = GameObject.Find("sound_manager");
-  		gesture_effect_sound = (game_sound_effect)find_object.GetComponent(typeof(game_sound_effect));
+  		GameObject sound_manager_object = GameObject.Find("sound_manager");
+  		gesture_effect_sound = (game_sound_effect)sound_manager_object.GetComponent(typeof(game_sound_effect));
   		
   		//エフェクトを探す
-  		GameObject find_object2 = GameObject.Find("effect_manager");
-		gesture_effect = (manager_effect)find_object2.GetComponent(typeof(manager_effect));
+  		GameObject effect_manager_object = GameObject.Find("effect_manager");
+		gesture_effect = (manager_effect)effect_manager_object.GetComponent(typeof(manager_effect));
 
 	}
 	
@@ -144,14 +144,14 @@ public class GestureAllocator : MonoBehaviour {
 			}
 			
 			//判定時間内かどうか
-			if(is_active && basic_time <= Time.fixedTime){
+			if(is_active && judgment_end_time <= Time.fixedTime){
 				
 				//判定をfalseにしてGUITextureを消していく
 				//ここで判定は失敗なので消す
-				Object.DestroyImmediate(actived_GUI_texture.gameObject);
+				Object.DestroyImmediate(actived_GUI_texture);
 				flag_fail = true;
 				if(null != actived_next_GUI_texture)
-					Object.DestroyImmediate(actived_next_GUI_texture.gameObject);
+					Object.DestroyImmediate(actived_next_GUI_texture);
 		
 				//制御番号を1つ進める
 				current_control_number++;
@@ -193,13 +193,13 @@ public class GestureAllocator : MonoBehaviour {
 	
 	//判定を表示
 	public void getGestureTime(GameObject receiving_object){
-		int this_time = current_control_number;
+		int control_index = current_control_number;
 		
 		//判定番号が超えた場合は修正する
 		if(current_control_number >= controls.Length)
-			this_time = current_control_number-1;
+			control_index = current_control_number-1;
 			
-		receiving_object.SendMessage("setGestureTime",controls[this_time]);
+		receiving_object.SendMessage("setGestureTime",controls[control_index]);
 	}
 	
 	//次のジェスチャに進む
@@ -209,9 +209,9 @@ public class GestureAllocator : MonoBehaviour {
 		gesture_effect.ActivityEffect();
 		gesture_effect_sound.gestureSuccessSound();
 		//消しておく
-		Object.DestroyImmediate(actived_GUI_texture.gameObject);
+		Object.DestroyImmediate(actived_GUI_texture);
 		if(null != actived_next_GUI_texture){
-			Object.DestroyImmediate(actived_next_GUI_texture.gameObject);
+			Object.DestroyImmediate(actived_next_GUI_texture);
 			//判定が終わっていた場合は、すでに判定失敗モーションに来ているので
 		}
 		//判定が失敗しているか判断する
@@ -269,7 +269,7 @@ public class GestureAllocator : MonoBehaviour {
 			new Vector3(now_gui_position_x,now_gui_position_y,130), Quaternion.identity);
 			actived_GUI_texture.transform.parent = gesture_array.transform;
 			 
-  			actived_GUI_texture.gameObject.SendMessage("receiveGameObjectName",gameObject.name);
+  			actived_GUI_texture.SendMessage("receiveGameObjectName",gameObject.name);
   					
   			//ジェスチャが増えた
 			current_gesture_number++;
@@ -295,7 +295,7 @@ public class GestureAllocator : MonoBehaviour {
 		
 	}
 
-	public void showGesture(int number){
+	public void showGesture(int hurdle_type){
 		//イニシャライズ判定
 		if(current_control_number_count == current_control_number){
 			time_manager_script.GestureActivity(controls[current_control_number]);
@@ -303,7 +303,7 @@ public class GestureAllocator : MonoBehaviour {
 		}
 		
 		//ハードル種別をいれた
-		hurdle_type_number = number;
+		hurdle_type_number = hurdle_type;
 		
 		//判定時間を起こしはじき
 		actived_GUI_texture = (GameObject)Object.Instantiate(gestures[current_gesture_number], 
@@ -312,13 +312,13 @@ public class GestureAllocator : MonoBehaviour {
 		 
 		
   		//判定開始スタート
-  		actived_GUI_texture.gameObject.SendMessage("receiveGameObjectName",gameObject.name);
+  		actived_GUI_texture.SendMessage("receiveGameObjectName",gameObject.name);
   		
   		//判定を開始する
 		is_active = true;
 		flag_fail = false;
 		
-		basic_time = Time.fixedTime + controls[current_control_number];
+		judgment_end_time = Time.fixedTime + controls[current_control_number];
   							
   		//判定番号を増やす
 		current_gesture_number++;

@@ -6,14 +6,14 @@ public class super_time_object : MonoBehaviour
 	public float position_x;
 	public float position_y;
 	public float position_z;
-	private float secondDecrement;
+	private float rotation_per_second;
 	private bool active_update;
-	private float fixed_size_x;
+	private float max_rotation_z;
 	private float wait_position = 1000;
 
 	public void activeTimeBar(float second)
 	{
-		secondDecrement = fixed_size_x / second;
+		rotation_per_second = max_rotation_z / second;
 		transform.position = new Vector3(position_x, position_y, position_z);
 		Quaternion rotation = transform.localRotation;
 		rotation.z = 0;
@@ -24,18 +24,18 @@ public class super_time_object : MonoBehaviour
 	public void Start()
 	{
 		transform.position = new Vector3(wait_position, 0f, 0f);
-		fixed_size_x = 0.9f;
+		max_rotation_z = 0.9f;
 	}
 
 	public void FixedUpdate()
 	{
 		if (active_update)
 		{
-			float step = Time.fixedDeltaTime * secondDecrement;
+			float step = Time.fixedDeltaTime * rotation_per_second;
 			Quaternion rotation = transform.localRotation;
 			rotation.z = transform.localRotation.z + step;
 			transform.localRotation = rotation;
-			if (transform.localRotation.z >= fixed_size_x)
+			if (transform.localRotation.z >= max_rotation_z)
 			{
 				disableTimeBar();
 			}

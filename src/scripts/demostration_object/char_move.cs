@@ -55,8 +55,7 @@ public class char_move: MonoBehaviour {
 			//スピードが加算された値があった場合加算値を減らす
 			if(increase_speed != 0){
 				if(0 < increase_speed){
-					float fixed_time = Time.fixedTime;
-					if(fixed_time - save_decrease_current_time >= decrease_speed_time){
+					if(Time.fixedTime - save_decrease_current_time >= decrease_speed_time){
 						save_decrease_current_time = Time.fixedTime;
 						increase_speed -= decrease_speed_quantity;
 						backgroud_manager.SendMessage("setIncreaseSpeed",increase_speed);

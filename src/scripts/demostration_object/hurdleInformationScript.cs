@@ -56,10 +56,10 @@ public class hurdleInformationScript : MonoBehaviour {
 	{
 		_FileName = file_name;
 		
-		string oder = "xml/"+Path.GetFileNameWithoutExtension( file_name );
+		string resource_path = "xml/"+Path.GetFileNameWithoutExtension( file_name );
 		
-		TextAsset binFile = Resources.Load (oder) as TextAsset;
-		_data = binFile.text;
+		TextAsset xmlFile = Resources.Load (resource_path) as TextAsset;
+		_data = xmlFile.text;
 		XMLParser xmlParser = new XMLParser();
 		XMLNode rootNote = xmlParser.Parse(_data);
 		XMLNodeList nodeList = rootNote.GetNodeList("hurdleInformation>0>hurdle");

@@ -11,7 +11,7 @@ public class hurdle_stage_setting : MonoBehaviour{
 	//取得した障害物の情報
 	private hurdleInformation[] hurdle_information;
 	//情報を取得する為に必要なスクリプト
-	private hurdleInformationScript share_data_script;
+	private hurdleInformationScript hurdle_information_script;
 	//ステージに存在する総加点数
 	private int pluss_total;
 	//障害物を何個通ったか数えるのに使用する変数
@@ -27,10 +27,10 @@ public class hurdle_stage_setting : MonoBehaviour{
 		
 			//xmlファイルの読み込み->share_data_object
 			GameObject share_data_object = GameObject.Find("share_data_object");
-			this.share_data_script = (hurdleInformationScript)share_data_object.GetComponent(typeof(hurdleInformationScript));
+			this.hurdle_information_script = (hurdleInformationScript)share_data_object.GetComponent(typeof(hurdleInformationScript));
 		
 			//アタッチしたファイルを取得し変数に配列で格納
-			this.hurdle_information = share_data_script.ReadFile(read_information);
+			this.hurdle_information = hurdle_information_script.ReadFile(read_information);
 	
 			//障害物の数だけ繰り返す
 			for(int i = 0; i < hurdle_information.Length; i++){

@@ -27,24 +27,24 @@ public class point : MonoBehaviour {
 	
 	void  Start (){
 		//ポイント獲得位置を探していく。
-		GameObject find_object = GameObject.Find("/UI/total_point");
-  		total_point_script =(NumberManager )find_object.GetComponent(typeof(NumberManager));
+		GameObject total_point_object = GameObject.Find("/UI/total_point");
+  		total_point_script =(NumberManager )total_point_object.GetComponent(typeof(NumberManager));
   		
-  		GameObject find_object2 = GameObject.Find("/UI/earned_point");
-  		earned_point_script =(NumberManager )find_object2.GetComponent(typeof(NumberManager));
+  		GameObject earned_point_object = GameObject.Find("/UI/earned_point");
+  		earned_point_script =(NumberManager )earned_point_object.GetComponent(typeof(NumberManager));
   		
-  		GameObject find_object3 = GameObject.Find("effect_manager");
-		gesture_effect = (manager_effect)find_object3.GetComponent(typeof(manager_effect));
+  		GameObject effect_manager_object = GameObject.Find("effect_manager");
+		gesture_effect = (manager_effect)effect_manager_object.GetComponent(typeof(manager_effect));
   		
   		total_point_script.SetNumber(0);
   		earned_point_script.SetEnable(false);
   		
-  		GameObject find_object4 = GameObject.Find("/UI/ best_score");
-  		best_point_script =(NumberManager )find_object4.GetComponent(typeof(NumberManager));
+  		GameObject best_score_object = GameObject.Find("/UI/ best_score");
+  		best_point_script =(NumberManager )best_score_object.GetComponent(typeof(NumberManager));
   		
-  		GameObject find_object5 = GameObject.Find("share_data_object");
-			share_data  script = (share_data )find_object5.GetComponent(typeof(share_data));
-  		best_point_script.SetNumber(script.getStageInformationBestPoint(stage_number));
+  		GameObject share_data_object = GameObject.Find("share_data_object");
+			share_data  share_script = (share_data )share_data_object.GetComponent(typeof(share_data));
+  		best_point_script.SetNumber(share_script.getStageInformationBestPoint(stage_number));
 	}
 	
 	public void  totalPlussPoint ( float pluss_point  ){

@@ -127,7 +127,7 @@ public static class Program
 		GameObject[] stages = GameObject.FindGameObjectsWithTag("scene_item");
 		Array.Reverse(stages);
 		foreach (GameObject stage in stages)
-			if (((button_create)stage.GetComponent(typeof(button_create))).getStageLock())
+			if (((button_create)stage.GetComponent(typeof(button_create))).getStageOpen())
 				row += ", " + stage.name + " open " + Array.FindAll(stage.GetComponentsInChildren(typeof(Transform)), t => t.name == "star(Clone)").Length + " stars";
 		GameObject board = GameObject.Find("/UI/score_background/score_text");
 		if (board != null) row += ", score " + ((score_text)board.GetComponent(typeof(score_text))).GetTotalPoint();

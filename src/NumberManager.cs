@@ -10,13 +10,12 @@ public class NumberManager : MonoBehaviour
 	bool init=true;
 	void Awake(){
 		if(init){
-			System.Array arr=null;
-			arr=GetComponentsInChildren(typeof(select_number));
+			System.Array arr=GetComponentsInChildren(typeof(select_number));
 			int i=0;
 			numScr=new select_number[arr.Length];
 			for(int k=0;(k < arr.Length);k++){
 				numScr[k]=(select_number)arr.GetValue(k);
-			};
+			}
 			if(init_setting){
 				SetNumber(0);
 				SetEnable(enable_switch);
@@ -86,8 +85,8 @@ public class NumberManager : MonoBehaviour
 		}
     }  
 	public void SetEnable(bool _enable){
-		for (int number = 0; number < numScr.Length; number++) {
-			numScr [number].gameObject.renderer.enabled = _enable;
+		for (int i = 0; i < numScr.Length; i++) {
+			numScr [i].gameObject.renderer.enabled = _enable;
 		}
 
 	}

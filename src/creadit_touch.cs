@@ -18,10 +18,10 @@ public class creadit_touch : MonoBehaviour
     {
 	    if(Input.touchCount == 1 && Input.GetTouch(0).phase == TouchPhase.Began)
         {
-            GameObject temp = GameObject.Find("share_data_object");
-            ending_check correct_ending = (ending_check)temp.GetComponent(typeof(ending_check));
-            bool is_last_ending = correct_ending.LastEndingCheck();
-            Destroy(temp);
+            GameObject share_data_object = GameObject.Find("share_data_object");
+            ending_check ending_check_script = (ending_check)share_data_object.GetComponent(typeof(ending_check));
+            bool is_last_ending = ending_check_script.LastEndingCheck();
+            Destroy(share_data_object);
             
             if(is_last_ending)
                 Application.LoadLevel("logo");

@@ -10,9 +10,9 @@ public class face_select : MonoBehaviour
 		default_face = renderer.material;
 	}
 
-	public void selectFace(Material image_id)
+	public void selectFace(Material face_material)
 	{
-		renderer.material = image_id;
+		renderer.material = face_material;
 	}
 
 	public void setRestore()

@@ -11,7 +11,7 @@ public class score_text : MonoBehaviour {
 	public GameObject best;
 	public bool mode_two_on=false;
 	
-	NumberManager[] script;
+	NumberManager[] number_managers;
 	readonly int COUNT_OF_NUMBERMANGER=6;
 	readonly int EARNED_TIME=0;
 	readonly int POINT_TIME=1;
@@ -30,10 +30,10 @@ public class score_text : MonoBehaviour {
 	bool first_touch=false;
 	string touch_name=null;
 	void Start(){
-		script=new NumberManager[GetComponentsInChildren(typeof(NumberManager)).Length];
-		System.Array arr=GetComponentsInChildren(typeof(NumberManager));
-		for(int i=0;i<arr.Length;i++)
-			script[i]=(NumberManager)arr.GetValue(i);
+		number_managers=new NumberManager[GetComponentsInChildren(typeof(NumberManager)).Length];
+		System.Array found_managers=GetComponentsInChildren(typeof(NumberManager));
+		for(int i=0;i<found_managers.Length;i++)
+			number_managers[i]=(NumberManager)found_managers.GetValue(i);
 		
 	}
 	void Awake(){
@@ -52,7 +52,7 @@ public class score_text : MonoBehaviour {
 					activity=false;
 				}else if(count_index == EARNED_TIME){
 					int score_time=(int)time_script.returnTime();
-					script[count_index].SetNumber((score_time/60)*100+(score_time%60));
+					number_managers[count_index].SetNumber((score_time/60)*100+(score_time%60));
 					save_time=Time.fixedTime;
 					count_index++;
 				}else if(count_index == POINT_TIME){
@@ -77,10 +77,10 @@ public class score_text : MonoBehaviour {
 					
 					string name=Application.loadedLevelName;
 					string check_text_name=name.Replace("Stage_", string.Empty);
-					int my_stage_number=int.Parse(check_text_name.ToString());
+					int my_stage_number=int.Parse(check_text_name);
 					my_stage_number--;
 	
-					script[1].SetNumber(total_point_save);
+					number_managers[1].SetNumber(total_point_save);
 					
 					rank_select rank_script=(rank_select)texture_score_script[0].gameObject.GetComponent(typeof(rank_select));
 					rank_script.SetTotalPoint(share_script.getStageInformationRankPoint(my_stage_number));
@@ -116,18 +116,18 @@ public class score_text : MonoBehaviour {
 				Ray ray=Camera.main.ScreenPointToRay(touch.position);
 						
 				RaycastHit hit=new RaycastHit();
-				Transform tr=null;
+				Transform hit_transform=null;
 			
 				if(touch.phase == TouchPhase.Began && !first_touch){
 
 					if(Physics.Raycast(ray , out hit ,1200)){
-						tr=hit.collider.gameObject.transform;
+						hit_transform=hit.collider.gameObject.transform;
 						
 						if(hit.collider.name.Equals("next")){
 							GameObject sound_object=GameObject.Find("/sound_manager");
 							sound_object.SendMessage("selectButton");							
 							object_click=(GameObject)Instantiate(click,new Vector3(0,0,0),Quaternion.identity);
-							object_click.transform.parent=tr;
+							object_click.transform.parent=hit_transform;
 							object_click.transform.localPosition=new Vector3(0,0,0.4f);
 							touch_name="next";
 							first_touch=true;
@@ -135,7 +135,7 @@ public class score_text : MonoBehaviour {
 							GameObject sound_object=GameObject.Find("/sound_manager");
 							sound_object.SendMessage("selectButton");
 							object_click=(GameObject)Instantiate(click,new Vector3(0,0,0),Quaternion.identity );
-							object_click.transform.parent=tr;
+							object_click.transform.parent=hit_transform;
 							object_click.transform.localPosition=new Vector3(0,0,0.4f);
 							touch_name="restart_score";
 							first_touch=true;
@@ -143,7 +143,7 @@ public class score_text : MonoBehaviour {
 							GameObject sound_object=GameObject.Find("/sound_manager");
 							sound_object.SendMessage("selectButton");
 							object_click=(GameObject)Instantiate(click,new Vector3(0,0,0),Quaternion.identity );
-							object_click.transform.parent=tr;
+							object_click.transform.parent=hit_transform;
 							object_click.transform.localPosition=new Vector3(0,0,0.4f);
 							touch_name="stage_select_score";
 							first_touch=true;
@@ -158,7 +158,7 @@ public class score_text : MonoBehaviour {
 					
 							string name=Application.loadedLevelName;
 							string check_text_name=name.Replace("Stage_", string.Empty);
-							int my_stage_number=int.Parse(check_text_name.ToString());
+							int my_stage_number=int.Parse(check_text_name);
 							my_stage_number++;
 							name="Stage_"+my_stage_number;
 				

@@ -107,19 +107,19 @@ public class scroll_select_stage : MonoBehaviour {
 		
 		if(accumulate_update){
 			scroll_speed_accumulate*=0.97f;
-			float check_number=scroll_speed_accumulate;
-			float check_number_abs=Mathf.Abs(check_number);
+			float fling_speed=scroll_speed_accumulate;
+			float fling_speed_abs=Mathf.Abs(fling_speed);
 			scroll_judgment=true;
-			if(accumulatr_speed_max<check_number_abs)
-				check_number=accumulatr_speed_max*(check_number/check_number_abs);
-			if(-140<check_number && 140>check_number){
+			if(accumulatr_speed_max<fling_speed_abs)
+				fling_speed=accumulatr_speed_max*(fling_speed/fling_speed_abs);
+			if(-140<fling_speed && 140>fling_speed){
 				accumulate_update=false;
 				
 				touch_end=true;
 				onFling=true;
 				scroll_judgment=false;
 			}else{
-				transform.Translate(check_number*Time.deltaTime,0,0);
+				transform.Translate(fling_speed*Time.deltaTime,0,0);
 				if(0<scroll_speed_accumulate){
 					if(POSITION[scroll_position]+100<transform.localPosition.x && (POSITION.Length-1)>scroll_position)
 						scroll_position++;
@@ -151,9 +151,8 @@ public class scroll_select_stage : MonoBehaviour {
 		}
 		
 		if(onFling && touch_end){
-			float smooth=Mathf.Lerp(transform.position.x,POSITION[scroll_position],Time.deltaTime*elastic_speed);
 			Vector3 smooth_position=transform.position;
-			smooth_position.x=smooth;
+			smooth_position.x=Mathf.Lerp(transform.position.x,POSITION[scroll_position],Time.deltaTime*elastic_speed);
 			transform.position=smooth_position;
 		}
 	}

@@ -15,7 +15,7 @@ public class story_hide : MonoBehaviour
 	private float fadeDir = 1;
 	private bool next_action;
 	private bool activity;
-	private int scene_count = 1;
+	private int current_flash = 1;
 	private readonly float wait_position_x = 2000;
 
 	public void Update()
@@ -43,7 +43,7 @@ public class story_hide : MonoBehaviour
 			}
 			else if (alpha <= 0 && next_action)
 			{
-				if (scene_count == flash_count)
+				if (current_flash == flash_count)
 				{
 					if (last_coll_function_object)
 					{
@@ -52,13 +52,13 @@ public class story_hide : MonoBehaviour
 					activity = false;
 					next_action = false;
 					alpha = 0;
-					scene_count = 1;
+					current_flash = 1;
 				}
 				else
 				{
 					next_action = false;
 					fadeOut();
-					scene_count = scene_count + 1;
+					current_flash = current_flash + 1;
 				}
 			}
 		}

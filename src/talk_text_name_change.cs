@@ -2,18 +2,18 @@ using UnityEngine;
 
 public class talk_text_name_change : MonoBehaviour {
 	
-	string default_Texture ; 
+	string default_text ; 
 	Material  default_material ; 
 	TextMesh text ; 
 
 	void Start() {
 		text = (TextMesh)gameObject.GetComponent(typeof(TextMesh)) ;
-		default_Texture = text.text ; 
+		default_text = text.text ; 
 		default_material = renderer.material ; 
 	}
 
-	public void NameChageTexture(string image ) {
-		text.text = image ; 
+	public void NameChageTexture(string new_text ) {
+		text.text = new_text ; 
 	}
 
 	public void changeMaterialText( Material change_material ) {
@@ -28,7 +28,7 @@ public class talk_text_name_change : MonoBehaviour {
 
 
 	public void setRestore(){
-		text.text = default_Texture ; 
+		text.text = default_text ; 
 		renderer.material = default_material ; 
 	}
 }

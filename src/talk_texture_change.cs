@@ -2,17 +2,17 @@ using UnityEngine;
 
 public class talk_texture_change : MonoBehaviour {
 
-	string default_Texture ; 
+	string default_text ; 
 	Material  default_material ; 
 	TextMesh text ; 
 	void Start() {
 		text = (TextMesh)gameObject.GetComponent(typeof(TextMesh)) ;
-		default_Texture = text.text ; 
+		default_text = text.text ; 
 		default_material = renderer.material ; 
 	}
 
-	public void chageTexture(string image ) {
-		text.text = image ; 
+	public void chageTexture(string new_text ) {
+		text.text = new_text ; 
 	}
 	
 	public void changeMaterialText( Material change_material ) {
@@ -27,7 +27,7 @@ public class talk_texture_change : MonoBehaviour {
 	
 	
 	public void setRestore(){
-		text.text = default_Texture ; 
+		text.text = default_text ; 
 		renderer.material = default_material ; 
 	}
 }

@@ -6,7 +6,7 @@ public class warning_button : MonoBehaviour {
 	public GameObject click ; 
 	bool first_touch = false; 
 	
-	GameObject @object ; 
+	GameObject click_object ; 
 	
 	
 	// Use this for initialization
@@ -28,9 +28,9 @@ public class warning_button : MonoBehaviour {
 					GameObject sound_manager = GameObject.Find("/sound_manager") ; 
 					sound_manager.SendMessage("SelectSound") ;
 					
-					@object = (GameObject)Instantiate(click,new Vector3(0,0,0), Quaternion.identity);
-					@object.transform.parent = this.transform ; 
-					@object.transform.localPosition = new Vector3(0,0,@object.transform.localPosition.y + 0.4f);
+					click_object = (GameObject)Instantiate(click,new Vector3(0,0,0), Quaternion.identity);
+					click_object.transform.parent = this.transform ; 
+					click_object.transform.localPosition = new Vector3(0,0,click_object.transform.localPosition.y + 0.4f);
 					
 					first_touch = true ; 
 				}
@@ -45,7 +45,7 @@ public class warning_button : MonoBehaviour {
 				}
 				
 				if( first_touch == true ) { 
-					Destroy(@object) ; 
+					Destroy(click_object) ; 
 					first_touch = false ; 
 				}
 			}

@@ -33,7 +33,7 @@ public class last_effect_flash : MonoBehaviour {
 	private bool activity;
 	
 	//エフェクトの回数設定
-	private int   scene_count;
+	private int   current_flash;
 	
 	private readonly float wait_position_x; 
 
@@ -41,7 +41,7 @@ public class last_effect_flash : MonoBehaviour {
 	public last_effect_flash(){
 		fadeSpeed = 0.3f;
 		fadeDir = 1.0f;
-		scene_count = 1;
+		current_flash = 1;
 		wait_position_x = 2000.0f;
 
 	}
@@ -71,7 +71,7 @@ public class last_effect_flash : MonoBehaviour {
 				
 			
 				//指定した回数以上実行した場合終了
-				if(scene_count == flash_count){
+				if(current_flash == flash_count){
 				 	
 					if(last_coll_function_object){
 						last_coll_function_object.SendMessage("fadeActionEnd");
@@ -80,12 +80,12 @@ public class last_effect_flash : MonoBehaviour {
 					activity = false;
 					next_action = false;
 					alpha = 0;
-					scene_count = 1;
+					current_flash = 1;
 				//次のエフェクトへ
 				}else{
 					next_action = false;
 					fadeOut();                         
-					scene_count += 1;
+					current_flash += 1;
 				}
 			}
 		}

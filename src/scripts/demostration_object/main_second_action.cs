@@ -30,9 +30,8 @@ public class main_second_action : MonoBehaviour {
 	
 	
 	void Start () {
-		int a = 0;
 		Color color = renderer.material.color;
-		color.a = a;
+		color.a = 0;
 		renderer.material.color = color;
 	}
 	

@@ -43,9 +43,9 @@ public class button_create :MonoBehaviour {
 	}
 	
 	// stage_listから呼出す　ステージが解決できないとき、新で教えてもらう
-	public void setStageUnLock(bool _lock,int earned_point,int rank_point ){
+	public void setStageUnLock(bool is_open,int earned_point,int rank_point ){
 		
-		is_locked = _lock ;
+		is_locked = is_open ;
 		renderer.material = texture;
 		if(is_locked){
 			gameObject.BroadcastMessage("SetTotalPoint",rank_point);
@@ -57,7 +57,7 @@ public class button_create :MonoBehaviour {
 		}
 	}
 	
-	public bool getStageLock(){
+	public bool getStageOpen(){
 		return is_locked;
 	}
 }

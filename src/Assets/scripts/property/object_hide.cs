@@ -4,32 +4,32 @@ using System;
 [Serializable]
 public class object_hide:MonoBehaviour {
 	public float time ;
-	private float update_a ;
-	private bool active_a ;
+	private float fade_rate ;
+	private bool is_fading ;
 	public GameObject message_object ;
 	
 	public object_hide(){
 		time = 3;
 	}
 	public void Start () {
-		update_a = 1/time ;
+		fade_rate = 1/time ;
 	}
 	
 	public void NextSecenActionFade(){
 	
-		active_a = true;
+		is_fading = true;
 	}
 	
 	public void FixedUpdate () {
 	
-		if(active_a){
+		if(is_fading){
 			
-			float a = renderer.material.color.a -  (Time.fixedDeltaTime * update_a);
+			float a = renderer.material.color.a -  (Time.fixedDeltaTime * fade_rate);
 			
 
 			if(0 >= a){
 				
-				active_a = false ;
+				is_fading = false ;
 				renderer.material.color = new Color(renderer.material.color.r,renderer.material.color.g,renderer.material.color.b,0);
 
 				if(null != message_object)

@@ -37,7 +37,7 @@ public class play_action :MonoBehaviour {
 			{
 				first_select = false;
 				
-				uv_animation inter_action = (uv_animation)gameObject.GetComponent(typeof(uv_animation));
+				uv_animation button_animation = (uv_animation)gameObject.GetComponent(typeof(uv_animation));
 				
 				// この条件を分ける
 				// タッチ
@@ -45,7 +45,7 @@ public class play_action :MonoBehaviour {
 				//  action 1 ->　シーンを変更する
 				GameObject sound_manager = GameObject.Find("/sound_manager");
 				sound_manager.SendMessage("SelectSound");
-				inter_action.setSpeed(0);
+				button_animation.setSpeed(0);
 				renderer.material = select_chage_material;
 				GameObject action_manager = GameObject.Find("/action_manager");
 				action_manager.SendMessage("NextSceneSecondAction");

@@ -7,7 +7,7 @@ public class select_check : MonoBehaviour{
 
 	public GameObject click;
 
-	private GameObject  _object;
+	private GameObject  click_effect;
 	private scroll_select_stage view_scroll_manager;
 	private bool       click_check;
 	private GameObject play_button;
@@ -52,21 +52,20 @@ public class select_check : MonoBehaviour{
 
 					//エフェクト処理
 					if (hit.collider.name.Equals(play_button.name)){
-						this._object = (GameObject)Instantiate(this.click,new Vector3(0,0,0),Quaternion.identity);//(球,座標,クォータニオン)
-						this._object.transform.parent = play_button.transform;//指定オブジェクト子
-						this._object.transform.localPosition = new Vector3(0,0,0.4f);
+						this.click_effect = (GameObject)Instantiate(this.click,new Vector3(0,0,0),Quaternion.identity);//(球,座標,クォータニオン)
+						this.click_effect.transform.parent = play_button.transform;//指定オブジェクト子
+						this.click_effect.transform.localPosition = new Vector3(0,0,0.4f);
 					}
 				}
 			}
 			//カーソルを移動させている状態
 			else if( touch.phase == TouchPhase.Moved ){ 
 				
-				Vector2 deltaPosition = Input.GetTouch(0).deltaPosition;
-				if(  10 < Mathf.Abs(deltaPosition.x) ){
+				if(  10 < Mathf.Abs(Input.GetTouch(0).deltaPosition.x) ){
 				
 					click_check = false;
 					play_button.active = false;
-					Destroy(_object);
+					Destroy(click_effect);
 				}
 				
 			}
@@ -80,7 +79,7 @@ public class select_check : MonoBehaviour{
 							//ステージ部分クリックでプレイボタンを表示
 							button_create buttom_create =  view_scroll_manager.getCurrentActivityObject();
 							Next_stage_name = buttom_create.gameObject.name;
-							if(hit.collider.name.Equals(Next_stage_name) && buttom_create.getStageLock() && !scroll_update_jugdment){
+							if(hit.collider.name.Equals(Next_stage_name) && buttom_create.getStageOpen() && !scroll_update_jugdment){
 								play_button.active = true;
 								
 							}else if(hit.collider.name.Equals(this.play_button.name)){
@@ -92,7 +91,7 @@ public class select_check : MonoBehaviour{
 							
 							
 					}
-					Destroy(_object);
+					Destroy(click_effect);
 					
 				}
 				

@@ -4,7 +4,7 @@ using UnityEngine;
 [System.Serializable]
 public class resume_button : MonoBehaviour {
 
-	private GameObject  _object;
+	private GameObject  click_effect;
 	public GameObject click;
 	private bool first_touch;
 	
@@ -22,9 +22,9 @@ public class resume_button : MonoBehaviour {
 					if(hit.collider.name == this.gameObject.name){
 						GameObject sound_manager = GameObject.Find("/sound_manager");
 						sound_manager.SendMessage("selectButton");							
-						this._object = (GameObject)Instantiate(this.click,new Vector3(0,0,0),Quaternion.identity);//(球,座標,クォータニオン)
-						this._object.transform.parent = this.transform;//指定オブジェクト子
-						this._object.transform.localPosition = new Vector3(0,0,0.4f);
+						this.click_effect = (GameObject)Instantiate(this.click,new Vector3(0,0,0),Quaternion.identity);//(球,座標,クォータニオン)
+						this.click_effect.transform.parent = this.transform;//指定オブジェクト子
+						this.click_effect.transform.localPosition = new Vector3(0,0,0.4f);
 						
 						this.first_touch = true;
 					}
@@ -47,7 +47,7 @@ public class resume_button : MonoBehaviour {
 				}
 				
 				if(this.first_touch){
-					Destroy(this._object);
+					Destroy(this.click_effect);
 					this.first_touch = false;
 				}
 										
